@@ -1,0 +1,10 @@
+namespace Galrilin.Phoenix.Core.Charting.SeriesTypes
+{
+    public interface ISplineAreaSeries : IAreaSeries
+    {
+        /// <summary>
+        /// Curve tension of the spline outline.
+        /// </summary>
+        float LineTension { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Galrilin.Phoenix.Core.Charting.SeriesTypes
+{
+    public enum PieLabelStyle
+    {
+        /// <summary>
+        /// Disabled turns pie labels off entirely.
+        /// </summary>
+        Disabled,
+        Inside,
+        Outside,
+        Ellipse
+    }
+}

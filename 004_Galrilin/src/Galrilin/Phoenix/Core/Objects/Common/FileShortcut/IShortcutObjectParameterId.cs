@@ -1,0 +1,12 @@
+using Galrilin.Phoenix.Core.Objects.Executable;
+
+namespace Galrilin.Phoenix.Core.Objects.Common.FileShortcut
+{
+	/// <summary>
+	/// Identifier that resolves back to its shortcut parameter.
+	/// </summary>
+	public interface IShortcutObjectParameterId : IParameterId
+	{
+		IShortcutObjectParameter GetShortcutObjectParameter();
+	}
+}

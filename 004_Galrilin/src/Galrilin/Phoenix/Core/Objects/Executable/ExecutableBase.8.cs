@@ -1,0 +1,6 @@
+namespace Galrilin.Phoenix.Core.Objects.Executable
+{
+    public abstract partial class ExecutableBase : ObjectBase, IExecutable
+    {
+    }
+}

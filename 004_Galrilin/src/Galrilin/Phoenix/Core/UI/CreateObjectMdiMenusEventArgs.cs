@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using Galrilin.Phoenix.Core.Services;
+
+namespace Galrilin.Phoenix.Core.UI
+{
+    public class CreateObjectMdiMenusEventArgs : EventArgs
+    {
+        private List<IMenu> menus;
+        private object obj;
+        
+        public CreateObjectMdiMenusEventArgs(object obj)
+        {
+            menus = new List<IMenu>();
+            this.obj = obj;
+        }
+
+        /// <summary>
+        /// When a menu equal to one already held is added, it is merged with the earlier one and
+        /// the merged menu is appended, so the list keeps both entries.
+        /// </summary>
+        public void AddMenu(IMenu menu)
+        {
+            IMenu menuToUse = menu;
+            if (menus.Contains(menu))
+            {
+                menuToUse = ServiceManager.PresentationService.MergeMenus(menus[menus.IndexOf(menu)],menu);
+            }
+            menus.Add(menuToUse);
+        }
+
+        /// <summary>
+        /// Returns a copy; adding to the array does not change the list.
+        /// </summary>
+        public IMenu[] Menus
+        { 
+            get
+            {
+                return menus.ToArray();
+            }
+        }
+
+        public object Obj
+        {
+            get
+            {
+                return obj;
+            }
+        }
+    }
+}

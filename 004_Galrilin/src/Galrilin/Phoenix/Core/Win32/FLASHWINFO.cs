@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Galrilin.Phoenix.Core.Win32
+{
+  [StructLayout(LayoutKind.Sequential, Pack = 4)]
+  public struct FLASHWINFO
+  {
+    /// <summary>
+    /// Set cbSize to Marshal.SizeOf of this struct before passing it to FlashWindowEx.
+    /// </summary>
+    public int cbSize;
+    public IntPtr hwnd;
+    public int dwFlags;
+    public int uCount;
+    public int dwTimeout;
+  }
+}

@@ -1,0 +1,13 @@
+namespace Galrilin.Phoenix.Core.Win32
+{
+  /// <summary>
+  /// Field order mirrors the native mouse hook structure read from lParam.
+  /// </summary>
+  public struct MouseHookStruct
+  {
+    public Win32Point pt;
+    public int hwnd;
+    public int wHitTestCode;
+    public int dwExtraInfo;
+  }
+}

@@ -1,0 +1,6 @@
+namespace Phoenix.Core.Cast;
+
+/// <summary>
+/// PinFailed is the one specific reason; everything else maps to Unknown.
+/// </summary>
+public enum CastFailedReason { PinFailed, Unknown }

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.Menu;
+
+public interface IPhxMenuListViewModel
+{
+    /// <summary>
+    /// Raised when the selected index changes.
+    /// </summary>
+    event EventHandler IndexChanged;
+}

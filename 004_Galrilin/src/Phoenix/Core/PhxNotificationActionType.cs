@@ -1,0 +1,12 @@
+namespace Phoenix.Core;
+
+/// <summary>
+/// Action types for notification buttons.
+/// </summary>
+public enum PhxNotificationActionType
+{
+    Default,
+    AuthenticationRequired,
+    Foreground,
+    Destructive
+}

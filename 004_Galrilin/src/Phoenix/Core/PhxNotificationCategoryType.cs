@@ -1,0 +1,11 @@
+namespace Phoenix.Core;
+
+/// <summary>
+/// Notification category types.
+/// </summary>
+public enum PhxNotificationCategoryType
+{
+    Default,
+    Custom,
+    Dismiss
+}

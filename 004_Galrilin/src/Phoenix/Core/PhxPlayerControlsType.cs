@@ -1,0 +1,11 @@
+namespace Phoenix.Core;
+
+/// <summary>
+/// Layouts for player controls.
+/// </summary>
+public enum PhxPlayerControlsType
+{
+    Standard,
+
+    NowAndNext
+}

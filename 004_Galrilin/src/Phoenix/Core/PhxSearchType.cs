@@ -1,0 +1,11 @@
+namespace Phoenix.Core;
+
+/// <summary>
+/// Layouts for search.
+/// </summary>
+public enum PhxSearchType
+{
+	Tabs,
+	Carousels,
+	Canvas
+}
