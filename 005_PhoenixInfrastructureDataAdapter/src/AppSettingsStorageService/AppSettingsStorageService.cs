@@ -27,7 +27,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageServic
             // seen here.
             GetOpenExeConfiguration(out System.Configuration.Configuration config);
 
-            if (section == ESectionStorage.AppSettings)
+            if (section == ESectionStorage.E_APP_SETTINGS)
             {
                 // An empty section returns false rather than throwing. This differs from Recovery,
                 // which throws AppException in that case.
@@ -66,9 +66,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageServic
         {
             switch (sectionToSave)
             {
-                case ESectionStorage.ConnectionStrings:
+                case ESectionStorage.E_CONNECTION_STRINGS:
                     return SaveInConnectionString(key, value);
-                case ESectionStorage.AppSettings:
+                case ESectionStorage.E_APP_SETTINGS:
                     return SaveInAppSettings(key, value);
                 default:
                     // Any section value other than the two handled here throws instead of
@@ -87,9 +87,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageServic
         {
             switch (sectionToSave)
             {
-                case ESectionStorage.ConnectionStrings:
+                case ESectionStorage.E_CONNECTION_STRINGS:
                     return RecoveryFromConnectionString(key);
-                case ESectionStorage.AppSettings:
+                case ESectionStorage.E_APP_SETTINGS:
                     return RecoveryFromAppSettings(key);
                 default:
                     throw new AppException("This type section to storage method is not implemented.");

@@ -3,7 +3,7 @@ using Phoenix.Application.Interfaces.Services.InterpreterRegistersService;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums;
 using Phoenix.Core.Domain.Validation;
 using Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.InterpreterExtraInformationsServices;
-using Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.InterpreterExtraInformationsServices.InterpreterExtraInfoService;
+using static Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.InterpreterExtraInformationsServices.InterpreterExtraInfoService;
 
 namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService
 {

@@ -28,13 +28,13 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices
         {
             // DEA:
             MappersSettings.Add
-                (new PaperSettingsByEquipment(EnumEquipmentTypes.DEA, new PaperServiceSettings
-                    (new PaperSize(EnumSizePaper.A4), new PaperOrientation(EnumOrientationPaper.Portrait), 
+                (new PaperSettingsByEquipment(EnumEquipmentTypes.E_EQUIPMENT_TYPE_DEA, new PaperServiceSettings
+                    (new PaperSize(EnumSizePaper.A4), new PaperOrientation(EnumOrientationPaper.PORTRAIT), 
                     typeof(DEAReportBuilderA4PortraitService))));
 
             MappersSettings.Add
-                (new PaperSettingsByEquipment(EnumEquipmentTypes.DEA, new PaperServiceSettings
-                    (new PaperSize(EnumSizePaper.A4), new PaperOrientation(EnumOrientationPaper.Landscape),
+                (new PaperSettingsByEquipment(EnumEquipmentTypes.E_EQUIPMENT_TYPE_DEA, new PaperServiceSettings
+                    (new PaperSize(EnumSizePaper.A4), new PaperOrientation(EnumOrientationPaper.LANDSCAPE),
                     typeof(DEAReportBuilderA4LandscapeService))));
         }
 

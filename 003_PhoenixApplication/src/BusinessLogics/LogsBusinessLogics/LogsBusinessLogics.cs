@@ -119,53 +119,55 @@ namespace Phoenix.Application.BusinessLogics.LogsBusinessLogics
 		};
 
 		/// <summary>
-		/// Maps each log id to the type used for its extra payload. TL_NONE marks ids with no typed
-		/// payload.
+		/// Maps each log id to the type used for its extra payload. E_LOG_TYPE_SINGLE marks ids with
+		/// no payload.
 		/// </summary>
 		public static readonly SLog[] EntityLogs = new SLog[]
 		{	
-			new SLog {Id = E_TREATMENT_AEDPLUS_RCP_QUALITY , TypeLog = TL_E_ADULT_RCP_ANALYTICS },
-			new SLog {Id = E_TREATMENT_AEDPLUS_CHEST_COMPRESSION_FEEDBACK_AS_BINARY , TypeLog = TL_E_CHEST_COMPRESSION_FEEDBACK_AS_BINARY },
-			new SLog {Id = E_TREATMENT_PLAYED , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_SHOCKABLE_RHYTHM , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_NONSHOCKABLE_RHYTHM , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_INTERFERENCE , TypeLog = TL_E_ANALYSIS_INTERFERENCE },
-			new SLog {Id = E_TREATMENT_ANALYZE_NOISY , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_CHARGING , TypeLog = TL_NONE	},
-			new SLog {Id = E_TREATMENT_ANALYZE_READY_FOR_SHOCK , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_SHOCK_DELIVERED , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_SHOCK_NOT_DELIVERED , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_LEADOFF , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_CHECK_CPR , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_TOGGLE_CPR , TypeLog = TL_NONE },
-			new SLog {Id = E_TREATMENT_ANALYZE_SHOCK_INHIBITED , TypeLog = TL_E_ANALYSIS_SHOCK_INHIBITED },
+			new SLog {Id = E_LOG_ID_FILE_NAME , TypeLog = E_LOG_TYPE_FILE_INFO },
+			new SLog {Id = E_LOG_ID_EQUIPMENT_SERIAL , TypeLog = E_LOG_TYPE_EQUIPMENT_INFO },
+			new SLog {Id = E_LOG_ID_SYSTEM_ON , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_SYSTEM_OFF , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_AUTOTEST , TypeLog = E_LOG_TYPE_AUTOTEST_RUN },
+			new SLog {Id = E_LOG_ID_USB_DETECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_CHARGER_DETECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_POWER_SUPPLY_FAILED , TypeLog = E_LOG_TYPE_POWER_SUPPLY_FAILED },
+			new SLog {Id = E_LOG_ID_NOT_OEM_BATTERY , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_LOW_BATTERY_SHUTDOWN , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_NOT_OEM_PADDLES , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_SPO2_CONNECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_SPO2_FAILED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_SPO2_DISCONNECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_EQUIPMENT_OPENED , TypeLog = E_LOG_TYPE_SINGLE },
 		
-			new SLog {Id = E_SESSION_TEST , TypeLog = TL_E_SESSION_TEST },
-			new SLog {Id = E_SESSION_ECG_SAMPLE_NORMAL, TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_ECG_SAMPLE_INTERFERENCE, TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_ECG_SAMPLE_VFIB, TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_DEA_INITIALIZED , TypeLog = TL_NONE	},
-			new SLog {Id = E_SESSION_TOGGLE_MODE , TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_PLAYER_IDLE , TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_BATTERY_STATUS , TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_BATTERY_CHANGED , TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_POWERSUPPLY_PG , TypeLog = TL_E_SESSION_POWERSUPPLY_PG },
-			new SLog {Id = E_SESSION_SPO2_LEADOFF , TypeLog = TL_E_SESSION_SPO2_LEADOFF },
-			new SLog {Id = E_SESSION_ECG_LEADOFF , TypeLog = TL_E_SESSION_ECG_LEADOFF },
-			new SLog { Id = E_SESSION_ECG_SAMPLE, TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_SPO2_FINGER_OFF , TypeLog = TL_E_SESSION_SPO2_FINGER_OFF },
-			new SLog {Id = E_SESSION_PADDLES_OPEN , TypeLog = TL_NONE },
-			new SLog {Id = E_SESSION_FBR_LEADOFF , TypeLog = TL_E_SESSION_FBR_LEADOFF},
-			new SLog {Id = E_DEVICE_EDH_INTEGRATION , TypeLog = TL_E_DEVICE_EDH_INTEGRATION },
-			
-			new SLog {Id = E_ERROR_DSP_FAILURE , TypeLog = TL_NONE	},
-			new SLog {Id = E_ERROR_FILE_NOT_FOUND , TypeLog = TL_NONE	},
-			new SLog {Id = E_ERROR_HAS_DETECTED , TypeLog = TL_E_SESSION_TEST },
-			new SLog {Id = E_ERROR_POWER_CONTROL_FAILURE, TypeLog = TL_NONE},
-			new SLog {Id = E_ERROR_POWER_CONTROL_FAILURE_INTERNAL, TypeLog = TL_NONE},
-			new SLog {Id = E_ERROR_POWER_CONTROL_FAILURE_EXTERNAL, TypeLog = TL_NONE},
-
-
+			new SLog {Id = E_LOG_ID_PADDLES_CONNECTED , TypeLog = E_LOG_TYPE_STATUS },
+			new SLog {Id = E_LOG_ID_PADDLES_DISCONNECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_PATIENT_DETECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_PATIENT_DISCONNECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_ANALYSIS_START , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_ANALYSIS_FAILED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_ANALYSIS_END , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_SHOCK_ADVISED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_SHOCK_NOT_ADVISED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_PATIENT_IMPEDANCE , TypeLog = E_LOG_TYPE_PATIENT_IMPEDANCE },
+		
+			new SLog {Id = E_LOG_ID_CHARGING_CAPACITOR , TypeLog = E_LOG_TYPE_CAPACITOR_CHARGING },
+			new SLog {Id = E_LOG_ID_CAPACITOR_CHARGED , TypeLog = E_LOG_TYPE_CAPACITOR_CHARGED },
+			new SLog {Id = E_LOG_ID_BUTTON_NOT_PRESSED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_BUTTON_PRESSED , TypeLog = E_LOG_TYPE_BUTTON_PRESSED },
+			new SLog {Id = E_LOG_ID_SHOCK_FAILED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_SHOCK_DELIVERED , TypeLog = E_LOG_TYPE_SHOCK_ENERGY },
+			new SLog {Id = E_LOG_ID_ECG_SAMPLE , TypeLog = E_LOG_TYPE_ECG_SAMPLE },
+		
+			new SLog {Id = E_LOG_ID_CPR_2MINUTES_STARTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_CPR_2MINUTES_FINISHED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_FBR_FEEDBACK_SENT , TypeLog = E_LOG_TYPE_STATUS },
+			new SLog {Id = E_LOG_ID_FBR_CONNECTED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_FBR_FAILED , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_FBR_DISCONNECTED , TypeLog = E_LOG_TYPE_SINGLE },
+		
+			new SLog {Id = E_LOG_ID_ENTER_TRAINER_MODE , TypeLog = E_LOG_TYPE_SINGLE },
+			new SLog {Id = E_LOG_ID_LEAVE_TRAINER_MODE , TypeLog = E_LOG_TYPE_SINGLE },
 		};
 		
 

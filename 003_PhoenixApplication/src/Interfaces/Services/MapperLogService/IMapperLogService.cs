@@ -1,4 +1,4 @@
-using Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
+using static Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
 
 namespace Phoenix.Application.Interfaces.Services.MapperLogService

@@ -1,4 +1,4 @@
-using Phoenix.Application.BusinessLogics;
+using Phoenix.Application.BusinessLogics.LogsBusinessLogics;
 using Phoenix.Application.Interfaces.Services.EquipmentsServices.DEA.BuildRequestsService;
 using Phoenix.Application.Utils;
 using System;
@@ -51,7 +51,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.EquipmentsServices.DEA.B
             List<byte> logResponse = new List<byte>();
             // IsLogValid fills logResponse from the raw reply. Index 1 is the status byte, and
             // zero means the device accepted the request.
-            if (!LogsBusinessLogics.LogsBusinessLogics.IsLogValid(ref response, ref logResponse))
+            if (!LogsBusinessLogics.IsLogValid(ref response, ref logResponse))
                 return false;
 
             // Requisição aceita.

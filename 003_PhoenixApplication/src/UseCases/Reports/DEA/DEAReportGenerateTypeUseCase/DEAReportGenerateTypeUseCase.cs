@@ -29,7 +29,7 @@ namespace Phoenix.Application.UseCases.Reports.DEA.DEAReportGenerateTypeUseCase
         {
             var printerSettingsGroupBy
                             = _MapperEquipmentsPrinterSettingsService
-                                .GetPrinterSettingsGroupBy(EnumEquipmentTypes.DEA);
+                                .GetPrinterSettingsGroupBy(EnumEquipmentTypes.E_EQUIPMENT_TYPE_DEA);
 
             // The first entry matching both size and orientation wins; a null group leaves
             // paperSettings null.

@@ -5,7 +5,6 @@ using Phoenix.Application.Interfaces.Services.PrinterServices.DEA;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Reports;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Reports.EventsModel;
 using Phoenix.Core.Domain.Entities.Reports.Enums;
-using Phoenix.Core.Domain.Extensions;
 using Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.Landscape.PageEventHelper;
 using System;
 using System.Collections.Generic;

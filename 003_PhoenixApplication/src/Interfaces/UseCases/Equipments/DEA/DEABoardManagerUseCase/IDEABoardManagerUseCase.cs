@@ -1,4 +1,4 @@
-using Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
+using static Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
 using Phoenix.Application.Interfaces.Services.EquipmentsServices.DEA.BuildRequestsService;
 using Phoenix.Application.Interfaces.Services.FTPService.YModemBatch.EventArgs;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.TreatmentProtocol;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums;
 using Phoenix.Core.Domain.Interfaces.Entities.Equipments.DEA.Logs;
-using Phoenix.Core.Domain.ValueObjects;
 using System;
 
 namespace Phoenix.Core.Domain.Entities.Equipments.DEA.Logs {

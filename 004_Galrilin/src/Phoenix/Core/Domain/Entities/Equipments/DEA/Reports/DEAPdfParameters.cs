@@ -1,5 +1,4 @@
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Reports.EventsModel;
-using Phoenix.Core.Domain.Entities.MDCvt.Reports.Enums;
 using Phoenix.Core.Domain.Entities.Reports.Enums;
 using Phoenix.Core.Domain.Validation;
 using System;

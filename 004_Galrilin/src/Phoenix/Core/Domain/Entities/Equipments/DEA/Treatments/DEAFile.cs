@@ -3,9 +3,6 @@ using Phoenix.Core.Domain.Entities.Equipments;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Treatments;
 using Phoenix.Core.Domain.Entities.Equipments.EnumTypes;
-using Phoenix.Core.Domain.Entities.Global;
-using Phoenix.Core.Domain.Entities.Global.EnumTypes;
-using Phoenix.Core.Domain.ValueObjects;
 using System;
 using System.Collections.Generic;
 
