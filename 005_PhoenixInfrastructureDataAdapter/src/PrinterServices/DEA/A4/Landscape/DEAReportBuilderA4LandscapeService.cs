@@ -283,8 +283,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
         /// <returns>True: the system windows fonts was register. False: cannot register the system fonts.</returns>
         private bool RegisterWindowsFonts()
         {
-            // The font folder path is fixed, so registration depends on fonts being found there.
-            const string WIN_FONTS_PATH = @"C:\WINDOWS\Fonts";
+            // The font folder comes from the appSettings key "FontsDirectory", the Windows fonts
+            // folder when it is not set, so registration depends on fonts being found there.
+            string WIN_FONTS_PATH = System.Configuration.ConfigurationManager.AppSettings["FontsDirectory"] ?? @"C:\WINDOWS\Fonts";
 
             var result = FontFactory.RegisterDirectory(WIN_FONTS_PATH);
 
@@ -349,12 +350,12 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
         private void BuildFormPage(Document document, PdfWriter writer, DEAPdfParameters dEAPdfParameters)
         {
             #region [variables&functions]
+            DEAPdfFormReport form = dEAPdfParameters.PdfFormReport;
 
             #region [page table column rectangle space]
             // Add the page title, detach the single-line into a paragraph.
             Paragraph paragraph = new(21.78f, "Atendimento - Nº:", FontTitle)
             {
-                PaddingTop = 0,
                 Alignment = Element.ALIGN_LEFT,
                 SpacingBefore = 0,
                 SpacingAfter = 8f + (LineSeparatorTitle.LineWidth * 2)
@@ -402,23 +403,20 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
 
             AddColumnsToTable("Nome do arquivo:", "", table_col1_1);
             AddColumnsToTable("Intervalo de atendimento:", "", table_col1_1);
-            AddColumnsToTable("Id do dispositivo:", "", table_col1_1);
-            AddColumnsToTable("Data da ocorrência:", "", table_col1_1);
-            AddColumnsToTable("Hora de início:", "", table_col1_1);
-            AddColumnsToTable("Nome do operador:", "", table_col1_1);
-            AddRowsToTable("Local do atendimento:", "", table_col1, false, true);
-            AddRowsToTable("Comentários:", "", table_col1, true, false);
+            AddColumnsToTable("Id do dispositivo:", form?.Equipment?.ID, table_col1_1);
+            AddColumnsToTable("Data da ocorrência:", form?.Equipment?.DateEvent, table_col1_1);
+            AddColumnsToTable("Hora de início:", form?.Equipment?.TimeEvent, table_col1_1);
+            AddColumnsToTable("Nome do operador:", form?.Equipment?.OperatorName, table_col1_1);
+            AddRowsToTable("Local do atendimento:", form?.TreatmentAddress, table_col1, false, true);
+            AddRowsToTable("Comentários:", form?.Equipment?.Commit, table_col1, true, false);
 
-            // Drops the spacing before the first element, so content starts at the top of the
-            // column rectangle.
-            columnText.IgnoreSpacingBefore = true;
             columnText.AddElement(table_col1_1);
             columnText.AddElement(table_col1);
             #endregion
 
             #region [Definir a coluna 1 da tabela e inserir os conteudos necessários]
             // Define o retângulo na página onde o texto será desenhado
-            columnText.SetSimpleColumn(columnRectangles[0]);
+            columnText.SetSimpleColumn(columnRectangles[0].Left, columnRectangles[0].Bottom, columnRectangles[0].Right, columnRectangles[0].Top);
             // Go writes the queued elements and removes them once written, so the second column
             // holds only what is added below.
             columnText.Go();
@@ -428,13 +426,11 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
             // Example: columns are (842 - 48 - 24) / 2 = 385 wide, from x 24 to 409 and from 433
             // to 818. From here on, the second column uses a 40/60 split, while the first used
             // equal widths.
-            table_col1_1.ResetColumnCount(2);
             table_col1_1.SetWidths(new float[] { 0.40f, 0.60f });
 
             // Add the page sub title.
             Paragraph paragraph1 = new(21.78f, "Informações do paciente", FontTitle)
             {
-                PaddingTop = 0,
                 Alignment = Element.ALIGN_LEFT,
                 SpacingBefore = 0,
                 SpacingAfter = 8f + (LineSeparatorTitle.LineWidth * 2)
@@ -442,12 +438,12 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
             columnText.AddElement(paragraph1);
             columnText.AddElement(LineSeparatorTitle);
 
-            AddColumnsToTable("Nome completo:", "", table_col1_1);
-            AddColumnsToTable("Data de nascimento:", "", table_col1_1);
-            AddColumnsToTable("Sexo:", "", table_col1_1);
-            AddColumnsToTable("Altura:", "", table_col1_1);
+            AddColumnsToTable("Nome completo:", form?.Patient?.FullName, table_col1_1);
+            AddColumnsToTable("Data de nascimento:", form?.Patient?.Birthday, table_col1_1);
+            AddColumnsToTable("Sexo:", form?.Patient?.Sex, table_col1_1);
+            AddColumnsToTable("Altura:", form?.Patient?.Height, table_col1_1);
             // Only the last patient row gets a bottom rule.
-            AddColumnsToTable("Peso:", "", table_col1_1, true);
+            AddColumnsToTable("Peso:", form?.Patient?.Weight, table_col1_1, true);
             // Removes the first column's rows, so the second column shows only its own comments
             // box.
             table_col1.Rows.Clear(); // Limpar toda a tabela para reescrever na coluna 2
@@ -459,7 +455,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
             columnText.AddElement(table_col1);
 
             // Define o retângulo na página onde o texto será desenhado
-            columnText.SetSimpleColumn(columnRectangles[1]);
+            columnText.SetSimpleColumn(columnRectangles[1].Left, columnRectangles[1].Bottom, columnRectangles[1].Right, columnRectangles[1].Top);
             columnText.Go();
 
             // Limpar o conteúdo das tabelas para poder reescrever conteúdo, sem erros d reset
@@ -553,7 +549,6 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
 
             PdfPTable table = new(1)
             {
-                PaddingTop = 0,
                 SpacingBefore = 0,
                 SpacingAfter = 0,
             };
@@ -662,14 +657,14 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
             if (iscommit)
             {
                 SetCellProperties(cellValue, valueAlignmentHorizontal, leading, 6f);
-                // The comments box is 16.94 * 5 + 6 = 90.7 points high with 6 of top padding. The
-                // other boxes are 16.94 * 2 = 33.88.
+                // The comments box is 16.94 * 5 + 6 = 90.7 points high with 6 of top padding.
                 cellValue.FixedHeight = (leading * 5) + 6;
             }
             else
             {
                 SetCellProperties(cellValue, valueAlignmentHorizontal, leading);
-                cellValue.FixedHeight = leading * 2;
+                // At least 16.94 * 2 = 33.88 high, taller when the value needs it.
+                cellValue.MinimumHeight = leading * 2;
             }
 
             if (borderBottom)

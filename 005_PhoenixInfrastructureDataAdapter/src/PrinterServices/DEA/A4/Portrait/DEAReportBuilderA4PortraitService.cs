@@ -214,21 +214,23 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
         }
 
         /// <summary>
-        /// Registers every font found in the fixed Windows fonts folder. Returns true when at least
-        /// one font was registered.
+        /// Registers every font found in the fonts folder of the appSettings key "FontsDirectory"
+        /// (the Windows fonts folder when it is not set). Returns true when at least one font was
+        /// registered.
         /// </summary>
         private bool RegisterWindowsFonts()
-            => FontFactory.RegisterDirectory(@"C:\WINDOWS\Fonts") > 0;
+            => FontFactory.RegisterDirectory(System.Configuration.ConfigurationManager.AppSettings["FontsDirectory"] ?? @"C:\WINDOWS\Fonts") > 0;
 
         /// <summary>
         /// Constrói as informações do formulário no primeiro folha.
         /// </summary>
         private void BuildFormPage(Document document, DEAPdfParameters deaPdfParameters)
         {            
+            DEAPdfFormReport form = deaPdfParameters.PdfFormReport;
+
             // Título
             Paragraph titleParagraph = new Paragraph(21.78f, $"Atendimento - Nº:", FontTitle)
             {
-                PaddingTop = 0,                
                 Alignment = Element.ALIGN_LEFT,
                 SpacingBefore = 0,
                 SpacingAfter = 8 + LineSeparatorTitle.LineWidth * 2
@@ -261,12 +263,12 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
 
             AddLineToCell("Nome do arquivo:", "",                   tableContent, false);
             AddLineToCell("Intervalo de atendimento:", "",          tableContent, false);
-            AddLineToCell("Id do dispositivo:", "",                 tableContent, false);
-            AddLineToCell("Data da ocorrência:", "",                tableContent, false);
-            AddLineToCell("Hora de início:", "",                    tableContent, false);
-            AddLineToCell("Nome do operador:", "",                  tableContent, false);
+            AddLineToCell("Id do dispositivo:", form?.Equipment?.ID,          tableContent, false);
+            AddLineToCell("Data da ocorrência:", form?.Equipment?.DateEvent,  tableContent, false);
+            AddLineToCell("Hora de início:", form?.Equipment?.TimeEvent,      tableContent, false);
+            AddLineToCell("Nome do operador:", form?.Equipment?.OperatorName, tableContent, false);
             // Only the last row of the block gets the bottom border line that closes the group.
-            AddLineToCell("Local do atendimento:", "",              tableContent, true);
+            AddLineToCell("Local do atendimento:", form?.TreatmentAddress,    tableContent, true);
 
             document.Add(tableAtendimento);
             // Adding the table has already rendered its rows, so clearing them lets the same table
@@ -274,10 +276,11 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
             tableAtendimento.Rows.Clear();
 
             // Configura as colunas para o campo de comentários abaixo.
-            tableAtendimento.ResetColumnCount(1);            
+            tableAtendimento = new PdfPTable(1) { WidthPercentage = 100 };
+            tableAtendimento.DefaultCell.SetLeading(16.94f, 0);
             // With one column, the title and value cells of AddCommit stack as two rows: label
             // above, box below.
-            AddCommit("Comentários:", "", tableAtendimento, titleAlignmentHorizontal: Element.ALIGN_LEFT, valueAlignmentHorizontal: Element.ALIGN_LEFT);            
+            AddCommit("Comentários:", form?.Equipment?.Commit, tableAtendimento, titleAlignmentHorizontal: Element.ALIGN_LEFT, valueAlignmentHorizontal: Element.ALIGN_LEFT);            
 
             document.Add(tableAtendimento);
 
@@ -301,25 +304,27 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
 
             // Going back to two columns resets the relative widths, so the 35/65 split must be set
             // again.
-            tableAtendimento.ResetColumnCount(2);
+            tableAtendimento = new PdfPTable(2) { WidthPercentage = 100 };
+            tableAtendimento.DefaultCell.SetLeading(16.94f, 0);
             tableAtendimento.SetWidths(new float[2]
             {
                 35f, 65f
             });
 
-            AddLineToCell("Nome completo:", "",             tableAtendimento, false);
-            AddLineToCell("Data de nascimento:", "",        tableAtendimento, false);
-            AddLineToCell("Idade:", "",                     tableAtendimento, false);
-            AddLineToCell("Sexo:", "",                      tableAtendimento, false);
-            AddLineToCell("Altura:", "",                    tableAtendimento, false);
-            AddLineToCell("Peso:", "",                      tableAtendimento, true);
+            AddLineToCell("Nome completo:", form?.Patient?.FullName,          tableAtendimento, false);
+            AddLineToCell("Data de nascimento:", form?.Patient?.Birthday,     tableAtendimento, false);
+            AddLineToCell("Idade:", form?.Patient?.Age,                       tableAtendimento, false);
+            AddLineToCell("Sexo:", form?.Patient?.Sex,                        tableAtendimento, false);
+            AddLineToCell("Altura:", form?.Patient?.Height,                   tableAtendimento, false);
+            AddLineToCell("Peso:", form?.Patient?.Weight,                     tableAtendimento, true);
 
             document.Add(tableAtendimento);
             tableAtendimento.Rows.Clear();
 
 
             // Configura as colunas para o campo de comentários abaixo.
-            tableAtendimento.ResetColumnCount(1);
+            tableAtendimento = new PdfPTable(1) { WidthPercentage = 100 };
+            tableAtendimento.DefaultCell.SetLeading(16.94f, 0);
             AddCommit("Comentários:", "", tableAtendimento);
 
             document.Add(tableAtendimento);

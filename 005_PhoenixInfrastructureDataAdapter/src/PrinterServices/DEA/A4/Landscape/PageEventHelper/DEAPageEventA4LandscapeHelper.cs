@@ -150,9 +150,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
 
             int currentPage = 1;
 
-            // The total is read from writer.PageNumber when the document closes and is written
-            // into every template.
-            int lastPage = writer.PageNumber;
+            // The total is the number of templates, one per page (at close writer.PageNumber already
+            // counts the page after the last), and is written into every template.
+            int lastPage = ListTemplates.Count;
 
             //Loop to fill in all total pages
             ListTemplates
@@ -243,7 +243,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
 
             if (LogoImage != null)
             {
-                Image logoScaled = Image.GetInstance(LogoImage, ImageFormat.Png);
+                using var logoPng = new System.IO.MemoryStream();
+                LogoImage.Save(logoPng, ImageFormat.Png);
+                Image logoScaled = Image.GetInstance(logoPng.ToArray());
                 float logoAspectRatio = logoScaled.Width / logoScaled.Height;
                 // (94 - 76) / 2 = 9. With GetTop(-116 + 9 + 76), the logo bottom lands at y = 510
                 // and its top at 586, inside the band from 499 to 593, with the right edge on the

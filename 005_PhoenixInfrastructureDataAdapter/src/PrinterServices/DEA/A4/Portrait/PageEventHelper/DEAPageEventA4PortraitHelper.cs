@@ -118,7 +118,8 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
             base.OnCloseDocument(writer, document);
 
             int currentPage = 1;
-            int lastPage = writer.PageNumber;
+            // One template per page; at close writer.PageNumber already counts the page after the last.
+            int lastPage = ListTemplates.Count;
 
             ListTemplates.ForEach(t =>
             {
@@ -206,7 +207,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
         {
             if (LogoImage != null)
             {
-                var logo = iTextSharp.text.Image.GetInstance(LogoImage, ImageFormat.Png);
+                using var logoPng = new System.IO.MemoryStream();
+                LogoImage.Save(logoPng, ImageFormat.Png);
+                var logo = iTextSharp.text.Image.GetInstance(logoPng.ToArray());
                 
                 float sizeDesired = 76;
 
