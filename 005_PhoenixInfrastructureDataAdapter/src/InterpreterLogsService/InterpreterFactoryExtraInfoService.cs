@@ -22,33 +22,32 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService
         {
             switch (eLogType)
             {
-                case EnumLogType.CanOnControlCommand:
+                case EnumLogType.E_LOG_TYPE_EQUIPMENT_INFO:
                     return new ExtraInfoEquipmentInfoInterpreterService();
-                case EnumLogType.ECGSamples:
+                case EnumLogType.E_LOG_TYPE_FILE_INFO:
                     return new ExtraInfoDataFileInterpreterService();
-                case EnumLogType.Events:
+                case EnumLogType.E_LOG_TYPE_SINGLE:
                     return new ExtraInfoSimpleEventsInterpreterService();
-                case EnumLogType.Status:
+                case EnumLogType.E_LOG_TYPE_STATUS:
                     return new ExtraInfoStatusInterpreterService();
-                case EnumLogType.EquipmentAutoTest:
+                case EnumLogType.E_LOG_TYPE_AUTOTEST_RUN:
                     return new ExtraInfoAutoTestInterpreterService();
-                case EnumLogType.PowerSupplyFailed:
+                case EnumLogType.E_LOG_TYPE_POWER_SUPPLY_FAILED:
                     return new ExtraInfoPowerSupplyFailedInterpreterService();
-                case EnumLogType.PatientImpedance:
+                case EnumLogType.E_LOG_TYPE_PATIENT_IMPEDANCE:
                     return new ExtraInfoPatientImpedanceInterpreterService();
-                case EnumLogType.ECGCapacitorCharging:
+                case EnumLogType.E_LOG_TYPE_CAPACITOR_CHARGING:
                     return new ExtraInfoCapacitorChargingInterpreterService();
-                case EnumLogType.ECGCapacitorFullyCharged:
+                case EnumLogType.E_LOG_TYPE_CAPACITOR_CHARGED:
                     return new ExtraInfoCapacitorChargedInterpreterService();
-                case EnumLogType.DefibrillatorAids1Pressed:
+                case EnumLogType.E_LOG_TYPE_BUTTON_PRESSED:
                     return new ExtraInfoButtonPressedInterpreterService();
-                // This type maps to the shock energy interpreter, not the button pressed one used
-                // for the first aids button.
-                case EnumLogType.DefibrillatorAids2Pressed:
+                // This type maps to the shock energy interpreter, not the button pressed one.
+                case EnumLogType.E_LOG_TYPE_SHOCK_ENERGY:
                     return new ExtraInfoShockEnergyInterpreterService();
-                // ECGSample is a separate type from ECGSamples, which maps to the data file
+                // ECG_SAMPLE is a separate type from FILE_INFO, which maps to the data file
                 // interpreter.
-                case EnumLogType.ECGSample:
+                case EnumLogType.E_LOG_TYPE_ECG_SAMPLE:
                     return new ExtraInfoECGSampleInterpreterService();
                 default:
                     throw new AppException($"O tipo de interpretator de informações extras de log solicitado não existe. " +

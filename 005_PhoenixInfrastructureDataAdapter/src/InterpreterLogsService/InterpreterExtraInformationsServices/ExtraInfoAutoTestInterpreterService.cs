@@ -46,10 +46,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
                 fixed (byte*
                     pVar = &dataLog.ToArray()[2])
                 {
-                    // The copy starts at the first field, so the struct's fields must lie in the
-                    // same order as the bytes in the payload.
-                    var ptr = &autoTest.auto_test_battery;
-                    System.Buffer.MemoryCopy(pVar, ptr, sizeStructProtocol, sizeStructProtocol);
+                    // The bytes are marshalled into the struct in its declared field order, so the
+                    // struct's fields must lie in the same order as the bytes in the payload.
+                    autoTest = Marshal.PtrToStructure<SAutoTest>((System.IntPtr)pVar);
                 }
 
                 AppendExtraInfo(ref log, autoTest);
