@@ -133,7 +133,7 @@ namespace Phoenix.Uploader.ConsoleUI
                         }
                         else
                         {
-                            printInfoMessages.Execute(EInfoMessage.WorkDirectorySetup_Send_Step_Error, compressedFile);
+                            printInfoMessages.Execute(EInfoMessage.UploadErrorMessage, compressedFile);
                         }
                     }
                 }

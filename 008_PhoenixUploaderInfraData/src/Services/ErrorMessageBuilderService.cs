@@ -23,7 +23,7 @@ namespace Phoenix.Uploader.Infra.Data.Services
 
             switch (infoMessageType)
             {
-                case EInfoMessage.InfoMessageUploadError:
+                case EInfoMessage.UploadErrorMessage:
 
                     // The text is shown to Portuguese-speaking users; wording changes alter what
                     // they read.
@@ -37,7 +37,7 @@ namespace Phoenix.Uploader.Infra.Data.Services
                     caption = $"Erro no upload do arquivo {fileName}!";
                     return new InfoMessageUploadError(message, caption);
 
-                case EInfoMessage.InfoMessageEquipmentIdNotFoundInApiResponse:
+                case EInfoMessage.NotFoundEquipmentIdInApiResponse:
 
                     message = $"O upload do arquivo {fileName} foi realizado com sucesso!" +
                         $"{Environment.NewLine}" +

@@ -14,5 +14,7 @@ namespace Phoenix.Uploader.Domain.Entities
             Path = path;
             LogFilesList = logFilesList;
         }
+
+        public ZippedLogEntry(string path) : this(path, new List<ILogFile>()) { }
     }
 }
