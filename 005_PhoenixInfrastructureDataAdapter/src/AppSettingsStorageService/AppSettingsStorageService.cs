@@ -2,6 +2,7 @@ using Phoenix.Application.Interfaces.Services.AppStorageService;
 using Phoenix.Core.Domain.Validation;
 using System;
 using System.Configuration;
+using System.Security.Cryptography;
 
 namespace Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageService
 {
@@ -10,6 +11,17 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageServic
         #region Properties
 
         private const string PROTECTED_PROVIDER_ALGORITHM = "RSAProtectedConfigurationProvider";
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Mono's CryptoConfig has no name for the XML-encryption AES that the RSA provider writes a
+        /// protected section with, so without it a protected section cannot be read back there.
+        /// </summary>
+        static AppSettingsStorageService()
+            => CryptoConfig.AddAlgorithm(typeof(RijndaelManaged), "http://www.w3.org/2001/04/xmlenc#aes256-cbc");
 
         #endregion
 

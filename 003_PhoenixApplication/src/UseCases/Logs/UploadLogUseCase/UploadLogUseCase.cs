@@ -69,7 +69,9 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
         {
             _ = Directory.CreateDirectory(StandardDirectoryPhoenix);
             // The rule is set only on the in-memory security object returned here; nothing in this
-            // method writes it back to the directory.
+            // method writes it back to the directory. Mono has no access control lists and throws.
+            try
+            {
             Directory.GetAccessControl(StandardDirectoryPhoenix)
                          .SetAccessRule(
                             new FileSystemAccessRule(
@@ -78,6 +80,8 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
                                         AccessControlType.Allow
                             )
                   );
+            }
+            catch (PlatformNotSupportedException) { }
             CheckAndTurnHiddenDefaultDirectory();
         }
         public void CheckAndTurnHiddenDefaultDirectory()
@@ -331,8 +335,8 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
         }
         public async Task InvokeUploadProgramAsync()
         {
-            // The uploader is started only when no token is stored yet.
-            if (!string.IsNullOrEmpty(ApiStorageCredentialsService.GetConfigRToken()))
+            // The uploader is started only once a token is stored.
+            if (string.IsNullOrEmpty(ApiStorageCredentialsService.GetConfigRToken()))
                 return;
 
             string serializedCredentials = Newtonsoft.Json.JsonConvert
