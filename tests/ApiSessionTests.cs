@@ -104,12 +104,13 @@ namespace Phoenix.Tests
                 await SignIn(services);
                 var find = services.GetRequiredService<IFindOneEquipmentBySerialNumber>();
 
+                Assert.Null((await find.ExecuteAsync("UNKNOWN")).Item1);
+
+                // The same instance again: its headers must not pile up.
                 var (equipment, status) = await find.ExecuteAsync(SERIAL);
                 Assert.Equal(200, status);
                 Assert.Equal("7", equipment.Id);
                 Assert.Equal("DEA 0001", equipment.Title);
-
-                Assert.Null((await find.ExecuteAsync("UNKNOWN")).Item1);
             }
         }
 

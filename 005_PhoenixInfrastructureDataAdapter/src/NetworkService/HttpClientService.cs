@@ -52,9 +52,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.NetworkService
                 if (!(authorization is null))
                     _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(authorization.Value.Key, authorization.Value.Value);
 
-                // Headers are added to the client defaults, not the request, so values from
-                // earlier calls stay in place and repeating a name adds another value.
-                headers?.ForEach(h => _httpClient.DefaultRequestHeaders.Add(h.Key, h.Value));
+                // Headers are set on the client defaults, not the request, so values from earlier
+                // calls stay in place; a name given again replaces its earlier value.
+                headers?.ForEach(h => { _httpClient.DefaultRequestHeaders.Remove(h.Key); _httpClient.DefaultRequestHeaders.Add(h.Key, h.Value); });
 
                 // Throws UriFormatException for a non-absolute or malformed url; the empty check
                 // above does not cover that.
@@ -85,7 +85,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.NetworkService
                 if (!(authorization is null))
                     _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(authorization.Value.Key, authorization.Value.Value);
 
-                headers?.ForEach(h => _httpClient.DefaultRequestHeaders.Add(h.Key, h.Value));
+                headers?.ForEach(h => { _httpClient.DefaultRequestHeaders.Remove(h.Key); _httpClient.DefaultRequestHeaders.Add(h.Key, h.Value); });
 
                 var uri = new Uri(url);
                 var requestResult = await _httpClient.GetAsync(uri);
