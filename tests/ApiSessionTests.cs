@@ -31,8 +31,10 @@ namespace Phoenix.Tests
 {
     /// <summary>
     /// The API session and the upload hand-off, through the use cases, against the stand-in server
-    /// (stubs/PhoenixApi) on the port that tests/App.config points the base URLs at.
+    /// (stubs/PhoenixApi) on the port that tests/App.config points the base URLs at. The upload test
+    /// writes in the uploader's work root, so it shares the uploader tests' collection.
     /// </summary>
+    [Collection("Phoenix work folders")]
     public class ApiSessionTests : IDisposable
     {
         private const int PORT = 5181;
