@@ -69,9 +69,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.EquipmentsServices.DEA.B
         {
             #region Implementation:
 
-            // The first two reply bytes are dropped, so the counters start at index 0 of this
-            // list. A reply shorter than 20 bytes throws when the fields are indexed.
-            List<byte> responseStatistics = response.Skip(2).ToList();
+            // The header, length, command and status bytes are dropped, so the counters start at
+            // index 0 of this list. A reply shorter than 22 bytes throws when the fields are indexed.
+            List<byte> responseStatistics = response.Skip(4).ToList();
 
             // The counters are packed back to back: shocks at 0–1, charges at 2–5, delivered
             // energy at 6–9, internally discharged energy at 10–13, usage time at 14–17. Each one

@@ -190,7 +190,8 @@ namespace Phoenix.Application.UseCases.Equipments.DEA.BoardManagerUseCase
             {
                 // The handler is detached on every exit, so repeated downloads don't stack
                 // subscriptions on the same service.
-                _FTPYModemBatch.FileProgressChanged -= onFileProgressChanged;
+                if (_FTPYModemBatch != null)
+                    _FTPYModemBatch.FileProgressChanged -= onFileProgressChanged;
             }
         }
 

@@ -207,7 +207,7 @@ namespace Phoenix.Application.UseCases.Equipments.DEA.RequestsUseCase
                 throw new AppException("Falha ao definir modo de fábrica! Não houve resposta do equipamento.");
 
             //Verifica a resposta do equipamento.
-            if (!DEABuildConfigDateTimeRequestService.IsDateTimeConfigured(ref responseData))
+            if (!DEABuildFactoryResetRequestService.IsFactoryResetConfigured(ref responseData))
                 throw new AppException("Não foi possível definir o modo de fábrica. Verifique a estabilidade da conexão com o equipamento.");
 
             //Sucesso.
