@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -8,49 +7,32 @@ using System.Text;
 using System.Threading.Tasks;
 using iTextSharp.text.pdf;
 using Microsoft.Extensions.DependencyInjection;
-using Phoenix.Application.Interfaces.Services.PrinterServices;
+using Phoenix.Application.BusinessLogics.LogsBusinessLogics;
+using Phoenix.Application.Infrastructure.IoC.DependencyInjection;
+using Phoenix.Application.Interfaces.UseCases.Logs.DecodeRegistersUseCase;
 using Phoenix.Application.Interfaces.UseCases.Reports.DEA.DEAReportGenerateTypeUseCase;
-using Phoenix.Application.UseCases.Reports.DEA.DEAReportGenerateTypeUseCase;
-using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
-using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents;
-using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents.ExtraInformations;
-using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.SimpleEvents;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Reports;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Reports.EventsModel;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Treatments;
 using Phoenix.Core.Domain.Entities.Reports.Enums;
 using Phoenix.Core.Domain.Validation;
-using Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices;
 using Xunit;
+using static Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums.EnumLogId;
 
 namespace Phoenix.Tests
 {
     public class ReportTests
     {
-        static IDEAReportGenerateTypeUseCase UseCase()
+        // A decoded log of one treatment: power on, patient, shock advised and two blocks of ECG samples.
+        static DEATreatment Treatment(IServiceProvider provider, string dir)
         {
-            // Lead: once 001 compiles, replace these two registrations with services.AddInfrastructure().
-            var services = new ServiceCollection();
-            services.AddSingleton<IPrintSettingsMappingEquipmentService, PrintSettingsMappingEquipmentService>();
-            services.AddTransient<IDEAReportGenerateTypeUseCase, DEAReportGenerateTypeUseCase>();
-            return services.BuildServiceProvider().GetRequiredService<IDEAReportGenerateTypeUseCase>();
-        }
-
-        // A decoded treatment: power on, patient, shock advised, and two blocks of ECG samples.
-        static DEATreatment Treatment()
-        {
-            var events = new List<DEALog> { new DEASystemOn(), new DEAPatientDetected(), new DEAShockAdvised() };
-            for (int i = 0; i < events.Count; i++) events[i].Timestamp = 1700000000000 + i * 1000;
-            var curves = Enumerable.Range(0, 2).Select(b => new DEAEcgSamples
-            {
-                Name = EnumLogId.E_LOG_ID_ECG_SAMPLE,
-                ExtraInformation = new DEAEcgSamplesExtraInfo
-                {
-                    EcgSample = Enumerable.Range(0, 250).Select(i => new KeyValuePair<int, ushort>(b * 250 + i, (ushort)(2048 + 900 * Math.Sin(i / 8.0)))).ToList()
-                }
-            }).ToList();
-            return new DEATreatment(0, events, curves);
+            var ids = new[] { E_LOG_ID_SYSTEM_ON, E_LOG_ID_PATIENT_DETECTED, E_LOG_ID_SHOCK_ADVISED, E_LOG_ID_ECG_SAMPLE, E_LOG_ID_ECG_SAMPLE };
+            var ecg = Enumerable.Range(0, 125).SelectMany(i => BitConverter.GetBytes((ushort)(2048 + 900 * Math.Sin(i / 4.0)))).ToArray();
+            string log = Path.Combine(dir, "LOG00001.log");
+            File.WriteAllBytes(log, ids.SelectMany((id, i) => LogsBusinessLogics.BuildLogById(id, id == E_LOG_ID_ECG_SAMPLE ? ecg : new byte[0], 1700000000000 + i * 1000)).ToArray());
+            var logs = provider.GetRequiredService<IDEADecoderLogsUseCase>().ExecuteAsync(log);
+            return new DEATreatment(0, logs.Where(l => !(l is DEAEcgSamples)).ToList(), logs.OfType<DEAEcgSamples>().ToList());
         }
 
         [Theory]
@@ -60,7 +42,8 @@ namespace Phoenix.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "phoenix-report-" + Guid.NewGuid().ToString("N"));
             string images = Directory.CreateDirectory(Path.Combine(dir, "images")).FullName;
-            DEATreatment treatment = Treatment();
+            using var provider = new ServiceCollection().AddInfrastructure().BuildServiceProvider();
+            DEATreatment treatment = Treatment(provider, dir);
 
             // One curve image per block of samples, named as EcgChartControl.GenerateImage names them.
             foreach (var (curve, n) in treatment.LogsCurves.Select((c, n) => (c, n)))
@@ -68,7 +51,7 @@ namespace Phoenix.Tests
                 using (var graphics = Graphics.FromImage(bitmap))
                 {
                     graphics.Clear(Color.White);
-                    graphics.DrawLines(Pens.Green, curve.ExtraInformation.EcgSample.Select(s => new PointF(s.Key % 250 * 4, s.Value / 20.48f)).ToArray());
+                    graphics.DrawLines(Pens.Green, curve.ExtraInformation.EcgSample.Select((s, x) => new PointF(x * 8, s.Value / 20.48f)).ToArray());
                     bitmap.Save(Path.Combine(images, $"grafico_{n + 1:0000}.png"), ImageFormat.Png);
                 }
 
@@ -80,7 +63,7 @@ namespace Phoenix.Tests
             string pdf = Path.Combine(dir, "out", "Relatorio.pdf");
 
             using (var parameters = new DEAPdfParameters(pdf, images, EImageExtensions.PNG, form, events, new Bitmap(120, 60)))
-            using (var builder = UseCase().GetTypePrinterSettingsServiceBy(EnumSizePaper.A4, orientation))
+            using (var builder = provider.GetRequiredService<IDEAReportGenerateTypeUseCase>().GetTypePrinterSettingsServiceBy(EnumSizePaper.A4, orientation))
                 await builder.BuildPdfAsync(parameters);
 
             var reader = new PdfReader(pdf);
@@ -100,7 +83,8 @@ namespace Phoenix.Tests
         [Fact]
         public void A_paper_size_without_a_report_builder_is_refused()
         {
-            Assert.Throws<AppException>(() => UseCase().GetTypePrinterSettingsServiceBy(EnumSizePaper.A3, EnumOrientationPaper.PORTRAIT));
+            using var provider = new ServiceCollection().AddInfrastructure().BuildServiceProvider();
+            Assert.Throws<AppException>(() => provider.GetRequiredService<IDEAReportGenerateTypeUseCase>().GetTypePrinterSettingsServiceBy(EnumSizePaper.A3, EnumOrientationPaper.PORTRAIT));
         }
     }
 }
