@@ -1,23 +1,11 @@
+using Phoenix.Application.Infrastructure.IoC.DependencyInjection;
 using ICSharpCode.SharpZipLib.BZip2;
 using Microsoft.Extensions.DependencyInjection;
-using Phoenix.Application.Interfaces.Services.ApiDecodeSignatureCoreService;
 using Phoenix.Application.Interfaces.Services.ApiStorageCredentialsService;
-using Phoenix.Application.Interfaces.Services.AppStorageService;
-using Phoenix.Application.Interfaces.Services.EncryptDecryptDataService;
-using Phoenix.Application.Interfaces.Services.NetworkService;
-using Phoenix.Application.Interfaces.Services.TwoFactorAuthenticationService;
 using Phoenix.Application.Interfaces.UseCases.Api.FindOneEquipmentBySerialNumberUseCase;
 using Phoenix.Application.Interfaces.UseCases.Api.Sessions.GetConfigDataRUseCase;
 using Phoenix.Application.Interfaces.UseCases.Api.Sessions.GetCoreTokenUseCase;
 using Phoenix.Application.Interfaces.UseCases.Logs.UploadLogUseCase;
-using Phoenix.Application.UseCases.Api.AppSessions.GetConfigDataRUseCase;
-using Phoenix.Application.UseCases.Api.AppSessions.GetCoreTokenUseCase;
-using Phoenix.Application.UseCases.Api.Equipments.FindOneBySerialNumberUseCase;
-using Phoenix.Application.UseCases.Logs.UploadLogUseCase;
-using Phoenix.Infrastructure.Data.Adapters.Services.ApiCacheStorageCredentialsService;
-using Phoenix.Infrastructure.Data.Adapters.Services.ApiDecodeSignatureCoreService;
-using Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageService;
-using Phoenix.Infrastructure.Data.Adapters.Services.EncryptDecryptDataService;
 using Phoenix.Infrastructure.Data.Adapters.Services.NetworkService;
 using Phoenix.Infrastructure.Data.Adapters.Services.TwoFactorAuthenticationService;
 using PhoenixApi;
@@ -56,20 +44,8 @@ namespace Phoenix.Tests
             return server;
         }
 
-        // The registrations these use cases need, with 001's lifetimes.
-        // Lead: switch to new ServiceCollection().AddInfrastructure() once 001 compiles.
-        private static ServiceProvider Services() => new ServiceCollection()
-            .AddSingleton<IAppSettingsStorageService, AppSettingsStorageService>()
-            .AddTransient<IHttpClientService, HttpClientService>()
-            .AddTransient<IApiDecodeSignatureCoreService, ApiDecodeSignatureCoreService>()
-            .AddTransient<ITwoFactorAuthenticationService, TwoFactorAuthenticationService>()
-            .AddTransient<IEncryptDecryptDataService, EncryptDecryptDataService>()
-            .AddTransient<IGetConfigDataRUseCase, GetConfigDataRUseCase>()
-            .AddTransient<IGetCoreTokenUseCase, GetCoreTokenUseCase>()
-            .AddTransient<IFindOneEquipmentBySerialNumber, FindOneBySerialNumberUseCase>()
-            .AddScoped<IApiStorageCredentialsService, ApiStorageCredentialsService>()
-            .AddScoped<IUploadLogUseCase, UploadLogUseCase>()
-            .BuildServiceProvider();
+        // The use cases as the program joins them.
+        private static ServiceProvider Services() => new ServiceCollection().AddInfrastructure().BuildServiceProvider();
 
         private static async Task SignIn(IServiceProvider services)
         {

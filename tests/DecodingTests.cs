@@ -1,3 +1,4 @@
+using Phoenix.Application.Infrastructure.IoC.DependencyInjection;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -5,20 +6,13 @@ using System.Linq;
 using System.Text;
 using Microsoft.Extensions.DependencyInjection;
 using Phoenix.Application.BusinessLogics.LogsBusinessLogics;
-using Phoenix.Application.Interfaces.Services.FileService;
-using Phoenix.Application.Interfaces.Services.InterpreterLogsService;
 using Phoenix.Application.Interfaces.Services.InterpreterRegistersService;
-using Phoenix.Application.Interfaces.Services.MapperLogService;
 using Phoenix.Application.Interfaces.UseCases.Logs.DecodeRegistersUseCase;
-using Phoenix.Application.UseCases.Logs.DecodeRegistersUseCase;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents.ExtraInformations;
 using Phoenix.Core.Domain.Entities.Equipments.EnumTypes;
-using Phoenix.Infrastructure.Data.Adapters.Services.FileService;
-using Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService;
-using Phoenix.Infrastructure.Data.Adapters.Services.MapperLogService;
 using Xunit;
 using static Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums.EnumLogId;
 using static Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums.EnumLogType;
@@ -29,15 +23,8 @@ namespace Phoenix.Tests
     {
         private const long T0 = 1700000000000;
 
-        // The decoding chain as 001's DependencyInjection.AddInfrastructure registers it (same
-        // lifetimes). TODO(lead): use services.AddInfrastructure() once 001 compiles.
-        private static ServiceProvider Provider() => new ServiceCollection()
-            .AddTransient<IFileService, FileService>()
-            .AddTransient<IInterpreterLogsService, InterpreterLogsService>()
-            .AddTransient<IInterpreterFactoryExtraInfoService, InterpreterFactoryExtraInfoService>()
-            .AddTransient<IMapperLogService, MapperLogService>()
-            .AddTransient<IDEADecoderLogsUseCase, DEADecoderLogsUseCase>()
-            .BuildServiceProvider();
+        // The decoding chain as the program joins it.
+        private static ServiceProvider Provider() => new ServiceCollection().AddInfrastructure().BuildServiceProvider();
 
         private static byte[] Record(EnumLogId id, int index, params byte[] payload)
             => LogsBusinessLogics.BuildLogById(id, payload, T0 + index);

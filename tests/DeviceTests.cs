@@ -1,3 +1,4 @@
+using Phoenix.Application.Infrastructure.IoC.DependencyInjection;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -7,31 +8,13 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
-using Phoenix.Application.Interfaces.Services.ApiStorageCredentialsService;
-using Phoenix.Application.Interfaces.Services.AppStorageService;
 using Phoenix.Application.Interfaces.Services.EquipmentsServices.DEA.BuildRequestsService;
-using Phoenix.Application.Interfaces.Services.FileService;
-using Phoenix.Application.Interfaces.Services.FTPService.YModemBatch;
 using Phoenix.Application.Interfaces.Services.FTPService.YModemBatch.EventArgs;
 using Phoenix.Application.Interfaces.Services.FTPService.YModemBatch.EventArgs.EnumStatus;
-using Phoenix.Application.Interfaces.Services.PortSerialService;
-using Phoenix.Application.Interfaces.Services.TwoFactorAuthenticationService;
 using Phoenix.Application.Interfaces.UseCases.Equipments.DEA.DEABoardManagerUseCase;
-using Phoenix.Application.Interfaces.UseCases.Equipments.DEA.RequestsUseCase;
-using Phoenix.Application.Interfaces.UseCases.Logs.UploadLogUseCase;
-using Phoenix.Application.UseCases.Equipments.DEA.BoardManagerUseCase;
-using Phoenix.Application.UseCases.Equipments.DEA.RequestsUseCase;
-using Phoenix.Application.UseCases.Logs.UploadLogUseCase;
 using Phoenix.Core.Domain.Entities.AppConfig;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.TreatmentProtocol;
 using Phoenix.Core.Domain.Validation;
-using Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageService;
-using Phoenix.Infrastructure.Data.Adapters.Services.EquipmentsServices.DEA.BuildRequestsService;
-using Phoenix.Infrastructure.Data.Adapters.Services.FileService;
-using Phoenix.Infrastructure.Data.Adapters.Services.FTPService.YModemBatch;
-using Phoenix.Infrastructure.Data.Adapters.Services.FTPService.YModemBatch.EventArgs;
-using Phoenix.Infrastructure.Data.Adapters.Services.PortSerialService;
-using Phoenix.Infrastructure.Data.Adapters.Services.TwoFactorAuthenticationService;
 using Xunit;
 using static Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
 
@@ -80,36 +63,8 @@ namespace Phoenix.Tests
             }
         }
 
-        private static ServiceCollection Services()
-        {
-
-            // The device chain as 001's AddInfrastructure registers it (same lifetimes). 001 does not
-            // compile yet: switch this block to services.AddInfrastructure() once it does.
-            var services = new ServiceCollection();
-            services.AddSingleton<IAppSettingsStorageService, AppSettingsStorageService>();
-            services.AddSingleton<IPortSerialConnection, PortSerialConnection>();
-            services.AddTransient<IDEABuildHandshakeRequestService, DEABuildHandshakeRequestService>();
-            services.AddTransient<IDEABuildDownloadRequestService, DEABuildDownloadRequestService>();
-            services.AddTransient<IDEABuildResetRequestService, DEABuildResetRequestService>();
-            services.AddTransient<IDEABuildConfigDateTimeRequestService, DEABuildConfigDateTimeRequestService>();
-            services.AddTransient<IDEABuildFactoryResetRequestService, DEABuildFactoryResetRequestService>();
-            services.AddTransient<IDEABuildChangePasswordRequestService, DEABuildChangePasswordRequestService>();
-            services.AddTransient<IDEABuildMaintenanceModeRequestService, DEABuildMaintenanceModeRequestService>();
-            services.AddTransient<IDEABuildConfigLanguageRequestService, DEABuildConfigLanguageRequestService>();
-            services.AddTransient<IDEABuildTreatmentProtocolRequestService, DEABuildTreatmentProtocolRequestService>();
-            services.AddTransient<IDEABuildGetStatisticsRequestService, DEABuildGetStatisticsRequestService>();
-            services.AddTransient<IDEABuildConfigPeripheralsRequestService, DEABuildConfigPeripheralsRequestService>();
-            services.AddTransient<IFileService, FileService>();
-            services.AddTransient<IYModemBatchService, YModemBatchService>();
-            services.AddTransient<IYModemBatchEventArgs, YModemBatchEventArgs>();
-            services.AddTransient<ITwoFactorAuthenticationService, TwoFactorAuthenticationService>();
-            // ApiStorageCredentialsService (API issue) is not in the build yet; the device jobs never call it.
-            services.AddScoped<IApiStorageCredentialsService>(_ => null);
-            services.AddScoped<IDEABoardManagerUseCase, DEABoardManagerUseCase>();
-            services.AddScoped<IDEABoardRequestsUseCase, DEABoardRequestsUseCase>();
-            services.AddScoped<IUploadLogUseCase, UploadLogUseCase>();
-            return services;
-        }
+        // The device chain as the program joins it.
+        private static IServiceCollection Services() => new ServiceCollection().AddInfrastructure();
 
         [Fact]
         public async Task Connects_and_the_device_accepts_only_its_password()
