@@ -1,6 +1,5 @@
 using Phoenix.Core.API;
 using System;
-using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Phoenix.Core.Utilities;
 using System.Runtime.Serialization;
 
 namespace Phoenix.Core;

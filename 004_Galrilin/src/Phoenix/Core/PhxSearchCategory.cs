@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Phoenix.Core.Utilities;
 using System.Runtime.Serialization;
 
 namespace Phoenix.Core;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using Phoenix.Core.Client;
 
 namespace Phoenix.Core.Authentication;

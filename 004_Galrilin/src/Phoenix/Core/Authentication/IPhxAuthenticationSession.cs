@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
 namespace Phoenix.Core.Authentication;
 
 /// <summary>

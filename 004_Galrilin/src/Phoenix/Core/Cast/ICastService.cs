@@ -1,3 +1,4 @@
+using System;
 using ChromecastLibrary;
 using Phoenix.Core.Extensions;
 using XSUP.Core;

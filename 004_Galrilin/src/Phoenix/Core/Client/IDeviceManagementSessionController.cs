@@ -1,3 +1,6 @@
+using System;
+using System.Threading.Tasks;
+
 namespace Phoenix.Core.Client;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MvvmCross.Commands;
 
 namespace Phoenix.Core.Client;

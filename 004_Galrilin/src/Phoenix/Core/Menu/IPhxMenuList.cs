@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Phoenix.Core.Menu;
 
 /// <summary>

@@ -1,3 +1,5 @@
+using System;
+
 namespace Phoenix.Core.Menu;
 
 public interface IPhxMenuListViewModel

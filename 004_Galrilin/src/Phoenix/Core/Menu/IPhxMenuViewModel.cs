@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Phoenix.Core.Carousels;
-using Phoenix.Core.Utilities;
 
 namespace Phoenix.Core.Menu
 {

@@ -1,11 +1,10 @@
 using System.Threading.Tasks;
-using Microsoft.Maui.ApplicationModel;
-using Microsoft.Maui.ApplicationModel.DataTransfer;
+using Xamarin.Essentials;
 
 namespace Phoenix.Core.Permissions
 {
     /// <summary>
-    /// One platform permission, wrapped around the PermissionStatus values from MAUI Essentials.
+    /// One platform permission, wrapped around the PermissionStatus values from Xamarin.Essentials.
     /// </summary>
     public interface IPhxPermission
     {

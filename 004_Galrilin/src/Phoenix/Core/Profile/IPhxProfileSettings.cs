@@ -1,4 +1,3 @@
-using Phoenix.Core.Settings;
 using System.Collections.Concurrent;
 
 namespace Phoenix.Core.Profile

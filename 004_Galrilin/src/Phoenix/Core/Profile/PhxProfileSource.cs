@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using Phoenix.Core.Utilities;
 
 namespace Phoenix.Core.Profile
 {

@@ -5,7 +5,7 @@ using System.Drawing.Text;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.IO;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Windows.Forms;
 using Galrilin.Phoenix.Core.Utils;
 using Galrilin.Phoenix.Core.Diagramming.LineEndCaps;

@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using Quavevel.Core.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Galrilin.Phoenix.Core.Messages;
 
 

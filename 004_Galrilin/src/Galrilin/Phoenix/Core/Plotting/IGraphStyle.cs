@@ -1,5 +1,6 @@
 using System.Drawing;
 using Galrilin.Phoenix.Core.Charting;
+using Galrilin.Phoenix.Core.Objects;
 
 namespace Galrilin.Phoenix.Core.Plotting
 {

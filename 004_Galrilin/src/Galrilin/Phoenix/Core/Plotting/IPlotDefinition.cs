@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Galrilin.Phoenix.Core.Objects.WorkflowExproting;
 
 namespace Galrilin.Phoenix.Core.Plotting
 {

@@ -1,5 +1,4 @@
 using Galrilin.Phoenix.Core.Objects;
-using Galrilin.Phoenix.Core.Objects.Serialization;
 
 namespace Galrilin.Phoenix.Core.Plotting
 {

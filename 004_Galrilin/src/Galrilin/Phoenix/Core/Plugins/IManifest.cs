@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Galrilin.Phoenix.Core.Services.Licensing;
 
 namespace Galrilin.Phoenix.Core.Plugins
 {

@@ -1,6 +1,5 @@
 using System;
 using Galrilin.Phoenix.Core.Configuration;
-using Galrilin.Phoenix.Core.Objects.Serialization;
 using System.Drawing.Printing;
 using System.Runtime.Serialization;
 

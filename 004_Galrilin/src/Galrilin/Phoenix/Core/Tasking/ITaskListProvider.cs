@@ -1,4 +1,3 @@
-using Galrilin.Phoenix.Core.Extensions;
 
 namespace Galrilin.Phoenix.Core.Tasking
 {

@@ -6,9 +6,7 @@ using Galrilin.Phoenix.Core.Collections;
 using Galrilin.Phoenix.Core.Collections.Sorting;
 using Galrilin.Phoenix.Core.Objects;
 using Galrilin.Phoenix.Core.Types;
-using Galrilin.Phoenix.Core.Data.Exceptions;
-using Galrilin.Phoenix.Core.Units;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.IO;
 using System.Globalization;
 

@@ -1,9 +1,8 @@
 using System;
 using Quavevel.Core.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Galrilin.Phoenix.Core.Objects.Locking.Events;
 using Galrilin.Phoenix.Core.Objects.Locking.Exceptions;
-using Galrilin.Phoenix.Core.Utils.Security.Cryptography;
 
 namespace Galrilin.Phoenix.Core.Objects.Locking
 {

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Phoenix.Core.Services;
 
 using Phoenix.Core.Authentication;
-using Phoenix.Core.Services.Analytics;
 using Phoenix.Core.Services.Migration;
 using Phoenix.Core.Security;
 

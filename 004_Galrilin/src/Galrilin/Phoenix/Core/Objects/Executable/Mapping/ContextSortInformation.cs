@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Galrilin.Phoenix.Core.Collections;
-using Galrilin.Phoenix.Core.Context;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.Utils;
 

@@ -1,6 +1,4 @@
 using System;
-using Galrilin.Phoenix.Core.Objects.Datasource;
-using Galrilin.Phoenix.Core.Objects.Parameters;
 
 namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 {

@@ -1,4 +1,3 @@
-using Galrilin.Phoenix.Core.Objects.Parameters;
 namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 {
     /// <summary>
