@@ -1,0 +1,10 @@
+namespace Galrilin.Phoenix.Core.Charting
+{
+    /// <summary>
+    /// Which error bars are shown.
+    /// </summary>
+    public enum ErrorBarVisibleState
+    {
+        Both
+    }
+}

@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Charting
+{
+    /// <summary>
+    /// One point of a series.
+    /// </summary>
+    public interface IDataPoint
+    {
+    }
+}

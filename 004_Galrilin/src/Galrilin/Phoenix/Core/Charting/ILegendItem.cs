@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Charting
+{
+    /// <summary>
+    /// One entry of a legend.
+    /// </summary>
+    public interface ILegendItem
+    {
+    }
+}

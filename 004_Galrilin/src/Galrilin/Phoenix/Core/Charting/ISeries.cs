@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Charting
+{
+    /// <summary>
+    /// One data series drawn in a chart area.
+    /// </summary>
+    public interface ISeries
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Charting
+{
+    /// <summary>
+    /// The series of a chart area.
+    /// </summary>
+    public interface ISeriesCollection
+    {
+    }
+}

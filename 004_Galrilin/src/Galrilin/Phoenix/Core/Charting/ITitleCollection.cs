@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Charting
+{
+    /// <summary>
+    /// The titles of a chart.
+    /// </summary>
+    public interface ITitleCollection
+    {
+    }
+}

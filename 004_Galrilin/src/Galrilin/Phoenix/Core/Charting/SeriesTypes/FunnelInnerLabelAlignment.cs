@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Charting.SeriesTypes
+{
+    /// <summary>
+    /// Alignment of labels inside a funnel.
+    /// </summary>
+    public enum FunnelInnerLabelAlignment
+    {
+    }
+}

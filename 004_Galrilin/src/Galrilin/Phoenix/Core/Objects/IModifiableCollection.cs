@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Objects
+{
+    /// <summary>
+    /// A collection that tracks whether it has been modified.
+    /// </summary>
+    public interface IModifiableCollection : IModifiable
+    {
+    }
+}

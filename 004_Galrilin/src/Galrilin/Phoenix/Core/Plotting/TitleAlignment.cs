@@ -1,0 +1,10 @@
+namespace Galrilin.Phoenix.Core.Plotting
+{
+    /// <summary>
+    /// Alignment of a plot title.
+    /// </summary>
+    public enum TitleAlignment
+    {
+        TopCenter
+    }
+}

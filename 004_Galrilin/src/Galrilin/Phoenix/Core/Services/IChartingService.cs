@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.Services
+{
+    /// <summary>
+    /// The service that draws charts.
+    /// </summary>
+    public interface IChartingService : IService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Galrilin.Phoenix.Core.WordExport
+{
+    /// <summary>
+    /// One cell of a table exported to Word.
+    /// </summary>
+    public interface IWordExportTableCellItem
+    {
+    }
+}

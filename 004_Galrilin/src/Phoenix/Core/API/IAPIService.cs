@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API
+{
+    /// <summary>
+    /// A service of the content API.
+    /// </summary>
+    public interface IAPIService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API
+{
+    /// <summary>
+    /// The head-end service of the application.
+    /// </summary>
+    public interface IAppHeadendService
+    {
+    }
+}

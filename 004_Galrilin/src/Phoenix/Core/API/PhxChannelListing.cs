@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API
+{
+    /// <summary>
+    /// A channel listing.
+    /// </summary>
+    public class PhxChannelListing
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API
+{
+    /// <summary>
+    /// Client configuration from the server.
+    /// </summary>
+    public class PhxClientConfig
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API
+{
+    /// <summary>
+    /// A purchase.
+    /// </summary>
+    public class PurchaseTransaction
+    {
+    }
+}

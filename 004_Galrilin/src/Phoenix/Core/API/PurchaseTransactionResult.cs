@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API
+{
+    /// <summary>
+    /// The result of a purchase.
+    /// </summary>
+    public class PurchaseTransactionResult
+    {
+    }
+}

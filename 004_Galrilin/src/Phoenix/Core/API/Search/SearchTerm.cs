@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API.Search
+{
+    /// <summary>
+    /// A search term.
+    /// </summary>
+    public class SearchTerm
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.API
+{
+    /// <summary>
+    /// An asset of a user catalog.
+    /// </summary>
+    public class UserCatalogAsset
+    {
+    }
+}

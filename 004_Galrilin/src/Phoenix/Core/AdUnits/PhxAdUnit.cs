@@ -1,0 +1,9 @@
+namespace Phoenix.Core.AdUnits
+{
+    /// <summary>
+    /// An ad unit.
+    /// </summary>
+    public class PhxAdUnit
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.AdUnits
+{
+    /// <summary>
+    /// The media of an ad unit.
+    /// </summary>
+    public class PhxAdUnitMedia
+    {
+    }
+}

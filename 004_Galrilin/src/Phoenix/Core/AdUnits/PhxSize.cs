@@ -1,0 +1,9 @@
+namespace Phoenix.Core.AdUnits
+{
+    /// <summary>
+    /// A size of the user interface.
+    /// </summary>
+    public class PhxSize
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Configuration of an analytics provider.
+    /// </summary>
+    public class AnalyticsConfig
+    {
+    }
+}

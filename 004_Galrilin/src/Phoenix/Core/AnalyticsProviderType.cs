@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Kind of analytics provider.
+    /// </summary>
+    public enum AnalyticsProviderType
+    {
+    }
+}

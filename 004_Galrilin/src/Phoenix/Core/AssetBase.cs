@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A content asset.
+    /// </summary>
+    public class AssetBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A live TV channel.
+    /// </summary>
+    public class Channel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Keeps the channel list.
+    /// </summary>
+    public class ChannelManager
+    {
+    }
+}

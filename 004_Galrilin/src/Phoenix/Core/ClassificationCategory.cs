@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Content classification, used as parental level.
+    /// </summary>
+    public enum ClassificationCategory
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Kind of network connection.
+    /// </summary>
+    public enum ConnectionType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Properties of the device.
+    /// </summary>
+    public enum DeviceFlags
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// An operation of the download flow.
+    /// </summary>
+    public class DownloadFlowOperation
+    {
+    }
+}

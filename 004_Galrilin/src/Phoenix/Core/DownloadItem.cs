@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A downloaded asset.
+    /// </summary>
+    public class DownloadItem
+    {
+    }
+}

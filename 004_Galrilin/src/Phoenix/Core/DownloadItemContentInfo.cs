@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// The content of a download.
+    /// </summary>
+    public class DownloadItemContentInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// State of a download.
+    /// </summary>
+    public enum DownloadState
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Kind of encryptor.
+    /// </summary>
+    public enum EncryptorType
+    {
+    }
+}

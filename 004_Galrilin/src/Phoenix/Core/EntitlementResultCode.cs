@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Result of an entitlement check.
+    /// </summary>
+    public enum EntitlementResultCode
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Kind of entitlement.
+    /// </summary>
+    public enum EntitlementType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Kind of formatted text.
+    /// </summary>
+    public enum FormattedTextType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A colour resource of the theme.
+    /// </summary>
+    public interface IPhxColorResource
+    {
+    }
+}

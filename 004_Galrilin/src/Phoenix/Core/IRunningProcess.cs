@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A process started from a storage.
+    /// </summary>
+    public interface IRunningProcess
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A media item to play.
+    /// </summary>
+    public class MediaItem
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Raised when the mobile carrier changes.
+    /// </summary>
+    public class OnCarrierChangedEventArgs : EventArgs
+    {
+    }
+}

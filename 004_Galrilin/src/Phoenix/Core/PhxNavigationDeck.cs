@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A deck of the navigation.
+    /// </summary>
+    public class PhxNavigationDeck
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.Profile
+{
+    /// <summary>
+    /// A user profile.
+    /// </summary>
+    public class PhxProfile
+    {
+    }
+}

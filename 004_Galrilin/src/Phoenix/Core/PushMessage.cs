@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A push notification.
+    /// </summary>
+    public class PushMessage
+    {
+    }
+}

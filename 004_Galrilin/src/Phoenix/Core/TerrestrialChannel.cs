@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A channel found by a terrestrial scan.
+    /// </summary>
+    public class TerrestrialChannel
+    {
+    }
+}

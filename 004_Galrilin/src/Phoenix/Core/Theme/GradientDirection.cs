@@ -1,0 +1,9 @@
+namespace Phoenix.Core.Theme
+{
+    /// <summary>
+    /// Direction of a gradient.
+    /// </summary>
+    public enum GradientDirection
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.Theme
+{
+    /// <summary>
+    /// A dimension resource of the theme.
+    /// </summary>
+    public interface IPhxDimenResource
+    {
+    }
+}

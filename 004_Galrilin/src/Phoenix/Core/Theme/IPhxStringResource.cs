@@ -1,0 +1,9 @@
+namespace Phoenix.Core.Theme
+{
+    /// <summary>
+    /// A string resource of the theme.
+    /// </summary>
+    public interface IPhxStringResource
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Phoenix.Core.Theme
+{
+    /// <summary>
+    /// Corner radii of a view.
+    /// </summary>
+    public class PhxCornerInsets
+    {
+    }
+}

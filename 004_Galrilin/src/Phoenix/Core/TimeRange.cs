@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// A period of time.
+    /// </summary>
+    public class TimeRange
+    {
+    }
+}

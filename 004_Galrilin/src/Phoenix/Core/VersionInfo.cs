@@ -1,0 +1,9 @@
+namespace Phoenix.Core
+{
+    /// <summary>
+    /// Version of the application.
+    /// </summary>
+    public class VersionInfo
+    {
+    }
+}
