@@ -1,4 +1,3 @@
-using MvvmCross.Platform.Core;
 
 namespace Phoenix.Core
 {

@@ -1,6 +1,4 @@
-using Cirrious.CrossCore;
 using System.Collections.Generic;
-using Cirrious.MvvmCross.ExtensionMethods;
 
 namespace Phoenix.Core
 {

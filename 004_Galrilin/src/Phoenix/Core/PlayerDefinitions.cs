@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using System.Linq;
-using XSUP.Core;
 
 namespace Phoenix.Core
 {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Phoenix.Core;
-using MvvmCross.Core.ViewModels;
 
 namespace Phoenix.Core
 {

@@ -1,5 +1,3 @@
-using MvvmCross.Base;
-using static MvvmCross.ViewModels.MvxNotifyPropertyChanged;
 
 namespace Phoenix.Core.AdUnits;
 

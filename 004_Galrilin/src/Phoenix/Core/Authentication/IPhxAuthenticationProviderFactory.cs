@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using MvvmCross;
 
 namespace Phoenix.Core.Authentication;

@@ -1,4 +1,3 @@
-using MvvmCross;
 using Phoenix.Core.Client;
 using Phoenix.Core.Theme;
 namespace Phoenix.Core.Authentication;

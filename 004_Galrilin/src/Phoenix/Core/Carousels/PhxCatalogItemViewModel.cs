@@ -1,5 +1,4 @@
 using System;
-using MvvmCross.Core.ViewModels;
 using System.Windows.Input;
 
 namespace Phoenix.Core.Carousels

@@ -1,4 +1,3 @@
-using System;
 using ChromecastLibrary;
 using Phoenix.Core.Extensions;
 using XSUP.Core;

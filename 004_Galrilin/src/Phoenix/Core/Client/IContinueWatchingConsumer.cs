@@ -1,5 +1,3 @@
-using System.Threading.Tasks;
-
 namespace Phoenix.Core.Client;
 
 /// <summary>

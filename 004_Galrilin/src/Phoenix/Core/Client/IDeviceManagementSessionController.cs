@@ -1,6 +1,3 @@
-using System;
-using System.Threading.Tasks;
-
 namespace Phoenix.Core.Client;
 
 /// <summary>

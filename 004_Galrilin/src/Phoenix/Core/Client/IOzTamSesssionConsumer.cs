@@ -1,5 +1,3 @@
-using System;
-
 namespace Phoenix.Core.Client;
 
 /// <summary>

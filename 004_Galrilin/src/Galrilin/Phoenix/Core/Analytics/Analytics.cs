@@ -1,6 +1,9 @@
 using Newtonsoft.Json;
+using Galrilin.Phoenix.Core.Diagnostics;
 using Galrilin.Phoenix.Core.Logging;
+using Galrilin.Phoenix.Core.Plugins.ServicePlugins;
 using Galrilin.Phoenix.Core.Services;
+using Galrilin.Phoenix.Core.Shell;
 using Galrilin.Phoenix.Core.Utils;
 using System;
 using System.Collections.Concurrent;
@@ -15,6 +18,7 @@ using System.Threading.Tasks;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
 using System.Net.NetworkInformation;
+using Galrilin.Phoenix.Core.Diagnostics.Analytics;
 
 namespace Galrilin.Phoenix.Core.Analytics
 { 

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Runtime.Serialization;
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 using Galrilin.Phoenix.Core.Objects;
 
 namespace Galrilin.Phoenix.Core.Data

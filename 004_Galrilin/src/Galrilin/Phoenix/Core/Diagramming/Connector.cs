@@ -5,7 +5,7 @@ using System.Drawing.Text;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.IO;
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 using System.Windows.Forms;
 using Galrilin.Phoenix.Core.Utils;
 using Galrilin.Phoenix.Core.Diagramming.LineEndCaps;

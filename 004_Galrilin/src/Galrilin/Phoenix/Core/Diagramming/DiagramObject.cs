@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 using Galrilin.Phoenix.Core.Utils;
 
 namespace Galrilin.Phoenix.Core.Diagramming

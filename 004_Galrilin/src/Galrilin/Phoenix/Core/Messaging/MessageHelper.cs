@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using Quavevel.Core.Interface;
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Eventing.Notifications;
 using Galrilin.Phoenix.Core.Messaging.Messages;

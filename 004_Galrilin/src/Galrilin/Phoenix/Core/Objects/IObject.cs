@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Galrilin.Phoenix.Core.Collections;
 using Galrilin.Phoenix.Core.Diagramming;
+using Galrilin.Phoenix.Core.Events;
 using Galrilin.Phoenix.Core.Help;
 using Galrilin.Phoenix.Core.Objects.Auditing;
 using Galrilin.Phoenix.Core.Pks;

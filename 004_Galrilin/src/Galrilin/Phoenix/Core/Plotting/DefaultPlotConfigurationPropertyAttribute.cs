@@ -18,12 +18,18 @@ namespace Galrilin.Phoenix.Core.Plotting
         public bool AllowTypeBasedCaching { get; set; }
 
         /// <summary>
+        /// Marks a property whose change is expected to be announced (LayoutChanged).
+        /// </summary>
+        public bool Notify { get; set; }
+
+        /// <summary>
         /// Type-based caching is on unless turned off here.
         /// </summary>
-        public DefaultPlotConfigurationPropertyAttribute(string propertyName, bool allowTypeBasedCaching = true)
+        public DefaultPlotConfigurationPropertyAttribute(string propertyName, bool allowTypeBasedCaching = true, bool notify = false)
         {
             PropertyName = propertyName;
             AllowTypeBasedCaching = allowTypeBasedCaching;
+            Notify = notify;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Drawing;
 using Galrilin.Phoenix.Core.Charting;
-using Galrilin.Phoenix.Core.Objects;
 
 namespace Galrilin.Phoenix.Core.Plotting
 {

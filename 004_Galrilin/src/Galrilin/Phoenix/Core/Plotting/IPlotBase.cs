@@ -9,6 +9,7 @@ using Galrilin.Phoenix.Core.Help;
 using Galrilin.Phoenix.Core.Objects;
 using Galrilin.Phoenix.Core.Objects.Auditing;
 using Galrilin.Phoenix.Core.Objects.Executable;
+using Galrilin.Phoenix.Core.Objects.WorkflowExproting;
 using Galrilin.Phoenix.Core.Printing;
 
 namespace Galrilin.Phoenix.Core.Plotting

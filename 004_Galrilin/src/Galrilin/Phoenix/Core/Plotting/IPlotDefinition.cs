@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Galrilin.Phoenix.Core.Objects.WorkflowExproting;
 
 namespace Galrilin.Phoenix.Core.Plotting
 {

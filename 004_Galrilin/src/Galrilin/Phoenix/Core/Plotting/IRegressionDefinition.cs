@@ -1,4 +1,5 @@
 using Galrilin.Phoenix.Core.Objects;
+using Galrilin.Phoenix.Core.Objects.Serialization;
 
 namespace Galrilin.Phoenix.Core.Plotting
 {

@@ -2,7 +2,6 @@ using System;
 using Galrilin.Phoenix.Core.Logging;
 using Galrilin.Phoenix.Core.Objects;
 using Galrilin.Phoenix.Core.Objects.Executable;
-using Galrilin.Phoenix.Core.Plotting.Mapping;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Utils;
 using Galrilin.Phoenix.Core.Help;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Galrilin.Phoenix.Core.Objects.Executable;
-using Galrilin.Phoenix.Core.Plotting.Mapping;
 
 namespace Galrilin.Phoenix.Core.Plotting
 {

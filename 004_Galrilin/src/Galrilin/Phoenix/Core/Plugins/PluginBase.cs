@@ -6,7 +6,9 @@ using System.Reflection;
 
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Types;
+using Galrilin.Phoenix.Core.Exceptions;
 using Galrilin.Phoenix.Core.Objects;
+using Galrilin.Phoenix.Core.Serializable;
 
 namespace Galrilin.Phoenix.Core.Plugins
 {

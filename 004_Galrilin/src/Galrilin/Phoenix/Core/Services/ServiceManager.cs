@@ -19,6 +19,7 @@ using Galrilin.Phoenix.Core.Plotting;
 using Galrilin.Phoenix.Core.Printing;
 using Galrilin.Phoenix.Core.Diagramming;
 using Galrilin.Phoenix.Core.Services.Configuration;
+using Galrilin.Phoenix.Core.Services.Exceptions;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.UI;
 using Galrilin.Phoenix.Core.Charting;

@@ -1,3 +1,4 @@
+using Galrilin.Phoenix.Core.Extensions;
 
 namespace Galrilin.Phoenix.Core.Tasking
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using Galrilin.Phoenix.Core.Authentication.Constants;
 using Galrilin.Phoenix.Core.Eventing;
+using Galrilin.Phoenix.Core.Exceptions;
 using Galrilin.Phoenix.Core.Jobs;
 using Galrilin.Phoenix.Core.Objects;
 using Galrilin.Phoenix.Core.Objects.Common.Html;

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 using Galrilin.Phoenix.Core.Analytics;
 using Galrilin.Phoenix.Core.Data;
 using Galrilin.Phoenix.Core.Diagramming;

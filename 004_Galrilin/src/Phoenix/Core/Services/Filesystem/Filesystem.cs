@@ -1,4 +1,3 @@
-using MvvmCross.Base;
 using System.IO;
 using System.Threading.Tasks;
 

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Galrilin.Phoenix.Core.Data.HeaderAnalysis
 {
@@ -64,5 +66,20 @@ namespace Galrilin.Phoenix.Core.Data.HeaderAnalysis
             "wk",
             "yr"
         };
+
+        /// <summary>
+        /// A unit is valid when every fragment between the separators is a known fragment, so
+        /// "ng/mL" and "1/h" pass and an empty text does not.
+        /// </summary>
+        public static bool IsValidUnits(string units)
+        {
+            if (string.IsNullOrWhiteSpace(units))
+            {
+                return false;
+            }
+
+            string[] fragments = units.Split(_separators, StringSplitOptions.RemoveEmptyEntries);
+            return fragments.Length > 0 && fragments.All(fragment => UnitFragments.Contains(fragment.Trim()));
+        }
     }
 }

@@ -6,7 +6,9 @@ using Galrilin.Phoenix.Core.Collections;
 using Galrilin.Phoenix.Core.Collections.Sorting;
 using Galrilin.Phoenix.Core.Objects;
 using Galrilin.Phoenix.Core.Types;
-using CommonServiceLocator;
+using Galrilin.Phoenix.Core.Data.Exceptions;
+using Galrilin.Phoenix.Core.Units;
+using Microsoft.Practices.ServiceLocation;
 using System.IO;
 using System.Globalization;
 

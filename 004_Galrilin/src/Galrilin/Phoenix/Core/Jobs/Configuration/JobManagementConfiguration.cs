@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Text;
 using System.Net;
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 using System.Runtime.Serialization;
 using System.IO;
 using Galrilin.Phoenix.Core.Services;

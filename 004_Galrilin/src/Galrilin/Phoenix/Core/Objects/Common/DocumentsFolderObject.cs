@@ -1,4 +1,6 @@
 using Galrilin.Phoenix.Core.Types;
+using Galrilin.Phoenix.Core.Advisors.Objects;
+using Galrilin.Phoenix.Core.EntityStatus;
 using System;
 using System.Runtime.Serialization;
 using System.Diagnostics.CodeAnalysis;

@@ -2,12 +2,18 @@ using System;
 using System.Runtime.Serialization;
 
 using Galrilin.Phoenix.Core.Data;
+using Galrilin.Phoenix.Core.Data.Exceptions;
 using Galrilin.Phoenix.Core.Data.Mapping;
+using Galrilin.Phoenix.Core.Data.QueryFilters;
 using Galrilin.Phoenix.Core.Objects.Executable.Mapping;
+using Galrilin.Phoenix.Core.Objects.ExtendedProperties;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Tasking;
 using Galrilin.Phoenix.Core.Types;
+using Galrilin.Phoenix.Core.Validation;
 using Galrilin.Phoenix.Core.Workflow;
+using Galrilin.Phoenix.Core.StatisticsAndDesign;
+using Galrilin.Phoenix.Core.StatisticsAndDesign.DataModel;
 using Galrilin.Phoenix.Core.Diagramming;
 using Galrilin.Phoenix.Core.Utils;
 

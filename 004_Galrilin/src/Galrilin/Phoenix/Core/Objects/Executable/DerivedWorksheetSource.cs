@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Galrilin.Phoenix.Core.Localization;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Types;
 

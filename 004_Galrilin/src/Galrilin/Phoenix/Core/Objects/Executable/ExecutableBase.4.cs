@@ -8,15 +8,23 @@ using System.Threading;
 using Galrilin.Phoenix.Core.Charting;
 using Galrilin.Phoenix.Core.Collections;
 using Galrilin.Phoenix.Core.Diagramming;
+using Galrilin.Phoenix.Core.ExceptionManagement;
 using Galrilin.Phoenix.Core.Help;
+using Galrilin.Phoenix.Core.Interfaces;
 using Galrilin.Phoenix.Core.Objects.Auditing;
 using Galrilin.Phoenix.Core.Objects.Common;
 using Galrilin.Phoenix.Core.Objects.Executable.Mapping;
 using Galrilin.Phoenix.Core.Plotting.Mapping;
+using Galrilin.Phoenix.Core.Rendering;
 using Galrilin.Phoenix.Core.Services;
+using Galrilin.Phoenix.Core.Settings;
 using Galrilin.Phoenix.Core.Tasking;
+using Galrilin.Phoenix.Core.Traceability;
+using Galrilin.Phoenix.Core.Traceability.Reporting;
 using Galrilin.Phoenix.Core.Utils;
 using Galrilin.Phoenix.Core.Workflow;
+using Galrilin.Phoenix.Core.Worksheet.Collection;
+using Galrilin.Phoenix.Core.Worksheet.Mapping;
 
 namespace Galrilin.Phoenix.Core.Objects.Executable
 {

@@ -6,6 +6,9 @@ using Galrilin.Phoenix.Core.Messaging.Messages;
 using Galrilin.Phoenix.Core.Objects.Auditing;
 using Galrilin.Phoenix.Core.Objects.Common;
 using Galrilin.Phoenix.Core.Objects.Executable.Mapping;
+using Galrilin.Phoenix.Core.Objects.MappingProcess;
+using Galrilin.Phoenix.Core.Reflection;
+using Galrilin.Phoenix.Core.Serialization;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Tasking;
 using Galrilin.Phoenix.Core.Types;
@@ -49,7 +52,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable {
                     StateManager.Remove(ObjectStateType.Executing);
                 }
 
-                var locator = CommonServiceLocator.ServiceLocator.Current;
+                var locator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current;
                 var messenger = locator.GetInstance<Quavevel.Core.Interface.IEventAggregator>();
                 messenger.Raise(new ExecutionStateChanged(this, priorState, state));
 

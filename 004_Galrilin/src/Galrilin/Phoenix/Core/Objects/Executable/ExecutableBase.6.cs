@@ -10,19 +10,30 @@ using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Galrilin.Phoenix.Core.Common.Settings;
 using Galrilin.Phoenix.Core.Diagramming;
+using Galrilin.Phoenix.Core.Diagramming.UI;
 using Galrilin.Phoenix.Core.Help;
 using Galrilin.Phoenix.Core.Logging;
 using Galrilin.Phoenix.Core.Messaging;
+using Galrilin.Phoenix.Core.Objects.Actions;
 using Galrilin.Phoenix.Core.Objects.Auditing;
+using Galrilin.Phoenix.Core.Objects.Behaviors;
 using Galrilin.Phoenix.Core.Objects.Common;
+using Galrilin.Phoenix.Core.Objects.Common.Behaviors;
 using Galrilin.Phoenix.Core.Objects.Common.Text;
+using Galrilin.Phoenix.Core.Objects.Data;
 using Galrilin.Phoenix.Core.Objects.Executable.Mapping;
+using Galrilin.Phoenix.Core.Objects.Executable.Parameters;
+using Galrilin.Phoenix.Core.Objects.Executable.Preview;
+using Galrilin.Phoenix.Core.Objects.OfflineTransfering.Executable;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Tasking;
 using Galrilin.Phoenix.Core.Types;
+using Galrilin.Phoenix.Core.UI.Help;
 using Galrilin.Phoenix.Core.Utils;
 using Galrilin.Phoenix.Core.Workflow;
+using Galrilin.Phoenix.Core.XmlSerialization;
 
 #endregion
 
@@ -936,11 +947,6 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 		public virtual bool CanExecuteRemotely()
 		{
 			return true;
-		}
-
-		public virtual bool CanProduceIntermediateResults()
-		{
-			return false;
 		}
 
 		public virtual bool RequiresConsoleModeForRemoteExecution()

@@ -3,7 +3,11 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 
 using Galrilin.Phoenix.Core.Diagramming;
+using Galrilin.Phoenix.Core.Diagramming.Design;
+using Galrilin.Phoenix.Core.Diagramming.Drawing;
+using Galrilin.Phoenix.Core.Diagramming.States;
 using Galrilin.Phoenix.Core.Logging;
+using Galrilin.Phoenix.Core.Objects.Containers;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.Utils;

@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.Serialization;
 
 using Galrilin.Phoenix.Core.Logging;
+using Galrilin.Phoenix.Core.Objects.Containers;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.Utils;

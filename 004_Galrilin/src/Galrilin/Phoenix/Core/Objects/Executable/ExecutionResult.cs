@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 
 using Galrilin.Phoenix.Core.Types;
 

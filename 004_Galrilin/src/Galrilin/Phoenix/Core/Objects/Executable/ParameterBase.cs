@@ -8,6 +8,7 @@ using Galrilin.Phoenix.Core.Collections;
 using Galrilin.Phoenix.Core.Objects.Common;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Tasking;
+using Galrilin.Phoenix.Core.Tracking;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.UI;
 using Galrilin.Phoenix.Core.Utils;

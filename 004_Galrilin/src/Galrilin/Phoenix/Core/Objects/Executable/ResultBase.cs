@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Galrilin.Phoenix.Core.Collections;
 using Galrilin.Phoenix.Core.Help;
+using Galrilin.Phoenix.Core.Localization;
 using Galrilin.Phoenix.Core.Objects.Auditing;
 using Galrilin.Phoenix.Core.Objects.Common;
 using Galrilin.Phoenix.Core.Objects.Executable.Auditing;

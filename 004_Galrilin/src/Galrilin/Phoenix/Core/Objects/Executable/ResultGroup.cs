@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 using Galrilin.Phoenix.Core.Collections;
+using Galrilin.Phoenix.Core.Context;
+using Galrilin.Phoenix.Core.Mapping;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.Workflow;
 

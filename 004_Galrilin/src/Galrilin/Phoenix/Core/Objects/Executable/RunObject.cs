@@ -1,10 +1,13 @@
 using System;
 using System.Runtime.Serialization;
 
+using Galrilin.Phoenix.Core.Objects.ExtendedProperties;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.Tasking;
+using Galrilin.Phoenix.Core.Validation;
 using Galrilin.Phoenix.Core.Workflow;
- using Galrilin.Phoenix.Core.Utils;
+using Galrilin.Phoenix.Core.StatisticsAndDesign;
+using Galrilin.Phoenix.Core.StatisticsAndDesign.DataModel; using Galrilin.Phoenix.Core.Utils;
 
 namespace Galrilin.Phoenix.Core.Objects.Executable
 {

@@ -1,8 +1,9 @@
 using System;
 using Quavevel.Core.Interface;
-using CommonServiceLocator;
+using Microsoft.Practices.ServiceLocation;
 using Galrilin.Phoenix.Core.Objects.Locking.Events;
 using Galrilin.Phoenix.Core.Objects.Locking.Exceptions;
+using Galrilin.Phoenix.Core.Utils.Security.Cryptography;
 
 namespace Galrilin.Phoenix.Core.Objects.Locking
 {

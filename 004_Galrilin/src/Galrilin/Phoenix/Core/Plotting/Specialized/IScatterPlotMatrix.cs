@@ -1,4 +1,5 @@
 using Galrilin.Phoenix.Core.Collections;
+using Galrilin.Phoenix.Core.Data.SqlClient;
 using Galrilin.Phoenix.Core.Objects.Auditing;
 using Galrilin.Phoenix.Core.Printing;
 using Galrilin.Phoenix.Core.UI;

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Galrilin.Phoenix.Core.Manifests.Facets;
+using Galrilin.Phoenix.Core.Objects.Serialization;
 using Galrilin.Phoenix.Core.Objects;
 
 

@@ -1,5 +1,6 @@
 using Galrilin.Phoenix.Core.Collections;
 using Galrilin.Phoenix.Core.Objects;
+using Galrilin.Phoenix.Core.Objects.Serialization;
 
 namespace Galrilin.Phoenix.Core.Plotting.Specialized
 {

@@ -1,6 +1,7 @@
 using Galrilin.Phoenix.Core.Configuration;
 using Galrilin.Phoenix.Core.Charting;
 using Galrilin.Phoenix.Core.Objects;
+using Galrilin.Phoenix.Core.Objects.Serialization;
 using Galrilin.Phoenix.Core.Objects.Executable;
 
 namespace Galrilin.Phoenix.Core.Plotting.Specialized

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Phoenix.Core.Services;
 
 using Phoenix.Core.Authentication;
+using Phoenix.Core.Services.Analytics;
 using Phoenix.Core.Services.Migration;
 using Phoenix.Core.Security;
 

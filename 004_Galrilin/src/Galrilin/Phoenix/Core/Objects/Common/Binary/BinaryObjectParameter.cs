@@ -11,7 +11,7 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Binary
     using Galrilin.Phoenix.Core.Types;
     using Galrilin.Phoenix.Core.UI;
     using Galrilin.Phoenix.Core.Utils;
-    using CommonServiceLocator;
+    using Microsoft.Practices.ServiceLocation;
 
     #endregion
 

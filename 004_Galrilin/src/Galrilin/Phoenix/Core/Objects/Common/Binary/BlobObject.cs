@@ -6,6 +6,7 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Binary
     using System.Collections.Generic;
     using System.IO;
     using Galrilin.Phoenix.Core.Data;
+    using Galrilin.Phoenix.Core.Data.Queries;
     using Galrilin.Phoenix.Core.Services;
     using Galrilin.Phoenix.Core.Types;
 

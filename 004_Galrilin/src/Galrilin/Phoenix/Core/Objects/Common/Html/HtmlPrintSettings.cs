@@ -3,9 +3,12 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Galrilin.Phoenix.Core.Model;
 using Galrilin.Phoenix.Core.Objects.Common.Imaging;
 using Galrilin.Phoenix.Core.Printing;
+using Galrilin.Phoenix.Core.Printing.Designer;
 using Galrilin.Phoenix.Core.Utils;
+using Galrilin.Phoenix.Core.Utils.Config;
 
 #endregion
 

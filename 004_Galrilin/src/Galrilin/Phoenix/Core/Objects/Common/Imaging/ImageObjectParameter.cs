@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 
 using Galrilin.Phoenix.Core.Help;
 using Galrilin.Phoenix.Core.Objects.Executable;
+using Galrilin.Phoenix.Core.ResultSetManagement;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.UI;

@@ -7,9 +7,11 @@ using Galrilin.Phoenix.Core.Help;
 using Galrilin.Phoenix.Core.Objects;
 using Galrilin.Phoenix.Core.Objects.Executable;
 using Galrilin.Phoenix.Core.Services;
+using Galrilin.Phoenix.Core.TouchstoneSearch;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.UI;
 using Galrilin.Phoenix.Core.Utils;
+using Galrilin.Phoenix.Core.Utils.SharedRun;
 
 using Galrilin.Phoenix.Core.Objects.Common;
 

@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Galrilin.Phoenix.Core.Interfaces;
 using Galrilin.Phoenix.Core.Objects.Executable;
 using Galrilin.Phoenix.Core.Plotting;
 using Galrilin.Phoenix.Core.Plotting.Mapping;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.Utils;
+using Galrilin.Phoenix.Core.WorkflowElements;
+using Galrilin.Phoenix.Core.Executable;
 
 namespace Galrilin.Phoenix.Core.Objects.Common.Plot
 {

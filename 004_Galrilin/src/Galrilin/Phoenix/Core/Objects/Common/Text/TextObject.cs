@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Windows.Forms;
 using Galrilin.Phoenix.Core.Logging;
+using Galrilin.Phoenix.Core.Objects.Common.Messages;
 using Galrilin.Phoenix.Core.Printing;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Threading;

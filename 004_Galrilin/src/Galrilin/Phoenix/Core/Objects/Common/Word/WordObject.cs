@@ -6,6 +6,11 @@ using Galrilin.Phoenix.Core.Objects;
 using Galrilin.Phoenix.Core.Utils;
 using Galrilin.Phoenix.Core.Services;
 using Galrilin.Phoenix.Core.Data;
+using Galrilin.Phoenix.Core.Data.Common;
+using Galrilin.Phoenix.Core.Data.Enhancements;
+using Galrilin.Phoenix.Core.Data.Queries;
+using Galrilin.Phoenix.Core.Data.Annotations;
+using Galrilin.Phoenix.Core.Archive;
 using Galrilin.Phoenix.Core.Objects.Common.Binary;
 
 namespace Galrilin.Phoenix.Core.Objects.Common.Word

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Galrilin.Phoenix.Core.Context;
 using Galrilin.Phoenix.Core.Objects.Auditing;
 using Galrilin.Phoenix.Core.Types;
 

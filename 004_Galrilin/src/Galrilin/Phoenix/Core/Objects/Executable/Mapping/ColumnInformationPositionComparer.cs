@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Galrilin.Phoenix.Core.Context;
 using Galrilin.Phoenix.Core.Types;
 
 namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using Galrilin.Phoenix.Core.Collections;
+using Galrilin.Phoenix.Core.Context;
 using Galrilin.Phoenix.Core.Types;
 using Galrilin.Phoenix.Core.Utils;
 

@@ -1,4 +1,6 @@
 using System;
+using Galrilin.Phoenix.Core.Objects.Datasource;
+using Galrilin.Phoenix.Core.Objects.Parameters;
 
 namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 {

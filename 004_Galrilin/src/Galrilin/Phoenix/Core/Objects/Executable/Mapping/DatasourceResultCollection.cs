@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Galrilin.Phoenix.Core.Collections;
+using Galrilin.Phoenix.Core.Objects.Datasource;
 
 namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 {

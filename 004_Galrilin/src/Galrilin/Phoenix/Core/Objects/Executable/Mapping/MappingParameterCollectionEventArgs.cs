@@ -1,3 +1,4 @@
+using Galrilin.Phoenix.Core.Objects.Parameters;
 namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Galrilin.Phoenix.Core.Objects.Parameters;
 
 namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 {

@@ -1,4 +1,4 @@
-namespace Galrilin.Phoenix.Core.Charting
+namespace Galrilin.Phoenix.Core.Charting.SeriesTypes
 {
     /// <summary>
     /// Which error bars are shown.

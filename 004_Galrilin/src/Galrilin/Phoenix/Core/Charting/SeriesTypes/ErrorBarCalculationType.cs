@@ -1,4 +1,4 @@
-namespace Galrilin.Phoenix.Core.Charting
+namespace Galrilin.Phoenix.Core.Charting.SeriesTypes
 {
     /// <summary>
     /// How error bar values are calculated.

@@ -1,9 +1,0 @@
-namespace Galrilin.Phoenix.Core.Services
-{
-    /// <summary>
-    /// The service that draws charts.
-    /// </summary>
-    public interface IChartingService : IService
-    {
-    }
-}

@@ -1,9 +1,0 @@
-namespace Phoenix.Core
-{
-    /// <summary>
-    /// The result of reading a deep link.
-    /// </summary>
-    public class DeepLinkParsingResult
-    {
-    }
-}

@@ -1,9 +1,0 @@
-namespace Phoenix.Core
-{
-    /// <summary>
-    /// A view model that can be navigated to.
-    /// </summary>
-    public class NavigableViewModel
-    {
-    }
-}

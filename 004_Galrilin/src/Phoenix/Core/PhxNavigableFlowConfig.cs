@@ -1,9 +1,0 @@
-namespace Phoenix.Core
-{
-    /// <summary>
-    /// Configuration of a navigable flow.
-    /// </summary>
-    public class PhxNavigableFlowConfig
-    {
-    }
-}

@@ -1,9 +1,0 @@
-namespace Phoenix.Core
-{
-    /// <summary>
-    /// Configuration of a navigable view model.
-    /// </summary>
-    public class PhxNavigableViewModelConfig
-    {
-    }
-}

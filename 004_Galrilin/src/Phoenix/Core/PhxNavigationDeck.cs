@@ -1,9 +1,0 @@
-namespace Phoenix.Core
-{
-    /// <summary>
-    /// A deck of the navigation.
-    /// </summary>
-    public class PhxNavigationDeck
-    {
-    }
-}
