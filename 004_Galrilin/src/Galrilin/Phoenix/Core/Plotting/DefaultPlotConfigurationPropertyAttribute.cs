@@ -18,18 +18,12 @@ namespace Galrilin.Phoenix.Core.Plotting
         public bool AllowTypeBasedCaching { get; set; }
 
         /// <summary>
-        /// Marks a property whose change is expected to be announced (LayoutChanged).
-        /// </summary>
-        public bool Notify { get; set; }
-
-        /// <summary>
         /// Type-based caching is on unless turned off here.
         /// </summary>
-        public DefaultPlotConfigurationPropertyAttribute(string propertyName, bool allowTypeBasedCaching = true, bool notify = false)
+        public DefaultPlotConfigurationPropertyAttribute(string propertyName, bool allowTypeBasedCaching = true)
         {
             PropertyName = propertyName;
             AllowTypeBasedCaching = allowTypeBasedCaching;
-            Notify = notify;
         }
     }
 }
