@@ -949,11 +949,6 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 			return true;
 		}
 
-		public virtual bool CanProduceIntermediateResults()
-		{
-			return false;
-		}
-
 		public virtual bool RequiresConsoleModeForRemoteExecution()
 		{
 			return false;
