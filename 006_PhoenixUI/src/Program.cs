@@ -28,7 +28,7 @@ namespace Phoenix.UI
         {
             // SetProcessDPIAware exists only from Windows Vista (major version 6) on; on older
             // systems the call could not be resolved.
-            if (Environment.OSVersion.Version.Major >= 6)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
                 SetProcessDPIAware();
 
             System.Windows.Forms.Application.EnableVisualStyles();
@@ -41,12 +41,7 @@ namespace Phoenix.UI
                 config.AddSkiaSharp()
                     .AddDefaultMappers()
                     .AddLightTheme()
-                    .HasMap<EcgSample>((ecgSample, point) =>
-                    {
-                        point.PrimaryValue = ecgSample.Y;
-                        point.SecondaryValue = ecgSample.X;
-                        point.TertiaryValue = ecgSample.Timestamp;
-                    });
+                    .HasMap<EcgSample>((ecgSample, index) => new LiveChartsCore.Kernel.Coordinate(ecgSample.X, ecgSample.Y, ecgSample.Timestamp));
             });
 
             using (var appMutex = new Mutex(false, MUTEX_SINGLE_APP_NAME))

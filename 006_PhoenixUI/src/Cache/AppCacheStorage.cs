@@ -89,7 +89,7 @@ namespace Phoenix.UI.Cache
             ConfigRTokenOk = true;
             // No handler can be attached before this constructor runs, so this set raises no
             // event.
-            AppConfigStatus = EnumAppConfigStatus.STATUS_200_OK;
+            AppConfigStatus = EnumAppConfigStatus.E_APP_STATUS_OK;
 
             // Cria um 'timer' para renovar os tokens do ConfigR.
             ConfiRTimer = new Timer
@@ -128,20 +128,20 @@ namespace Phoenix.UI.Cache
             // Verifica se tem acesso a internet.
             if (!CheckStatusNetworkUtils.IsConnected())
             {
-                AppConfigStatus = EnumAppConfigStatus.STATUS_0_NO_CONNECTION;
+                AppConfigStatus = EnumAppConfigStatus.E_APP_STATUS_WITHOUT_NETWORK;
                 return;
             }
 
             switch (statusCode)
             {
-                case EnumAppConfigStatus.STATUS_200_OK:
-                case EnumAppConfigStatus.STATUS_400_BAD_REQUEST:
-                case EnumAppConfigStatus.STATUS_500_SERVER_OFF:
+                case EnumAppConfigStatus.E_APP_STATUS_OK:
+                case EnumAppConfigStatus.E_APP_STATUS_BAD_REQUEST:
+                case EnumAppConfigStatus.E_APP_STATUS_INTERNAL_SERVER_ERROR:
                     AppConfigStatus = statusCode;
                     break;
 
                 default:
-                    AppConfigStatus = EnumAppConfigStatus.STATUS_0_NO_CONNECTION;
+                    AppConfigStatus = EnumAppConfigStatus.E_APP_STATUS_WITHOUT_NETWORK;
                     break;
             }
         }
@@ -181,7 +181,7 @@ namespace Phoenix.UI.Cache
 
             // Se os tokens estão renovados seta o status de 'APP' OK.
             if (ConfigRTokenOk && CoreTokenOk)
-                SetAppConfigStatus(EnumAppConfigStatus.STATUS_200_OK);
+                SetAppConfigStatus(EnumAppConfigStatus.E_APP_STATUS_OK);
         }
 
         internal static async Task<bool> RefreshConfigRToken()

@@ -98,14 +98,14 @@ public static class ProcessFileRegistersService {
 
                     //********************** FILE INITIALIZATION **************************
                     // Para cada arquivo lido, pegar o log de configuração de arquivo. podendo ser esta a última leitura.
-                    int indexInitializationFile = listLogs.FindIndex(l => l.Type == EnumLogType.FILE_INITIALIZATION);
+                    int indexInitializationFile = listLogs.FindIndex(l => l.Type == EnumLogType.E_LOG_TYPE_FILE_INFO);
                     if (indexInitializationFile != -1) {
-                        // Only the first FILE_INITIALIZATION log is removed.
+                        // Only the first FILE_INFO log is removed.
                         listLogs.RemoveAt(indexInitializationFile);
                     }
 
                     //***************** GET DATA FROM EQUIPMENT (JUST SERIAL AND EQUIPMENT TYPE) **************
-                    int indexEquipment = listLogs.FindIndex(l => l.Type == EnumLogType.START_PRODUCT);
+                    int indexEquipment = listLogs.FindIndex(l => l.Type == EnumLogType.E_LOG_TYPE_EQUIPMENT_INFO);
 
                     if (indexEquipment != -1) {
                         DEAEquipmentExtraInfo? equipmentInfo = listLogs[indexEquipment].ExtraInformation as DEAEquipmentExtraInfo;
@@ -118,18 +118,18 @@ public static class ProcessFileRegistersService {
                     //***************** TREATMENTS SEPARATION **************
                     int groupIndex = 0;
                     // Each pass cuts one session starting at i. A session ends at whichever comes
-                    // first: the log before the next REPORT_CHARGE_PARAMETERS, or the SAVE_FILE
-                    // log. With a start at 0, the next start at 5 and SAVE_FILE at 3, the session
-                    // is 0..3 and i becomes 4. Without a SAVE_FILE log it would be 0..4.
+                    // first: the log before the next SYSTEM_ON, or the SYSTEM_OFF log. With a
+                    // start at 0, the next start at 5 and SYSTEM_OFF at 3, the session is 0..3 and
+                    // i becomes 4. Without a SYSTEM_OFF log it would be 0..4.
                     for (int i = 0; i < listLogs.Count;) {
                         int initialIndex = 0;
                         int count        = 0;
 
-                        bool hasCurrentTreatmentStart      = FindLogIdDesired(in listLogs, i, EnumLogId.REPORT_CHARGE_PARAMETERS, out int startIndexFromCurrent);
+                        bool hasCurrentTreatmentStart      = FindLogIdDesired(in listLogs, i, EnumLogId.E_LOG_ID_SYSTEM_ON, out int startIndexFromCurrent);
                         // Searching from i + 1 skips the current start. A start past the end
                         // simply reports not found.
-                        bool hasNextTreatmentStart         = FindLogIdDesired(in listLogs, i + 1, EnumLogId.REPORT_CHARGE_PARAMETERS, out int startIndexFromNext);
-                        bool hasCurrentTreatmentOrFileEnds = FindLogIdDesired(in listLogs, i, EnumLogId.SAVE_FILE, out int endIndexFromCurrent);
+                        bool hasNextTreatmentStart         = FindLogIdDesired(in listLogs, i + 1, EnumLogId.E_LOG_ID_SYSTEM_ON, out int startIndexFromNext);
+                        bool hasCurrentTreatmentOrFileEnds = FindLogIdDesired(in listLogs, i, EnumLogId.E_LOG_ID_SYSTEM_OFF, out int endIndexFromCurrent);
 
                         if (hasCurrentTreatmentStart) {
                             initialIndex = startIndexFromCurrent;
@@ -144,7 +144,7 @@ public static class ProcessFileRegistersService {
                                 count = endIndexFromCurrent - initialIndex + 1;
                             }
                             else {
-                                // No next start and no SAVE_FILE means the session runs to the
+                                // No next start and no SYSTEM_OFF means the session runs to the
                                 // last log.
                                 count = listLogs.Count - initialIndex; //Means it gather all events to end of file without next starts.
                             }
@@ -161,10 +161,10 @@ public static class ProcessFileRegistersService {
                         }
 
                         var gatherEvents      = listLogs.Skip(initialIndex).Take(count).ToList();
-                        IEnumerable<DEALog> d = gatherEvents.Where(e => e.Type != EnumLogType.SAMPLE);
+                        IEnumerable<DEALog> d = gatherEvents.Where(e => e.Type != EnumLogType.E_LOG_TYPE_ECG_SAMPLE);
                         List<DEALog> logsEvents = d.ToList();
-                        // SAMPLE logs must be DEAEcgSamples instances, or Cast throws.
-                        List<DEAEcgSamples>  logsEcg = gatherEvents.Where(e => e.Type == EnumLogType.SAMPLE).Cast<DEAEcgSamples>().ToList();
+                        // ECG_SAMPLE logs must be DEAEcgSamples instances, or Cast throws.
+                        List<DEAEcgSamples>  logsEcg = gatherEvents.Where(e => e.Type == EnumLogType.E_LOG_TYPE_ECG_SAMPLE).Cast<DEAEcgSamples>().ToList();
                         var newTreatment = new DEATreatment(groupIndex++, logsEvents, logsEcg);
                         // This is reassigned for every session, so the file keeps the timestamp of
                         // the last session's first event.

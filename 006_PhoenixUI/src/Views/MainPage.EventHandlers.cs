@@ -36,8 +36,8 @@ namespace Phoenix.UI.Views
             WindowState = FormWindowState.Normal;
             // The controllers must exist before SetEventsAfterInitializeComponent, because
             // subscribing a method of a null controller throws.
-            ControllerEvents = new EventsViewController(page: this);
-            ControllerCurves = new CurvesViewController(page: this);
+            ControllerEvents = new EventsViewController(formMain: this);
+            ControllerCurves = new CurvesViewController(formMain: this);
 
             // Resolved before CheckIfShouldShowHistoryFiles and the directory lookup below, since
             // both use it.
@@ -544,7 +544,7 @@ namespace Phoenix.UI.Views
                         bool processIsSuccess = await ProcessFiles(fileNamesPath, action: loadingComponent);
                         // A false result is turned into an AppException, so SelectFilesAsync shows
                         // it and reopens the dialog.
-                        if (!processIsSuccess) throw new AppException(message: "Arquivo(s) sem registros.");
+                        if (!processIsSuccess) throw new AppException(errorMessage: "Arquivo(s) sem registros.");
                     }
                     finally { loadingComponent.Close(); fadeForm.Close(); }
                 }

@@ -9,7 +9,6 @@ using Phoenix.UI.Components.Curves.ECG.Interfaces;
 using Phoenix.UI.Components.Curves.ECG.MapComboBox;
 using Phoenix.UI.Components.Curves.ECG.SubComponents.Interfaces;
 using SkiaSharp;
-using SkiaSharp.Views.Desktop;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -17,7 +16,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static Guna.UI2.WinForms.Suite.Descriptions;
 
 namespace Phoenix.UI.Components.ECG;
 
@@ -244,7 +242,7 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
 
         // The window length is recomputed from SamplingTimeSelected rather than read from
         // CountPoints. A null chart is ignored, which covers the FirstOrDefault callers.
-        await ecgChartControl.SetSeriesValuesAsync(OffsetPoints, GetCountPointsBySamplingTime(), nulifySeriesValues: false);
+        await ecgChartControl.SetSeriesValuesAsync(OffsetPoints, GetCountPointsBySamplingTime(), generateImageMode: false);
     }
 
     #region TreatmentComboBox, TextBoxMLSSchating, TextBoxOffsetPoints, TextBoxCountPoints, SampleTimeComboBox

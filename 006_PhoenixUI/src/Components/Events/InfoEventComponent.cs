@@ -145,9 +145,9 @@ namespace Phoenix.UI.Components.Events
         {
             //Show button to search extra data to view more infos...
             EnumLogType eventType = this.EventLog.Type;
-            // Only slot transfer events get the details button. The designer starts it both
-            // disabled and hidden, so both flags must be set.
-            if (eventType == EnumLogType.PlaceToSlot || eventType == EnumLogType.SlotToPlace)
+            // Only auto-test and power-supply events, which carry extra information, get the details
+            // button. The designer starts it both disabled and hidden, so both flags must be set.
+            if (eventType == EnumLogType.E_LOG_TYPE_AUTOTEST_RUN || eventType == EnumLogType.E_LOG_TYPE_POWER_SUPPLY_FAILED)
             {
                 this.BtnShowExtraInfo.Enabled = true;
                 this.BtnShowExtraInfo.Visible = true;

@@ -8,7 +8,6 @@ using Phoenix.Core.Domain.Entities.Equipments.DEA.Treatments;
 using Phoenix.Core.Domain.Validation;
 using Phoenix.UI.Components.Curves.ECG.MapComboBox;
 using Phoenix.UI.Components.ECG;
-using Phoenix.UI.Extensions;
 using Phoenix.UI.ViewModels.DEA.Curves;
 using Phoenix.UI.Views.Components.GunaCustoms;
 using Phoenix.UI.Views.ViewControllers.DEA;

@@ -43,6 +43,12 @@ namespace Phoenix.UI.Components.Curves.ECG
 
         private int GetCountPointsBySamplingTime() => EcgCuvesControl.GetCountPointsBySamplingTime();
 
+        public EcgCurvesModelView(IEcgCurvesControl<EcgClass, EventClass> ecgCurvesControl)
+        {
+            EcgCuvesControl = ecgCurvesControl;
+            EventsAlertToExclude = new EnumLogId[0];
+        }
+
         private IEcgChartControl<EcgClass, EventClass> CreateEcgChartControl(int ecgChartNumber) 
             => new EcgChartControl<EcgClass, EventClass>(EcgCuvesControl, ecgChartNumber);
 
@@ -138,7 +144,7 @@ namespace Phoenix.UI.Components.Curves.ECG
                 {
                     string sampleTimeToShow = string.Empty;
                     // Only the one-second entry uses the singular word.
-                    if (eSampleTime == EnumEcgSampleTime.OneSecond)
+                    if ((int)eSampleTime == 1)
                     {
                         sampleTimeToShow = $"{(int)eSampleTime} segundo";
                     }
@@ -186,7 +192,7 @@ namespace Phoenix.UI.Components.Curves.ECG
                 {
                     await this.SetDataPointsBy(treatmentNumberSelected);
 
-                    await this.EcgCuvesControl.StepForwardAsync(generateImageMode: false);
+                    await this.EcgCuvesControl.StepForwardAsync(mustIncrement: false);
 
                     this.EcgCuvesControl.SetIdTreatment(treatmentNumberSelected);
                 }
@@ -206,7 +212,7 @@ namespace Phoenix.UI.Components.Curves.ECG
             {
                 // The loading overlay is hidden in finally, so it also goes away when loading
                 // throws.
-                await EcgCuvesControl.ToogleShowChartLoading(show: true);
+                await EcgCuvesControl.ToogleShowChartLoading(visible: true);
 
                 this.EcgCuvesControl.SetIdTreatment(treatmentNumberSelected);
 
@@ -217,7 +223,7 @@ namespace Phoenix.UI.Components.Curves.ECG
 
                 await this.SetDataPointsBy(treatmentNumberSelected);
 
-                await this.EcgCuvesControl.StepForwardAsync(generateImageMode: false);
+                await this.EcgCuvesControl.StepForwardAsync(mustIncrement: false);
             }
             catch (Exception)
             {
@@ -225,7 +231,7 @@ namespace Phoenix.UI.Components.Curves.ECG
             }
             finally
             {
-                await EcgCuvesControl.ToogleShowChartLoading(show: false);
+                await EcgCuvesControl.ToogleShowChartLoading(visible: false);
             }
         }
 
@@ -281,7 +287,7 @@ namespace Phoenix.UI.Components.Curves.ECG
             {
                 // In sequential mode the offset stays as it is. In the other mode it is taken from
                 // the first child chart, so the new window starts where that chart is.
-                if (this.EcgCuvesControl.GraphicsMode == EnumEcgGraphicsMode.Sequencial)
+                if (this.EcgCuvesControl.GraphicsMode == EGraphicsMode.LIST)
                 {
                     this.EcgCuvesControl.SetSamplingTimeNumber(sampleTimeSeleted);
                     this.EcgCuvesControl.CountPoints = GetCountPointsBySamplingTime();
@@ -301,8 +307,8 @@ namespace Phoenix.UI.Components.Curves.ECG
                 // pairs the hide with the show.
                 if (this.EcgCuvesControl.IsValidTreatmentSelected())
                 {
-                    await this.EcgCuvesControl.ToogleShowChartLoading(show: true);
-                    await this.EcgCuvesControl.StepForwardAsync(generateImageMode: false);
+                    await this.EcgCuvesControl.ToogleShowChartLoading(visible: true);
+                    await this.EcgCuvesControl.StepForwardAsync(mustIncrement: false);
                 }
             }
             catch (Exception)
@@ -313,7 +319,7 @@ namespace Phoenix.UI.Components.Curves.ECG
             {
                 if (this.EcgCuvesControl.IsValidTreatmentSelected())
                 {
-                    await this.EcgCuvesControl.ToogleShowChartLoading(show: false);
+                    await this.EcgCuvesControl.ToogleShowChartLoading(visible: false);
                 }
             }
         }

@@ -1,5 +1,5 @@
 using System;
-using Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
+using static Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
 
 
 namespace Phoenix.UI.Components.Settings.TabsSettings

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
+using static Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
 
 namespace Phoenix.UI.Components.Settings.TabsSettings
 {
@@ -23,9 +23,9 @@ namespace Phoenix.UI.Components.Settings.TabsSettings
         /// </summary>
         public static List<LanguageComboBox> AvailableLanguages => new List<LanguageComboBox>
         {
-            new LanguageComboBox(EnumLanguage.English, "Inglês"),
-            new LanguageComboBox(EnumLanguage.Portuguese, "Português"),
-            new LanguageComboBox(EnumLanguage.Spanish, "Espanhol"),
+            new LanguageComboBox(EnumLanguage.E_LANGUAGE_ENGLISH, "Inglês"),
+            new LanguageComboBox(EnumLanguage.E_LANGUAGE_PORTUGUESE, "Português"),
+            new LanguageComboBox(EnumLanguage.E_LANGUAGE_SPANISH, "Espanhol"),
         };
 
         /// <summary>

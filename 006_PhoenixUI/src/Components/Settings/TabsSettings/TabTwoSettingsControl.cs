@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
+using static Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessLogics;
 
 namespace Phoenix.UI.Components.Settings.TabsSettings
 {
@@ -22,7 +22,7 @@ namespace Phoenix.UI.Components.Settings.TabsSettings
 
             // Falls back to English (USA) when nothing is selected or the item is not a
             // LanguageComboBox.
-            return EnumLanguage.EnglishUsa;
+            return EnumLanguage.E_LANGUAGE_ENGLISH;
         }
 
         public DateTime GetDateTimeFromTextBox()

@@ -39,11 +39,11 @@ public static class DEAPalletColors {
 
     public static IPalletColors GetPalletColors(EnumPalletColors epalletColors) {
         switch (epalletColors) {
-            case EnumPalletColors.GREEN: return GreenPalletColors;
-            case EnumPalletColors.RED:   return RedPalletColors;
-            case EnumPalletColors.GRAY:  return GrayPalletColors;
-            case EnumPalletColors.BLACK: return BlackPalletColors;
-            case EnumPalletColors.BLUE:  return BluePalletColors;
+            case EnumPalletColors.GREEN_PALLET: return GreenPalletColors;
+            case EnumPalletColors.RED_PALLET:   return RedPalletColors;
+            case EnumPalletColors.GRAY_PALLET:  return GrayPalletColors;
+            case EnumPalletColors.BLACK_PALLET: return BlackPalletColors;
+            case EnumPalletColors.BLUE_PALLET:  return BluePalletColors;
             // A new EnumPalletColors value needs its own case here, or requesting it throws.
             default:
                 throw new NotImplementedException("This type colors to tag button is not implemented.");

@@ -1,6 +1,4 @@
-using Phoenix.Core.Models;
 using Phoenix.UI.Components.ECG;
-using Phoenix.UI.ViewModels.Base;
 using Phoenix.UI.Views.Components.UserControls;
 using System;
 using System.Collections.Generic;

@@ -23,8 +23,8 @@ namespace Phoenix.UI.Views.Components.Modals
         private static int LblStatusIndex = 0;
         private const string FAIL_TEXT = "Falha";
         private const string OK_TEXT = "Ok";
-        private const EnumPalletColors PALLET_OK = EnumPalletColors.Green;
-        private const EnumPalletColors PALLET_FAIL = EnumPalletColors.Red;
+        private const EnumPalletColors PALLET_OK = EnumPalletColors.GREEN_PALLET;
+        private const EnumPalletColors PALLET_FAIL = EnumPalletColors.RED_PALLET;
 
         private IContainer components;
         private Guna2Panel HeaderPanel;
@@ -67,11 +67,11 @@ namespace Phoenix.UI.Views.Components.Modals
         {
             switch (EventLog.Type)
             {
-                case EnumLogType.DEA_AUTO_TEST:
+                case EnumLogType.E_LOG_TYPE_AUTOTEST_RUN:
                     BuildComponentsAutoTest();
                     break;
 
-                case EnumLogType.POWER_SUPPLY_FAILED:
+                case EnumLogType.E_LOG_TYPE_POWER_SUPPLY_FAILED:
                     BuildComponentsPowerSupplyFailed();
                     break;
 

@@ -1,5 +1,4 @@
-using Phoenix.UI.Utilities;
-using Phoenix.UI.ViewModels.DEA;
+using Phoenix.UI.ViewModels.DEA.Models;
 using Phoenix.UI.Views;
 using Phoenix.UI.Views.Components.GunaCustoms;
 using Phoenix.UI.Views.Components.UserControls;

@@ -27,7 +27,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
         public SolidColorPaint TooltipTextPaint { get; private set; }
         public SolidColorPaint TooltipBackgroundPaint { get; private set; }
         public List<RectangularSection> Sections { get; private set; }
-        public List<ChartElement<SkiaSharpDrawingContext>> VisualElements { get; private set; }
+        public List<ChartElement> VisualElements { get; private set; }
 
         /// <summary>
         /// Six-digit hex has no alpha, so the colour is fully opaque.
@@ -138,7 +138,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
             return TooltipBackColor;
         }
 
-        public void ClearSections(Chart<SkiaSharpDrawingContext> coreChart)
+        public void ClearSections(Chart coreChart)
         {
             try
             {
@@ -155,7 +155,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
             }
         }
 
-        public void ClearVisualElements(Chart<SkiaSharpDrawingContext> coreChart)
+        public void ClearVisualElements(Chart coreChart)
         {
             try
             {
@@ -253,7 +253,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
             return new SolidColorPaint(GradeColor)
             {
                 SKTypeface = SKTypeface.FromFamilyName(
-                name: "Segoe UI Semibold",
+                familyName: "Segoe UI Semibold",
                 weight: SKFontStyleWeight.Normal,
                 width: SKFontStyleWidth.Normal,
                 slant: SKFontStyleSlant.Upright)
@@ -287,7 +287,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
                     GeometryFill = new SolidColorPaint(SKColors.White),
                     GeometryStroke = new SolidColorPaint(StrokeColor) { StrokeThickness = 0f },
 
-                    TooltipLabelFormatter = point => SetTooltipLabelValue(point)
+                    YToolTipLabelFormatter = point => SetTooltipLabelValue(point)
                 }
             ];
 
@@ -296,10 +296,10 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 
         private string SetTooltipLabelValue(ChartPoint point)
         {
-            double pv = point.PrimaryValue;
+            double pv = point.Coordinate.PrimaryValue;
             // TertiaryValue is read as Unix milliseconds and shown in UTC, so 3600000 shows as
             // 01:00:00.
-            double tv = point.TertiaryValue;
+            double tv = point.Coordinate.TertiaryValue;
 
             // The value keeps three decimals, and the time is on a second line.
             string s = $"Valor: {pv:0.000}\r\n" +

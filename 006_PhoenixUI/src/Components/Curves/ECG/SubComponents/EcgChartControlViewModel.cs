@@ -10,6 +10,7 @@ using LiveChartsCore.SkiaSharpView.Drawing.Geometries;
 using LiveChartsCore.SkiaSharpView.Painting;
 using LiveChartsCore.SkiaSharpView.SKCharts;
 using LiveChartsCore.SkiaSharpView.VisualElements;
+using LiveChartsCore.VisualElements;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.Enums;
 using Phoenix.UI.Components.Curves.ECG.SubComponents.Interfaces;
 using Phoenix.UI.Configs.Colors.DEA;
@@ -32,7 +33,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 	/// axes, series, sections and visual elements are the model's own collections.
 	/// </summary>
 	[ObservableObject]
-	public sealed class EcgChartControlViewModel<EcgClass, EventClass> : IEcgChartControlViewModel<EcgClass, EventClass>, IDisposable where EcgClass : ECG.Interfaces.IEcgSample, new() where EventClass : ECG.Interfaces.IEcgEvent
+	public sealed partial class EcgChartControlViewModel<EcgClass, EventClass> : IEcgChartControlViewModel<EcgClass, EventClass>, IDisposable where EcgClass : ECG.Interfaces.IEcgSample, new() where EventClass : ECG.Interfaces.IEcgEvent
 	{
 		/* Vars and const */
 
@@ -224,9 +225,9 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 
 		private void ResizeVisualElements(float factorToApply)
 		{
-			IChartView<SkiaSharpDrawingContext> chartView = ECGChartControl;
-			List<ChartElement<SkiaSharpDrawingContext>> visualElements = chartView.VisualElements.ToList();
-			visualElements.ForEach(delegate (ChartElement<SkiaSharpDrawingContext> e)
+			IChartView chartView = ECGChartControl;
+			List<ChartElement> visualElements = chartView.VisualElements.ToList();
+			visualElements.ForEach(delegate (ChartElement e)
 			{
 				// Exact type match, so subclasses and the circle geometries keep their size.
 				if (((object)e).GetType() == typeof(LabelVisual))
@@ -234,9 +235,9 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 					LabelVisual labelVisual = (LabelVisual)e;
 					ResizeLabelVisualElement(ref labelVisual, factorToApply);
 				}
-				else if (((object)e).GetType() == typeof(LineVisual))
+				else if (((object)e).GetType() == typeof(LineVisual<LineGeometry>))
 				{
-					LineVisual lineVisual = (LineVisual)e;
+					LineVisual<LineGeometry> lineVisual = (LineVisual<LineGeometry>)e;
 					ResizeLineVisualElement(ref lineVisual, factorToApply);
 				}
 			});
@@ -248,14 +249,14 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			labelVisual.Padding = new Padding((double)(labelVisual.Padding.Left * factorToApply), (double)(labelVisual.Padding.Top * factorToApply), (double)(labelVisual.Padding.Right * factorToApply), (double)(labelVisual.Padding.Bottom * factorToApply));
 		}
 
-		private void ResizeLineVisualElement(ref LineVisual lineVisual, float factorToApply)
+		private void ResizeLineVisualElement(ref LineVisual<LineGeometry> lineVisual, float factorToApply)
 		{
 			lineVisual.Stroke.StrokeThickness *= factorToApply;
 		}
 
 		private void ResizeSections(float factorToApply)
 		{
-			foreach (Section<SkiaSharpDrawingContext> section in ((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).Sections)
+			foreach (CoreSection section in ((ICartesianChartView)ECGChartControl).Sections)
 			{
 				section.Stroke.StrokeThickness *= factorToApply;
 			}
@@ -283,23 +284,23 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 
 		private void ResizeDrawMarginFrame(float factorToApply)
 		{
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).DrawMarginFrame.Stroke.StrokeThickness *= factorToApply;
+			((ICartesianChartView)ECGChartControl).DrawMarginFrame.Stroke.StrokeThickness *= factorToApply;
 		}
 
 		private void SetEcgChartInitilizeProperties()
 		{
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).YAxes = null;
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).XAxes = null;
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).Series = null;
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).Sections = null;
-			((IChartView<SkiaSharpDrawingContext>)ECGChartControl).VisualElements = null;
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).YAxes = ECGChartModel.YAxes;
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).XAxes = ECGChartModel.XAxes;
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).Series = ECGChartModel.Series;
-			((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).Sections = ECGChartModel.Sections;
-			((IChartView<SkiaSharpDrawingContext>)ECGChartControl).VisualElements = ECGChartModel.VisualElements;
-			((IChartView<SkiaSharpDrawingContext>)ECGChartControl).TooltipTextPaint = (IPaint<SkiaSharpDrawingContext>)ECGChartModel.TooltipTextPaint;
-			((IChartView<SkiaSharpDrawingContext>)ECGChartControl).TooltipBackgroundPaint = (IPaint<SkiaSharpDrawingContext>)ECGChartModel.TooltipBackgroundPaint;
+			((ICartesianChartView)ECGChartControl).YAxes = null;
+			((ICartesianChartView)ECGChartControl).XAxes = null;
+			((ICartesianChartView)ECGChartControl).Series = null;
+			((ICartesianChartView)ECGChartControl).Sections = null;
+			((IChartView)ECGChartControl).VisualElements = null;
+			((ICartesianChartView)ECGChartControl).YAxes = ECGChartModel.YAxes;
+			((ICartesianChartView)ECGChartControl).XAxes = ECGChartModel.XAxes;
+			((ICartesianChartView)ECGChartControl).Series = ECGChartModel.Series;
+			((ICartesianChartView)ECGChartControl).Sections = ECGChartModel.Sections;
+			((IChartView)ECGChartControl).VisualElements = ECGChartModel.VisualElements;
+			((IChartView)ECGChartControl).TooltipTextPaint = (Paint)ECGChartModel.TooltipTextPaint;
+			((IChartView)ECGChartControl).TooltipBackgroundPaint = (Paint)ECGChartModel.TooltipBackgroundPaint;
 		}
 
 		/* Set methods for chart's axes*/
@@ -318,11 +319,11 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			}
 			// Handlers are chosen by the current ZoomMode. Unregistering only matches if ZoomMode
 			// is the same as it was at registration.
-			if (((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).ZoomMode == ZoomAndPanMode.None)
+			if (((ICartesianChartView)ECGChartControl).ZoomMode == ZoomAndPanMode.None)
 			{
 				return;
 			}
-			if (((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).ZoomMode == ZoomAndPanMode.Both)
+			if (((ICartesianChartView)ECGChartControl).ZoomMode == ZoomAndPanMode.Both)
 			{
 				if (register)
 				{
@@ -348,7 +349,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				}
 				return;
 			}
-			if (((ICartesianChartView<SkiaSharpDrawingContext>)ECGChartControl).ZoomMode == ZoomAndPanMode.X)
+			if (((ICartesianChartView)ECGChartControl).ZoomMode == ZoomAndPanMode.X)
 			{
 				if (iCartesianAxisX != null)
 				{
@@ -384,7 +385,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 		private void ClearAll()
 		{
 			ECGChartModel.ClearSeriesValues();
-			Chart<SkiaSharpDrawingContext> chartView = ECGChartControl.GetCoreChart();
+			Chart chartView = ECGChartControl.GetCoreChart();
 			ECGChartModel.ClearSections(chartView);
 			ECGChartModel.ClearVisualElements(chartView);
 		}
@@ -444,7 +445,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				filterEcgPoints.Add(p);
 				filterEcgPoints.Add(t2);
 			}
-			((Series<EcgClass, BezierPoint<CircleGeometry>, LabelGeometry, SkiaSharpDrawingContext>)System.Linq.Enumerable.First(ECGChartModel.Series)).Values = new ObservableCollection<EcgClass>(filterEcgPoints).AsEnumerable();
+			((LineSeries<EcgClass>)System.Linq.Enumerable.First(ECGChartModel.Series)).Values = new ObservableCollection<EcgClass>(filterEcgPoints).AsEnumerable();
 		}
 
 		/**
@@ -525,7 +526,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				SetFinalHeight(in e, ref sControlVisual);
 				SetFinalWidth(in e, ref sControlVisual);
 				GeometryVisual<CircleGeometry> circleVisualElement = GetCircleVisualElement(in e, in sControlVisual);
-				LineVisual lineVisualElement = GetLineVisualElement(in e, in sControlVisual);
+				LineVisual<LineGeometry> lineVisualElement = GetLineVisualElement(in e, in sControlVisual);
 				LabelVisual labelVisualElement = GetLabelVisualElement(in e, in sControlVisual);
 				ECGChartModel.VisualElements.Add(circleVisualElement);
 				ECGChartModel.VisualElements.Add(lineVisualElement);
@@ -727,11 +728,10 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			SolidColorPaint skPaint = new SolidColorPaint(skBackground)
 			{
 				ZIndex = 15.0,
-				IsFill = true,
+				IsStroke = false,
 				IsAntialias = true,
 				StrokeCap = SKStrokeCap.Round,
 				StrokeJoin = SKStrokeJoin.Round,
-				Style = SKPaintStyle.Fill,
 				SKTypeface = SKTypeface.FromFamilyName("Segoe UI Semibold", SKFontStyleWeight.SemiBold, SKFontStyleWidth.Expanded, SKFontStyleSlant.Upright)
 			};
 			LabelVisual labelVisualElement = new LabelVisual
@@ -742,7 +742,6 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				X = sControlVisual.PosX,
 				Y = sControlVisual.PosY,
 				LocationUnit = MeasureUnit.ChartValues,
-				Radius = 4f,
 				VerticalAlignment = sControlVisual.VerticalAlignment,
 				HorizontalAlignment = sControlVisual.HorizontalAlignment,
 				Translate = new LvcPoint(0f, 0f),
@@ -755,24 +754,25 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			return labelVisualElement;
 		}
 
-		private LineVisual GetLineVisualElement(in EventClass e, in SControlVisualElements sControlVisual)
+		private LineVisual<LineGeometry> GetLineVisualElement(in EventClass e, in SControlVisualElements sControlVisual)
 		{
 			IPalletColors palletColors = sControlVisual.PalletColors;
 			SKColor skForeground = new(palletColors.ForeColor.R, palletColors.ForeColor.G, palletColors.ForeColor.B, palletColors.ForeColor.A);
-			// BRANCO events use the tooltip background colour for the connector instead.
-			if (e.EnumPalletColors == EnumPalletColors.BRANCO)
+			// White events use the tooltip background colour for the connector instead.
+			if (palletColors.ForeColor.ToArgb() == System.Drawing.Color.White.ToArgb())
 			{
 				skForeground = ECGChartModel.GetTooltipBackgroundColor();
 			}
 
 			// The connector runs from the sample to the label anchor; alternating ZIndex keeps
 			// neighbouring connectors apart.
-			return new LineVisual
+			return new LineVisual<LineGeometry>
 			{
 				X = e.X,
 				Y = e.Y,
-				X1 = (float)sControlVisual.PosX,
-				Y1 = (float)sControlVisual.PosY,
+				Width = sControlVisual.PosX - e.X,
+				Height = sControlVisual.PosY - e.Y,
+				SizeUnit = MeasureUnit.ChartValues,
 				LocationUnit = MeasureUnit.ChartValues,
 				Fill = new SolidColorPaint(skForeground, 1f)
 				{

@@ -20,6 +20,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Padding = System.Windows.Forms.Padding;
 
 namespace Phoenix.UI.Views.Components.UserControls.ECGCurve
 {
@@ -114,7 +115,7 @@ namespace Phoenix.UI.Views.Components.UserControls.ECGCurve
             return CurvesControl.GetMaxTimeSeconds();
         }
 
-        public Chart<SkiaSharpDrawingContext> GetCoreChart() {
+        public Chart GetCoreChart() {
             return CoreChart;
         }
 
@@ -188,7 +189,7 @@ namespace Phoenix.UI.Views.Components.UserControls.ECGCurve
             }
         }
 
-        private void CoreChart_UpdateFinished(IChartView<SkiaSharpDrawingContext> chart) {
+        private void CoreChart_UpdateFinished(IChartView chart) {
             ChartUpdateFinished = true;
             Watch.Stop();
         }

@@ -10,7 +10,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents.Interfaces
     /// <summary>
     /// One chart in the ECG view. It is also a LiveChartsCore cartesian view drawn with SkiaSharp.
     /// </summary>
-    public interface IEcgChartControl<EcgClass, EventClass> : IDisposable, ICartesianChartView<SkiaSharpDrawingContext>
+    public interface IEcgChartControl<EcgClass, EventClass> : IDisposable, ICartesianChartView
         where EcgClass : IEcgSample, new()
         where EventClass : IEcgEvent
     {
@@ -35,7 +35,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents.Interfaces
 
         void Suspend();
 
-        Chart<SkiaSharpDrawingContext> GetCoreChart();
+        Chart GetCoreChart();
 
         Task GenerateImage(string directoryImage);
 

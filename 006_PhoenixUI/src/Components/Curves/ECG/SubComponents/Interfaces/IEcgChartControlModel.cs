@@ -26,16 +26,16 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents.Interfaces
         SolidColorPaint TooltipBackgroundPaint { get; }
 
         List<RectangularSection> Sections { get; }
-        List<ChartElement<SkiaSharpDrawingContext>> VisualElements { get; }
+        List<ChartElement> VisualElements { get; }
 
         void ClearSeriesValues();
 
         /// <summary>
         /// Takes the core chart so that it can be cleared along with the stored list.
         /// </summary>
-        void ClearSections(LiveChartsCore.Chart<SkiaSharpDrawingContext> coreChart);
+        void ClearSections(LiveChartsCore.Chart coreChart);
 
-        void ClearVisualElements(LiveChartsCore.Chart<SkiaSharpDrawingContext> coreChart);
+        void ClearVisualElements(LiveChartsCore.Chart coreChart);
 
         SKColor GetSectionSKColor();
 

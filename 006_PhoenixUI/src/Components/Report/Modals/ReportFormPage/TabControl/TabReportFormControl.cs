@@ -1,4 +1,3 @@
-using Phoenix.Application.Report.Models;
 using Phoenix.UI.Components.Shared.TabControl.SubComponents;
 using System;
 using System.Linq;
@@ -38,7 +37,7 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabControl
 
         public void SetEnableTabButtonBy(EnumTabReportControl eTabReportControl)
         {
-            // Include the EnumTabReportControl.E_TAB_REPORT_ADDRESS case to support and
+            // Include the EnumTabReportControl.E_TAB_REPORT_TREATMENT_ADDRESS case to support and
             // insure the user does not need to go back to the address page just to update
             // the device type property of the ReportAddressEntity. This may happen when
             // the user edits the report from the Report Main Page and need to update the
@@ -46,9 +45,8 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabControl
 
             switch (eTabReportControl)
             {
-                // Other values, including E_TAB_REPORT_TREATMENT_ADDRESS, leave the tabs
-                // unchanged.
-                case EnumTabReportControl.E_TAB_REPORT_ADDRESS:
+                // Other values leave the tabs unchanged.
+                case EnumTabReportControl.E_TAB_REPORT_TREATMENT_ADDRESS:
                 case EnumTabReportControl.E_TAB_REPORT_EQUIPMENT:
                 case EnumTabReportControl.E_TAB_PATIENT_REPORT:
 
