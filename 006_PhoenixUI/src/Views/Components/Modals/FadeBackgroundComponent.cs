@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Application = System.Windows.Forms.Application;
 
 namespace Phoenix.UI.Views.Components.Modals;
+using Application = System.Windows.Forms.Application;
 
 public class FadeBackgroundComponent : Form
 {

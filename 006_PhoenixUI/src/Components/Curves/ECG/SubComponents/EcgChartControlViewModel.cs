@@ -299,8 +299,8 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			((ICartesianChartView)ECGChartControl).Series = ECGChartModel.Series;
 			((ICartesianChartView)ECGChartControl).Sections = ECGChartModel.Sections;
 			((IChartView)ECGChartControl).VisualElements = ECGChartModel.VisualElements;
-			((IChartView)ECGChartControl).TooltipTextPaint = (Paint)ECGChartModel.TooltipTextPaint;
-			((IChartView)ECGChartControl).TooltipBackgroundPaint = (Paint)ECGChartModel.TooltipBackgroundPaint;
+			((IChartView)ECGChartControl).TooltipTextPaint = (LiveChartsCore.Painting.Paint)ECGChartModel.TooltipTextPaint;
+			((IChartView)ECGChartControl).TooltipBackgroundPaint = (LiveChartsCore.Painting.Paint)ECGChartModel.TooltipBackgroundPaint;
 		}
 
 		/* Set methods for chart's axes*/
@@ -445,7 +445,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				filterEcgPoints.Add(p);
 				filterEcgPoints.Add(t2);
 			}
-			((LineSeries<EcgClass>)System.Linq.Enumerable.First(ECGChartModel.Series)).Values = new ObservableCollection<EcgClass>(filterEcgPoints).AsEnumerable();
+			((LineSeries<EcgClass>)System.Linq.Enumerable.First(ECGChartModel.Series)).Values = new ObservableCollection<EcgClass>(filterEcgPoints);
 		}
 
 		/**
