@@ -31,8 +31,10 @@ namespace Phoenix.Tests
 {
     /// <summary>
     /// The API session and the upload hand-off, through the use cases, against the stand-in server
-    /// (stubs/PhoenixApi) on the port that tests/App.config points the base URLs at.
+    /// (stubs/PhoenixApi) on the port that tests/App.config points the base URLs at. The upload test
+    /// writes in the uploader's work root, so it shares the uploader tests' collection.
     /// </summary>
+    [Collection("Phoenix work folders")]
     public class ApiSessionTests : IDisposable
     {
         private const int PORT = 5181;
@@ -104,12 +106,13 @@ namespace Phoenix.Tests
                 await SignIn(services);
                 var find = services.GetRequiredService<IFindOneEquipmentBySerialNumber>();
 
+                Assert.Null((await find.ExecuteAsync("UNKNOWN")).Item1);
+
+                // The same instance again: its headers must not pile up.
                 var (equipment, status) = await find.ExecuteAsync(SERIAL);
                 Assert.Equal(200, status);
                 Assert.Equal("7", equipment.Id);
                 Assert.Equal("DEA 0001", equipment.Title);
-
-                Assert.Null((await find.ExecuteAsync("UNKNOWN")).Item1);
             }
         }
 
