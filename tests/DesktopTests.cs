@@ -224,6 +224,33 @@ namespace Phoenix.Tests
         }
 
         [Fact]
+        public void The_home_page_offers_the_kept_files_once_there_are_some_and_opens_those_chosen()
+        {
+            var path = WriteLog("231114EF", Enumerable.Range(0, 3).Select(d => Treatment(T0 + d * DAY)).ToArray());
+            ClickHeader(EHeaderTabType.E_BASIC_TAB_HOME);
+            var card = app.OnUi(() => Get<Control>(Get<Control>(app.Page, "ControlMainPage"), "CardHistoryFiles"));
+
+            // The USB page keeps what it downloaded and tells the window, which shows the card.
+            Assert.True(Program.GetTypeService<Phoenix.Application.Interfaces.UseCases.App.IAppConfigStorageUseCase>().SaveHistoryFilesAsync(new List<string> { path }).Result);
+            var usbPage = Get<object>(app.Page, "UsbDataTransferControl");
+            app.OnUi(() => { Get<EventHandler>(usbPage, "OnShowHistoryFiles").Invoke(usbPage, EventArgs.Empty); return 0; });
+            Assert.True(app.OnUi(() => card.Visible));
+
+            app.OnUi(() => { Click(card); return 0; });
+            WaitUntil(() => System.Windows.Forms.Application.OpenForms.OfType<Form>().Any(f => f.Text == "Histórico de arquivos"));
+            var dialog = System.Windows.Forms.Application.OpenForms.OfType<Form>().First(f => f.Text == "Histórico de arquivos");
+            dialog.Invoke(new Action(() =>
+            {
+                var files = dialog.Controls.OfType<CheckedListBox>().Single();
+                files.SetItemChecked(files.Items.IndexOf(path), true);
+                dialog.Controls.OfType<Button>().Single().PerformClick();
+            }));
+
+            WaitUntil(() => DEAEventsProcessment.MVDataEvents?.MainControls?.Count == 3
+                && DEAEventsProcessment.MVDataEvents.MainControls.All(a => a.GetFileName() == "231114EF.log"), 60);
+        }
+
+        [Fact]
         public void The_date_buttons_page_by_whole_windows_and_the_calendar_jumps_to_the_window_of_its_day()
         {
             // Twelve treatments on twelve days.
