@@ -202,9 +202,15 @@ namespace LiveChartsCore.SkiaSharpView.WinForms
         public void OnVisualElementPointerDown(IEnumerable<IInteractable> visualElements, LvcPoint pointer)
             => VisualElementsPointerDown?.Invoke(this, new VisualElementsEventArgs(core, visualElements, pointer));
 
+        /// <summary>
+        /// A chart without a handle is not shown (the report draws its images from such charts in
+        /// memory, on another thread): the engine's work for it is dropped, not run off the UI
+        /// thread.
+        /// </summary>
         public void InvokeOnUIThread(Action action)
         {
-            if (IsHandleCreated && InvokeRequired) BeginInvoke(action);
+            if (!IsHandleCreated) return;
+            if (InvokeRequired) BeginInvoke(action);
             else action();
         }
 

@@ -224,8 +224,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
                         .Select(s => $"*.{s.ToLower()}")
                         .ToArray();
                         // Only the first pattern is used: "*." plus the lower-cased enum member
-                        // name, searched in the top folder only.
-                        List<string> pathImages = Directory.GetFiles(imagesDirectoryPath, searchPatterns[0], SearchOption.TopDirectoryOnly).ToList();
+                        // name, searched in the top folder only, in the order of the file names
+                        // (grafico_0001, grafico_0002, ...), which not every file system returns.
+                        List<string> pathImages = Directory.GetFiles(imagesDirectoryPath, searchPatterns[0], SearchOption.TopDirectoryOnly).OrderBy(f => f, StringComparer.Ordinal).ToList();
 
                         if (pathImages.Count == 0)
                             return;

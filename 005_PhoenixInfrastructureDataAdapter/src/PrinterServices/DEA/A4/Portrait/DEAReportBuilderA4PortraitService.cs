@@ -166,9 +166,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
                             .Select(s => "*." + s.ToLower())
                             .ToArray();
 
-                        // Only files directly in the folder are taken. They are used in the order
-                        // the file system returns them.
-                        List<string> images = System.IO.Directory.GetFiles(dirImages, extensions[0], System.IO.SearchOption.TopDirectoryOnly).ToList();
+                        // Only files directly in the folder are taken, in the order of their names
+                        // (grafico_0001, grafico_0002, ...), which not every file system returns.
+                        List<string> images = System.IO.Directory.GetFiles(dirImages, extensions[0], System.IO.SearchOption.TopDirectoryOnly).OrderBy(f => f, StringComparer.Ordinal).ToList();
 
                         // With no matching files, no curves page is added.
                         if (images.Count == 0)
