@@ -6,8 +6,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Phoenix.Application.Interfaces.UseCases.App;
+using Phoenix.Application.Interfaces.UseCases.Reports.DEA.DEAReportGenerateTypeUseCase;
 using Phoenix.Core.Domain.Entities.AppConfig;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
+using Phoenix.Core.Domain.Entities.Equipments.DEA.Reports;
+using Phoenix.Core.Domain.Entities.Equipments.DEA.Reports.EventsModel;
+using Phoenix.Core.Domain.Entities.Reports.Enums;
 using Phoenix.Core.Domain.Validation;
 using Phoenix.UI.Components.Shared.Header;
 using Phoenix.UI.Shared;
@@ -675,6 +679,9 @@ namespace Phoenix.UI.Views
                     catch (Exception) { /* swallow */ }
                     finally { configComponent.Close(); fadeForm.Close(); }
                 }
+                // The page keeps what was filled after it closes; a cancelled save dialog ends here.
+                string filePath = ShowSaveFileDialog();
+                if (filePath != string.Empty) await GenerateReportAsync(configComponent, EModeReportGenerate.E_EXPORT_MODE, filePath);
             }
             await Task.Delay(100);
             GC.Collect();
@@ -713,6 +720,7 @@ namespace Phoenix.UI.Views
                         catch (Exception ex) { Console.WriteLine(ex.Message); }
                         finally { configComponent.Close(); fadeForm.Close(); }
                     }
+                    await GenerateReportAsync(configComponent, EModeReportGenerate.E_PRINTER_MODE);
                 }
             }
             finally
@@ -733,8 +741,9 @@ namespace Phoenix.UI.Views
                 if (generateReportMode == EModeReportGenerate.E_PRINTER_MODE)
                 {
                     // Print mode writes to the roaming application data folder under a name built
-                    // from _reportNumber; export mode uses the caller's path.
-                    targetReportPdfPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), $"Relatorio_{_reportNumber}.pdf");
+                    // from _reportNumber, one more for each print, so a report still shown keeps its
+                    // file; export mode uses the caller's path.
+                    targetReportPdfPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), $"Relatorio_{++_reportNumber}.pdf");
                 }
                 else if (generateReportMode == EModeReportGenerate.E_EXPORT_MODE)
                 {
@@ -743,6 +752,30 @@ namespace Phoenix.UI.Views
                 else
                 {
                     throw new AppException("Modo de geração de relatório desconhecido.");
+                }
+
+                // The treatment chosen on the page: its ECG curves become images, one per window of
+                // the sampling time, and its events the report's events.
+                ReportConfigParameters reportParameters = configComponent.ReportParameters;
+                SEcgCurvesInformation curvesInformation = ControllerCurves.GetParametersEcgCharts().First(c => c.Date == reportParameters.Date);
+                SPrintTreatmentInfo printTreatmentInfo = GetSelectedPrintTreatment(curvesInformation, reportParameters.IdTreatment,
+                    Array.IndexOf(curvesInformation.FileNames, reportParameters.FileName), reportParameters.SamplingTime).Value;
+                string directoryImages = System.IO.Path.Combine(System.IO.Path.GetTempPath(), $"Phoenix_Graficos_{Guid.NewGuid():N}");
+                try
+                {
+                    await GenerateEcgImagesAsync(printTreatmentInfo, directoryImages);
+                    List<DEAEventsReportPrintableModel> events = printTreatmentInfo.Treatment.EventsLogs
+                        .Select(l => new DEAEventsReportPrintableModel(l.TranslationName, l.TranslationTagName, l.Description, l.Timestamp)).ToList();
+                    using (var pdfParameters = new DEAPdfParameters(targetReportPdfPath, directoryImages, EImageExtensions.PNG, configComponent.PdfFormReport, events, Properties.Resources.CMOS_Logo_PDF))
+                    using (var reportBuilder = Program.GetTypeService<IDEAReportGenerateTypeUseCase>().GetTypePrinterSettingsServiceBy(reportParameters.PaperType, reportParameters.Orientation))
+                    {
+                        await reportBuilder.BuildPdfAsync(pdfParameters);
+                    }
+                }
+                finally
+                {
+                    printTreatmentInfo.Treatment.CurvesControl?.Dispose();
+                    if (System.IO.Directory.Exists(directoryImages)) System.IO.Directory.Delete(directoryImages, true);
                 }
 
                 if (generateReportMode == EModeReportGenerate.E_PRINTER_MODE)
@@ -790,6 +823,30 @@ namespace Phoenix.UI.Views
             string fileName = curvesInformation.FileNames[fileIndex];
             PrintableTreatment printableTreatment = ControllerCurves.GetEcgCurvesControlToGenerateImage(curvesInformation.Date, fileName, treatmentIndex, period);
             return new SPrintTreatmentInfo { Treatment = printableTreatment, TreatmentIndex = treatmentIndex, Period = period };
+        }
+
+        /// <summary>
+        /// Draws the treatment's ECG, window after window of its period, each into its own chart
+        /// saved as grafico_NNNN.png (1, 2, ...) in the given folder. A treatment without curves
+        /// gives no image.
+        /// </summary>
+        private async Task GenerateEcgImagesAsync(SPrintTreatmentInfo printTreatmentInfo, string directoryImages)
+        {
+            var curvesControl = printTreatmentInfo.Treatment.CurvesControl;
+            if (curvesControl == null) return;
+            var ecgModelView = curvesControl.GetEcgModelView();
+            curvesControl.SetSamplingTimeNumber(printTreatmentInfo.Period);
+            curvesControl.SetIdTreatment(printTreatmentInfo.TreatmentIndex);
+            await ecgModelView.SetDataPointsBy(printTreatmentInfo.TreatmentIndex);
+            curvesControl.CountPoints = curvesControl.GetCountPointsBySamplingTime();
+            int chartNumber = 0;
+            for (curvesControl.OffsetPoints = 0; curvesControl.OffsetPoints < curvesControl.GetSamples().Count; curvesControl.OffsetPoints += curvesControl.CountPoints)
+            {
+                using (var ecgChartControl = await ecgModelView.CreateAndSetSeriesValues(++chartNumber, generateImageMode: true))
+                {
+                    await ecgChartControl.GenerateImage(directoryImages);
+                }
+            }
         }
 
         #endregion
