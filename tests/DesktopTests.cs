@@ -54,7 +54,14 @@ namespace Phoenix.Tests
         }
     }
 
-    public class DesktopTests : IClassFixture<DesktopFixture>
+    /// <summary>
+    /// The test classes that drive the window share it: Program.Main runs once a process.
+    /// </summary>
+    [CollectionDefinition("Desktop")]
+    public class DesktopCollection : ICollectionFixture<DesktopFixture> { }
+
+    [Collection("Desktop")]
+    public class DesktopTests
     {
         private const long DAY = 86400000;
         private const long T0 = 1700000000000; // 14/11/2023 22:13:20 UTC
