@@ -54,7 +54,15 @@ namespace Phoenix.Tests
         }
     }
 
-    public class DesktopTests : IClassFixture<DesktopFixture>
+    /// <summary>
+    /// The tests that drive the one window; they run alone, after the others (UsbSettingsPagesTests
+    /// writes in the uploader's work folders).
+    /// </summary>
+    [CollectionDefinition("Desktop window", DisableParallelization = true)]
+    public class DesktopWindow : ICollectionFixture<DesktopFixture> { }
+
+    [Collection("Desktop window")]
+    public class DesktopTests
     {
         private const long DAY = 86400000;
         private const long T0 = 1700000000000; // 14/11/2023 22:13:20 UTC
@@ -98,7 +106,7 @@ namespace Phoenix.Tests
             throw new MissingMemberException(owner.GetType().Name, name);
         }
 
-        private static void Click(Control control)
+        internal static void Click(Control control)
             => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 
         private TabPage SelectedTab => app.OnUi(() => Get<TabControl>(app.Page, "FormMainBodyTabsControls").SelectedTab);

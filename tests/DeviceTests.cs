@@ -21,35 +21,93 @@ using static Phoenix.Application.BusinessLogics.LogsBusinessLogics.LogsBusinessL
 namespace Phoenix.Tests
 {
     /// <summary>
-    /// The device jobs through IDEABoardManagerUseCase, against the device stand-in
-    /// (stubs/DeaDevice) on a socat pty pair whose /dev/ttyUSB* end is the program's port.
+    /// The device stand-in (stubs/DeaDevice) on a socat pty pair whose /dev/ttyUSB* end is the
+    /// program's port, serving the log files a test writes in Logs.
     /// </summary>
-    public sealed class DeviceTests : IDisposable
+    public sealed class DeaStandIn : IDisposable
     {
-        private const string Password = "1234";
-        private static readonly string OutputDirectory = Path.GetDirectoryName(new Uri(typeof(DeviceTests).Assembly.CodeBase).LocalPath);
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "dea-" + Guid.NewGuid().ToString("N"));
-        private readonly string PortName = Enumerable.Range(40, 60).Select(n => $"/dev/ttyUSB{n}").Except(Directory.GetFiles("/dev", "ttyUSB*")).First();
+        public const string Password = "1234";
+        private static readonly string OutputDirectory = Path.GetDirectoryName(new Uri(typeof(DeaStandIn).Assembly.CodeBase).LocalPath);
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "dea-" + Guid.NewGuid().ToString("N"));
+        public readonly string PortName = Enumerable.Range(40, 60).Select(n => $"/dev/ttyUSB{n}").Except(Directory.GetFiles("/dev", "ttyUSB*")).First();
+        public string Logs => Path.Combine(Folder, "logs");
         private readonly BlockingCollection<string> DeviceLines = new BlockingCollection<string>();
-        private readonly Process Socat, Device;
-        private readonly ServiceProvider Provider;
-        private readonly IDEABoardManagerUseCase Manager;
+        private readonly Process Socat;
+        public readonly Process Device;
 
-        public DeviceTests()
+        public DeaStandIn(Action<string> writeLogs)
         {
-            Directory.CreateDirectory(Path.Combine(Folder, "logs"));
-            File.WriteAllBytes(Path.Combine(Folder, "logs", "240101.log"), Enumerable.Range(0, 2500).Select(i => (byte)(i * 7)).ToArray());
-            File.WriteAllBytes(Path.Combine(Folder, "logs", "240102.log"), Enumerable.Range(0, 100).Select(i => (byte)i).ToArray());
-
+            Directory.CreateDirectory(Logs);
+            writeLogs(Logs);
             Socat = Start("socat", $"pty,raw,echo=0,link={PortName} pty,raw,echo=0,link={Folder}/dea");
             for (int i = 0; i < 50 && !(File.Exists(PortName) && File.Exists($"{Folder}/dea")); i++)
                 Thread.Sleep(100);
-            Device = Start("mono", $"DeaDevice.exe --port {Folder}/dea --password {Password} --logs {Folder}/logs --statistics 7,9,1500,300,3600");
+            Device = Start("mono", $"DeaDevice.exe --port {Folder}/dea --password {Password} --logs {Logs} --statistics 7,9,1500,300,3600");
             Device.OutputDataReceived += (_, e) => { if (e.Data != null) DeviceLines.Add(e.Data); };
             Device.BeginOutputReadLine();
             try
             {
                 Expect("listening");
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        public string Expect(string prefix)
+        {
+            while (DeviceLines.TryTake(out string line, 10000))
+                if (line.StartsWith(prefix))
+                    return line;
+            throw new TimeoutException($"The device stand-in printed no '{prefix}' line.");
+        }
+
+        private static Process Start(string fileName, string arguments)
+        {
+            var startInfo = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = OutputDirectory };
+            startInfo.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(OutputDirectory, "libptyioctl.so");
+            return Process.Start(startInfo);
+        }
+
+        public void Dispose()
+        {
+            foreach (var process in new[] { Device, Socat })
+            {
+                if (process == null)
+                    continue;
+                if (!process.HasExited)
+                    process.Kill();
+                process.WaitForExit();
+            }
+            // socat leaves its links when killed.
+            File.Delete(PortName);
+            Directory.Delete(Folder, true);
+        }
+    }
+
+    /// <summary>
+    /// The device jobs through IDEABoardManagerUseCase, against the device stand-in.
+    /// </summary>
+    public sealed class DeviceTests : IDisposable
+    {
+        private const string Password = DeaStandIn.Password;
+        private readonly DeaStandIn Dea = new DeaStandIn(logs =>
+        {
+            File.WriteAllBytes(Path.Combine(logs, "240101.log"), Enumerable.Range(0, 2500).Select(i => (byte)(i * 7)).ToArray());
+            File.WriteAllBytes(Path.Combine(logs, "240102.log"), Enumerable.Range(0, 100).Select(i => (byte)i).ToArray());
+        });
+        private string Folder => Dea.Folder;
+        private string PortName => Dea.PortName;
+        private Process Device => Dea.Device;
+        private readonly ServiceProvider Provider;
+        private readonly IDEABoardManagerUseCase Manager;
+
+        public DeviceTests()
+        {
+            try
+            {
                 Provider = Services().BuildServiceProvider();
                 // UploadLogUseCase hides this folder with an ACL call that Mono does not support when it creates it.
                 Directory.CreateDirectory(ApplicationConfig.StandardDirectoryPhoenixUpload);
@@ -151,33 +209,12 @@ namespace Phoenix.Tests
             Assert.Equal($"Não foi possível conectar-se na porta serial {PortName}-missing", missing.Message);
         }
 
-        private string Expect(string prefix)
-        {
-            while (DeviceLines.TryTake(out string line, 10000))
-                if (line.StartsWith(prefix))
-                    return line;
-            throw new TimeoutException($"The device stand-in printed no '{prefix}' line.");
-        }
-
-        private Process Start(string fileName, string arguments)
-        {
-            var startInfo = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = OutputDirectory };
-            startInfo.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(OutputDirectory, "libptyioctl.so");
-            return Process.Start(startInfo);
-        }
+        private string Expect(string prefix) => Dea.Expect(prefix);
 
         public void Dispose()
         {
             Provider?.Dispose();
-            foreach (var process in new[] { Device, Socat })
-            {
-                if (!process.HasExited)
-                    process.Kill();
-                process.WaitForExit();
-            }
-            // socat leaves its links when killed.
-            File.Delete(PortName);
-            Directory.Delete(Folder, true);
+            Dea.Dispose();
         }
     }
 }
