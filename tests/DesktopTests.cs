@@ -55,12 +55,13 @@ namespace Phoenix.Tests
     }
 
     /// <summary>
-    /// The test classes that drive the window share it: Program.Main runs once a process.
+    /// The tests that drive the one window; they run alone, after the others (UsbSettingsPagesTests
+    /// writes in the uploader's work folders).
     /// </summary>
-    [CollectionDefinition("Desktop")]
-    public class DesktopCollection : ICollectionFixture<DesktopFixture> { }
+    [CollectionDefinition("Desktop window", DisableParallelization = true)]
+    public class DesktopWindow : ICollectionFixture<DesktopFixture> { }
 
-    [Collection("Desktop")]
+    [Collection("Desktop window")]
     public class DesktopTests
     {
         private const long DAY = 86400000;
@@ -105,7 +106,7 @@ namespace Phoenix.Tests
             throw new MissingMemberException(owner.GetType().Name, name);
         }
 
-        private static void Click(Control control)
+        internal static void Click(Control control)
             => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 
         private TabPage SelectedTab => app.OnUi(() => Get<TabControl>(app.Page, "FormMainBodyTabsControls").SelectedTab);

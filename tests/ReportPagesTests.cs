@@ -20,7 +20,7 @@ namespace Phoenix.Tests
     /// The report page of the running window (DesktopFixture), opened as the toolbar's export
     /// opens it, over a log file of one treatment with 15 s of ECG.
     /// </summary>
-    [Collection("Desktop")]
+    [Collection("Desktop window")]
     public class ReportPagesTests
     {
         private const long T0 = 1700000000000; // 14/11/2023 22:13:20 UTC
