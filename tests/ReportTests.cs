@@ -9,6 +9,7 @@ using iTextSharp.text.pdf;
 using Microsoft.Extensions.DependencyInjection;
 using Phoenix.Application.BusinessLogics.LogsBusinessLogics;
 using Phoenix.Application.Infrastructure.IoC.DependencyInjection;
+using Phoenix.Application.Interfaces.Services.AppStorageService;
 using Phoenix.Application.Interfaces.UseCases.Logs.DecodeRegistersUseCase;
 using Phoenix.Application.Interfaces.UseCases.Reports.DEA.DEAReportGenerateTypeUseCase;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents;
@@ -43,6 +44,8 @@ namespace Phoenix.Tests
             string dir = Path.Combine(Path.GetTempPath(), "phoenix-report-" + Guid.NewGuid().ToString("N"));
             string images = Directory.CreateDirectory(Path.Combine(dir, "images")).FullName;
             using var provider = new ServiceCollection().AddInfrastructure().BuildServiceProvider();
+            // Created at the program's start (MainPage); under Mono it lets the settings be read once saved protected.
+            provider.GetRequiredService<IAppSettingsStorageService>();
             DEATreatment treatment = Treatment(provider, dir);
 
             // One curve image per block of samples, named as EcgChartControl.GenerateImage names them.

@@ -143,6 +143,8 @@ namespace Phoenix.Tests
             Press(Get<Control>(choice, "BtnOpenFiles"));
             WaitUntil(() => DEAEventsProcessment.MVDataEvents?.MainControls?.Count == 1
                 && DEAEventsProcessment.MVDataEvents.MainControls[0].GetFileName() == $"231114GH-{SERIAL}.log", 60);
+            // The loading form closes, and the window moves to the opened files, after that.
+            WaitUntil(() => !System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "LoadingFilesComponent"), 60);
         }
 
         [Fact]
