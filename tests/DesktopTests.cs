@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -195,6 +196,16 @@ namespace Phoenix.Tests
             ClickHeader(EHeaderTabType.E_ADVANCED_TAB_EVENTS);
             Assert.Same(Tab("TabControlEvents"), SelectedTab);
             WaitOnUi(() => app.Page.LblLoadRegistersEventsTab.Text == "Total de tratamentos: 1" && app.Page.LblDaysRegistersEventsTab.Text == "Períodos: 1 / 2");
+
+            // The day's treatment shows its header inside the tab; a click on it shows its events.
+            var tab = Tab("TabControlEvents");
+            Rectangle Seen(Control control) => app.OnUi(() => control.Visible ? tab.RectangleToClient(control.RectangleToScreen(control.ClientRectangle)) : Rectangle.Empty);
+            bool Shown(Rectangle bounds) => bounds.Width > 100 && bounds.Height > 0 && app.OnUi(() => tab.ClientRectangle.Contains(bounds));
+            var header = Get<Control>(events.MainControls[0], "BtnHeader");
+            Assert.True(Shown(Seen(header)), $"Header at {Seen(header)}");
+            Assert.False(Shown(Seen(events.MainControls[0].GetEventControls()[0])));
+            app.OnUi(() => { Click(header); return 0; });
+            Assert.True(Shown(Seen(events.MainControls[0].GetEventControls()[0])), $"Event at {Seen(events.MainControls[0].GetEventControls()[0])}");
 
             // The auto-test event offers its results: SpO2 failed, the other twelve passed.
             var autoTestEvent = events.MainControls[0].GetEventControls().Single(c => c.GetEventLog().Type == EnumLogType.E_LOG_TYPE_AUTOTEST_RUN);

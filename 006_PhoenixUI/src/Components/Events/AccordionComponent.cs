@@ -63,10 +63,30 @@ namespace Phoenix.UI.Components.Events
         public bool Expanded
         {
             get => FLPEvents.Visible;
-            set => FLPEvents.Visible = value;
+            set
+            {
+                FLPEvents.Visible = value;
+                // The events table gets the new height through its own layout, which its
+                // controller leaves suspended between the days it shows: resumed once, then
+                // suspended again.
+                Parent?.ResumeLayout(true);
+                Parent?.SuspendLayout();
+            }
         }
 
         private void BtnHeader_Click(object sender, EventArgs e) => Expanded = !Expanded;
+
+        /// <summary>
+        /// As wide as the header's text or the widest event: Mono's layout sizes an AutoSize
+        /// control by the heights of its Top-docked children only, which left the treatment no
+        /// width in the events tab's AutoSize column.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size size = base.GetPreferredSize(proposedSize);
+            int width = Math.Max(BtnHeader.GetPreferredSize(Size.Empty).Width, FLPEvents.GetPreferredSize(Size.Empty).Width);
+            return new Size(Math.Max(size.Width, width + Padding.Horizontal), size.Height);
+        }
 
         public string GetFileName() => FileName;
 
