@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -46,6 +47,27 @@ namespace Phoenix.Tests
         }
 
         public T OnUi<T>(Func<T> func) => (T)Page.Invoke(func);
+
+        /// <summary>
+        /// A user's pointer click on the middle of a control, through the X server (xdotool).
+        /// </summary>
+        public void UserClick(Control control)
+        {
+            var point = OnUi(() => control.PointToScreen(new Point(control.Width / 2, control.Height / 2)));
+            XDoTool($"mousemove {point.X} {point.Y} click 1");
+        }
+
+        /// <summary>
+        /// A user's typing into the focused window, through the X server.
+        /// </summary>
+        public void UserType(string text) => XDoTool($"type --delay 20 \"{text}\"");
+
+        public void XDoTool(string arguments)
+        {
+            using (var xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
+                xdotool.WaitForExit();
+            Thread.Sleep(300);
+        }
 
         public void Dispose()
         {

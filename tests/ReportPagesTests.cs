@@ -34,9 +34,9 @@ namespace Phoenix.Tests
             => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 
         /// <summary>
-        /// Opens the log in the window and shows the report page in export mode over its fade form.
+        /// Opens the log in the window, which shows it in the curves tab.
         /// </summary>
-        private PrintSettingsReportPage OpenExportPage()
+        private void OpenLog()
         {
             var ecg = Enumerable.Range(1, 30).Select(i => Record(E_LOG_ID_ECG_SAMPLE, T0 + 1000 + 500 * i,
                 Enumerable.Range(0, 125).SelectMany(n => BitConverter.GetBytes((ushort)(2048 + 900 * Math.Sin(n / 4.0)))).ToArray()));
@@ -51,7 +51,14 @@ namespace Phoenix.Tests
             var loading = app.OnUi(() => app.Page.LoadFiles(new[] { log }));
             Assert.True(loading.Wait(TimeSpan.FromSeconds(60)));
             DesktopTests.WaitUntil(() => DEACurvesProcessment.MVDataCurves?.MainControls.Count == 1 && DEACurvesProcessment.MVDataCurves.MainControls[0].GetFileName() == "231114RP.log");
+        }
 
+        /// <summary>
+        /// Opens the log and shows the report page in export mode over its fade form.
+        /// </summary>
+        private PrintSettingsReportPage OpenExportPage()
+        {
+            OpenLog();
             return app.OnUi(() =>
             {
                 var page = new PrintSettingsReportPage(DesktopTests.Get<Phoenix.UI.Views.ViewControllers.CurvesViewController>(app.Page, "ControllerCurves"), EModeReportGenerate.E_EXPORT_MODE);
@@ -61,6 +68,9 @@ namespace Phoenix.Tests
         }
 
         private void Close(PrintSettingsReportPage page) => app.OnUi(() => { page.Owner.Close(); page.Close(); return 0; });
+
+        private static string Streams(PdfReader reader) => string.Concat(Enumerable.Range(1, reader.XrefSize - 1).Select(reader.GetPdfObject).OfType<PrStream>()
+            .Select(s => Encoding.GetEncoding(1252).GetString(PdfReader.GetStreamBytes(s))));
 
         [Fact]
         public void The_export_page_builds_the_report_of_the_chosen_treatment_into_the_given_file()
@@ -85,8 +95,7 @@ namespace Phoenix.Tests
 
             // The form, the events and the curves: 15 s of ECG in 10 s windows, one a landscape page.
             var reader = new PdfReader(pdf);
-            string streams = string.Concat(Enumerable.Range(1, reader.XrefSize - 1).Select(reader.GetPdfObject).OfType<PrStream>()
-                .Select(s => Encoding.GetEncoding(1252).GetString(PdfReader.GetStreamBytes(s))));
+            string streams = Streams(reader);
             Assert.Equal(4, reader.NumberOfPages);
             Assert.True(reader.GetPageSizeWithRotation(3).Width > reader.GetPageSizeWithRotation(3).Height);
             Assert.Contains("(Maria Aparecida Silva)", streams);
@@ -99,32 +108,43 @@ namespace Phoenix.Tests
         [Fact]
         public void A_birthday_that_is_no_date_keeps_the_page_open_on_the_patient_tab_and_names_the_field()
         {
-            var page = OpenExportPage();
-            var patientTab = DesktopTests.Get<Control>(page, "TabPatient");
-            var message = app.OnUi(() =>
+            // The user's own clicks and keys through the X server, from the toolbar's export on:
+            // the page is shown over the fade form's ShowDialog.
+            OpenLog();
+            app.UserClick(app.OnUi(() => DesktopTests.Get<Control>(app.Page, "ControlDefaultToolbar").Controls[0].Controls[4]));
+            PrintSettingsReportPage page = null;
+            DesktopTests.WaitUntil(() => (page = System.Windows.Forms.Application.OpenForms.OfType<PrintSettingsReportPage>().FirstOrDefault()) != null && app.OnUi(() => page.Visible));
+            try
             {
-                Click(DesktopTests.Get<Control>(DesktopTests.Get<Control>(page, "TabReportForm"), "TabButtonTwo"));
-                DesktopTests.Get<Control>(patientTab, "TextBoxPatientBirthday").Text = "31/02/1970";
+                var tabs = DesktopTests.Get<Control>(page, "TabReportForm");
+                var patientTab = DesktopTests.Get<Control>(page, "TabPatient");
+                var birthday = DesktopTests.Get<Control>(patientTab, "TextBoxPatientBirthday");
+                app.UserClick(DesktopTests.Get<Control>(tabs, "TabButtonTwo"));
+                app.UserClick(birthday);
+                app.UserType("31/02/1970");
                 // The user goes back to the first tab and confirms.
-                Click(DesktopTests.Get<Control>(DesktopTests.Get<Control>(page, "TabReportForm"), "TabButtonOne"));
-                Click(DesktopTests.Get<Control>(page, "BtnConfirm"));
-                return DesktopTests.Get<Control>(page, "LblErrorMessage").Text;
-            });
-            Assert.Contains("\"Data de nascimento\"", message);
-            Assert.True(app.OnUi(() => patientTab.Visible));
-            Assert.Null(page.ReportParameters);
-            Assert.NotEqual(DialogResult.OK, page.Owner.DialogResult);
+                app.UserClick(DesktopTests.Get<Control>(tabs, "TabButtonOne"));
+                app.UserClick(DesktopTests.Get<Control>(page, "BtnConfirm"));
+                Assert.Contains("\"Data de nascimento\"", app.OnUi(() => DesktopTests.Get<Control>(page, "LblErrorMessage").Text));
+                Assert.True(app.OnUi(() => patientTab.Visible));
+                Assert.Null(page.ReportParameters);
 
-            // Once mended, the page is confirmed.
-            app.OnUi(() =>
-            {
-                DesktopTests.Get<Control>(patientTab, "TextBoxPatientBirthday").Text = "28/02/1970";
-                Click(DesktopTests.Get<Control>(page, "BtnConfirm"));
-                return 0;
-            });
-            Assert.Equal(DialogResult.OK, page.Owner.DialogResult);
-            Assert.Equal("28/02/1970", page.PdfFormReport.Patient.Birthday);
-            Close(page);
+                // Once mended, the page is confirmed and the report goes where the save dialog says.
+                app.UserClick(birthday);
+                app.XDoTool("key ctrl+a");
+                app.UserType("28/02/1970");
+                app.UserClick(DesktopTests.Get<Control>(page, "BtnConfirm"));
+                DesktopTests.WaitUntil(() => System.Windows.Forms.Application.OpenForms.OfType<Form>().Any(f => f.Text == "Save As"));
+                string pdf = Path.Combine(app.Folder, "Exportado.pdf");
+                app.UserType(pdf);
+                app.XDoTool("key Return");
+                DesktopTests.WaitUntil(() =>
+                {
+                    try { using (var reader = new PdfReader(pdf)) return Streams(reader).Contains("(28/02/1970)"); }
+                    catch (Exception) { return false; }
+                }, 120);
+            }
+            finally { if (app.OnUi(() => page.Owner?.Visible == true)) Close(page); }
         }
     }
 }

@@ -72,8 +72,11 @@ public class FadeBackgroundComponent : Form
         {
             FormComponent.WindowState = FormWindowState.Normal;
             FormComponent.StartPosition = FormStartPosition.CenterScreen;
-            // Showing it with the overlay as owner keeps it above the dark layer.
-            FormComponent.Show(this);
+            // Showing it with the overlay as owner keeps it above the dark layer. Under
+            // ShowDialog it is shown once the modal loop runs: Mono's loop disables every form
+            // already shown when it starts.
+            if (Modal) BeginInvoke((MethodInvoker)(() => FormComponent.Show(this)));
+            else FormComponent.Show(this);
         }
     }
 
