@@ -277,9 +277,21 @@ namespace Phoenix.Tests
             app.OnUi(() => { Get<EventHandler>(usbPage, "OnShowHistoryFiles").Invoke(usbPage, EventArgs.Empty); return 0; });
             Assert.True(app.OnUi(() => card.Visible));
 
-            app.OnUi(() => { Click(card); return 0; });
+            // Every card at its designed size, inside the page.
+            var page = Tab("TabControlHomePage");
+            foreach (var shown in app.OnUi(() => card.Parent.Controls.OfType<Control>().Where(c => c.Visible).Select(c => page.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))).ToList()))
+            {
+                Assert.Equal(new Size(660, 106), shown.Size);
+                Assert.True(app.OnUi(() => page.ClientRectangle.Contains(shown)), $"Card at {shown}");
+            }
+
+            // The user's click through the X server opens the list once.
+            app.UserClick(card);
             WaitUntil(() => System.Windows.Forms.Application.OpenForms.OfType<Form>().Any(f => f.Text == "Histórico de arquivos"));
-            var dialog = System.Windows.Forms.Application.OpenForms.OfType<Form>().First(f => f.Text == "Histórico de arquivos");
+            Thread.Sleep(1000);
+            var dialogs = System.Windows.Forms.Application.OpenForms.OfType<Form>().Where(f => f.Text == "Histórico de arquivos").ToList();
+            if (dialogs.Count > 1) dialogs.ForEach(d => d.Invoke(new Action(d.Close)));
+            var dialog = Assert.Single(dialogs);
             dialog.Invoke(new Action(() =>
             {
                 var files = dialog.Controls.OfType<CheckedListBox>().Single();

@@ -45,15 +45,13 @@ namespace Phoenix.UI.Components.Main
 
         private CardMainChildControl BuildCard(string title, string description, EventHandler onClick)
         {
-            var card = new CardMainChildControl { Title = title, Description = description, Margin = new Padding(0, 0, 24, 24), Cursor = Cursors.Hand };
+            // At its designed size: Mono's layout grows the card's nested AutoSize panels and
+            // anchored labels without end.
+            var card = new CardMainChildControl { Title = title, Description = description, Margin = new Padding(0, 0, 24, 24), Cursor = Cursors.Hand, AutoSize = false };
+            // A press on any part of the card reaches its Click through the card's own WndProc.
             card.Click += onClick;
-            // A press on any part of the card counts as a click on the card.
-            foreach (var child in GetChildControls(card)) child.Click += (s, e) => onClick(card, e);
             return card;
         }
-
-        private static IEnumerable<Control> GetChildControls(Control control)
-            => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(GetChildControls(c)));
 
         public void ShouldVisibleCardHistoryFiles(bool visible) => CardHistoryFiles.Visible = visible;
 
