@@ -40,16 +40,22 @@ namespace Phoenix.Tests
             port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            // Point the uploader's base URLs at this test's stand-in.
-            string config = Path.Combine(Bin, "Uploader.exe.config");
-            XDocument settings = XDocument.Load(config);
-            foreach (XElement add in settings.Root.Element("appSettings").Elements("add"))
-                add.SetAttributeValue("value", Regex.Replace(add.Attribute("value").Value, @"^(http://127\.0\.0\.1):\d+", "$1:" + port));
-            settings.Save(config);
+            PointAt(Path.Combine(Bin, "Uploader.exe.config"), port);
 
             Directory.CreateDirectory(WorkDir);
             Directory.CreateDirectory(temp);
             File.WriteAllText(Path.Combine(temp, "equipments.json"), "{\"" + Serial + "\": {\"id\": \"7\"}}");
+        }
+
+        /// <summary>
+        /// Points an uploader's base URLs at a test's stand-in.
+        /// </summary>
+        internal static void PointAt(string config, int port)
+        {
+            XDocument settings = XDocument.Load(config);
+            foreach (XElement add in settings.Root.Element("appSettings").Elements("add"))
+                add.SetAttributeValue("value", Regex.Replace(add.Attribute("value").Value, @"^(http://127\.0\.0\.1):\d+", "$1:" + port));
+            settings.Save(config);
         }
 
         public void Dispose()

@@ -1,8 +1,10 @@
 using Guna.UI2.WinForms;
+using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Extensions.DependencyInjection;
 using Phoenix.Application.BusinessLogics.LogsBusinessLogics;
 using Phoenix.Application.Infrastructure.IoC.DependencyInjection;
 using Phoenix.Application.Interfaces.Services.AppStorageService;
+using Phoenix.Application.Interfaces.UseCases.Api.Sessions.GetConfigDataRUseCase;
 using Phoenix.Application.Interfaces.UseCases.App;
 using Phoenix.Core.Domain.Entities.AppConfig;
 using Phoenix.UI;
@@ -10,6 +12,7 @@ using Phoenix.UI.Components.Shared.Header;
 using Phoenix.UI.Components.Shared.Modals;
 using Phoenix.UI.ViewModels.DEA.Events;
 using Phoenix.UI.Views.Components.Modals;
+using ApiServer = PhoenixApi.ApiServer;
 using System;
 using System.IO;
 using System.Linq;
@@ -31,6 +34,7 @@ namespace Phoenix.Tests
     public sealed class UsbSettingsPagesTests : IDisposable
     {
         private const string SERIAL = "USBTEST01";
+        private const int API_PORT = 5181; // tests/App.config
         private static readonly PropertyInfo ProgramServices = typeof(Program).GetProperty("ServiceProvider", BindingFlags.NonPublic | BindingFlags.Static);
         private static readonly byte[] Log = new[]
         {
@@ -126,19 +130,35 @@ namespace Phoenix.Tests
         public void The_usb_page_lists_the_device_downloads_its_files_keeps_them_hands_them_to_upload_and_opens_them()
         {
             OnUi(() => Program.GetTypeService<IAppConfigStorageUseCase>().SaveUserDirectoryExtractFile(app.Folder));
-            ClickHeader(EHeaderTabType.E_BASIC_TAB_USB_TRANSFER);
-            PickPort(Get<ComboBox>(Get<Control>(UsbPage, "ListSerialPort"), "ComboBoxPortSerial"));
+            // The program holds an API token from the stand-in, which the uploader it starts reaches too.
+            string api = Directory.CreateDirectory(Path.Combine(app.Folder, "api")).FullName;
+            File.WriteAllText(Path.Combine(api, "equipments.json"), "{\"" + SERIAL + "\": {\"id\": \"9\"}}");
+            UploaderTests.PointAt(Path.Combine(AppContext.BaseDirectory, "uploader", "Uploader.exe.config"), API_PORT);
+            using (var server = new ApiServer(API_PORT, Path.Combine(api, "equipments.json"), Path.Combine(api, "uploads")))
+            {
+                server.Start();
+                Assert.True(Provider.GetRequiredService<IGetConfigDataRUseCase>().ExecuteAsync().Result.Item1);
+                ClickHeader(EHeaderTabType.E_BASIC_TAB_USB_TRANSFER);
+                PickPort(Get<ComboBox>(Get<Control>(UsbPage, "ListSerialPort"), "ComboBoxPortSerial"));
 
-            Press(Get<Control>(UsbPage, "BtnExtractFiles"));
+                Press(Get<Control>(UsbPage, "BtnExtractFiles"));
+                WaitUntil(() => OnUi(() => Get<Control>(UsbPage, "ChoiceControl").Visible), 60);
+
+                // A compressed copy goes to the uploader's folder for that serial; the uploader zips
+                // it, uploads it to the stand-in and moves it to sent.
+                string sent = Path.Combine(ApplicationConfig.StandardDirectoryPhoenixUpload, ApplicationConfig.PasteToStorageLogsToUpload, SERIAL, "sent");
+                WaitUntil(() => Directory.Exists(sent) && Directory.GetFiles(sent).Length == 1, 60);
+                string zip = Directory.GetFiles(sent)[0];
+                Assert.Equal(File.ReadAllBytes(zip), File.ReadAllBytes(Path.Combine(api, "uploads", SERIAL, Path.GetFileName(zip))));
+                using (var entries = new ZipFile(zip))
+                    Assert.Matches($"^231114GH-{SERIAL}-\\d+\\.bz2$", Assert.Single(entries.Cast<ZipEntry>()).Name);
+            }
             var choice = Get<Control>(UsbPage, "ChoiceControl");
-            WaitUntil(() => OnUi(() => choice.Visible), 60);
 
             // Kept in the user's folder under the equipment serial, and in the history.
             string saved = Path.Combine(app.Folder, $"231114GH-{SERIAL}.log");
             Assert.Equal(Log, File.ReadAllBytes(saved));
             Assert.Contains(saved, Program.GetTypeService<IAppConfigStorageUseCase>().GetListHistoryFilesAsync().Result);
-            // A compressed copy waits in the uploader's folder for that serial.
-            Assert.Single(Directory.GetFiles(Path.Combine(ApplicationConfig.StandardDirectoryPhoenixUpload, ApplicationConfig.PasteToStorageLogsToUpload, SERIAL), $"231114GH-{SERIAL}-*.bz2"));
 
             Press(Get<Control>(choice, "BtnOpenFiles"));
             WaitUntil(() => DEAEventsProcessment.MVDataEvents?.MainControls?.Count == 1

@@ -347,8 +347,7 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
         }
         private void UploaderInvoke(string argument)
         {
-            // Uses string concatenation, so it relies on BaseDirectory ending with a separator.
-            string pathUploader = AppContext.BaseDirectory + @"uploader\Uploader.exe";
+            string pathUploader = Path.Combine(AppContext.BaseDirectory, "uploader", "Uploader.exe");
             if (!File.Exists(pathUploader)) return;
 
             // Create new process start info
