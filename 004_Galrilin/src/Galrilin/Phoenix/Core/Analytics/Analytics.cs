@@ -87,6 +87,12 @@ namespace Galrilin.Phoenix.Core.Analytics
                     LoggingServiceProxy.Info("New item added to Analytics Queue.");
                     new FileWriter().queueWriter(jsonData);
                 }
+                catch (TaskCanceledException ex)
+                {
+                    LoggingServiceProxy.Error("The request to the analytics server timed out", ex);
+                    LoggingServiceProxy.Info("New item added to Analytics Queue.");
+                    new FileWriter().queueWriter(jsonData);
+                }
                 return null;
             }
         }
@@ -134,6 +140,10 @@ namespace Galrilin.Phoenix.Core.Analytics
 
         public static void Track(string eventName, Dictionary<string,object> props)
         {
+            if (!_enabled)
+            {
+                return;
+            }
             LoggingServiceProxy.Info("Analytics track event started: " + eventName + ".");
 
 
