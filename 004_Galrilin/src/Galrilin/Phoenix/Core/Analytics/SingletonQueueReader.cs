@@ -50,22 +50,32 @@ namespace Galrilin.Phoenix.Core.Analytics
         public async void processQueue(string url, string api, string token)
         {            
             inUse = true;
-            // Creating the folder first means a missing folder is not an error; a missing file
-            // simply ends the run.
-            Directory.CreateDirectory(_appDirectory);
-            var filePath = Path.Combine(_appDirectory, fileName);            
-            if (!File.Exists(filePath)){
-                inUse = false;
-                return; }
+            try
+            {
+                // Creating the folder first means a missing folder is not an error; a missing file
+                // simply ends the run.
+                Directory.CreateDirectory(_appDirectory);
+                var filePath = Path.Combine(_appDirectory, fileName);            
+                if (!File.Exists(filePath)){
+                    inUse = false;
+                    return; }
 
-            bool success = true;
+                bool success = true;
 
-            while (success)
-            {                
-                QueueProcessor queueProcessor = new QueueProcessor();
-                success = await queueProcessor.Process(token, url, api, filePath).ConfigureAwait(false);
+                while (success)
+                {                
+                    QueueProcessor queueProcessor = new QueueProcessor();
+                    success = await queueProcessor.Process(token, url, api, filePath).ConfigureAwait(false);
+                }
             }
-            inUse = false;
+            catch (Exception)
+            {
+                // A failed drain ends this run.
+            }
+            finally
+            {
+                inUse = false;
+            }
         }
     }
 }
