@@ -31,9 +31,11 @@ namespace Galrilin.Phoenix.Core.Charting.Utils
             if (TryConvertHexHtmlString(source, out target) || TryConvertHexArgbString(source, out target))
                 return true;
 
-            // Color.FromName gives a colour for unknown names too, so this equality test against
-            // Color.Empty decides whether the name counts as valid.
+            // Color.FromName gives a colour for unknown names too, so the known-colour check
+            // decides whether the name counts as valid.
             target = Color.FromName(source);
+            if (!target.IsKnownColor)
+                target = Color.Empty;
             return !Color.Empty.Equals(target);
 
         }
