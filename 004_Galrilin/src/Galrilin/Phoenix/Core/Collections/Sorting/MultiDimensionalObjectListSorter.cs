@@ -82,8 +82,8 @@ namespace Galrilin.Phoenix.Core.Collections.Sorting
                         // ...and y is not null, iterate through each member of the lists...
                         int i;
                         // Stops at the first member pair that differs. The loop bound is taken
-                        // from x only.
-                        for (i = 0; i < x.Count && retVal==0; i++)
+                        // from the shorter list.
+                        for (i = 0; i < x.Count && i < y.Count && retVal==0; i++)
                         {
                             // Null and DBNull members count as equal to each other and sort before
                             // any value.
@@ -116,6 +116,9 @@ namespace Galrilin.Phoenix.Core.Collections.Sorting
                                     return retVal;
                             }
                         }
+                        // A list that matches the start of a longer list sorts first.
+                        if (retVal == 0)
+                            retVal = x.Count.CompareTo(y.Count);
                 } //end else if we can sort the data
             } //end else if the first list (x) was not null
 
