@@ -207,11 +207,11 @@ namespace Galrilin.Phoenix.Core.Collections.Sorting
         /// </summary>
         private int CompareString(string s1, string s2)
         {
-            // A null string compares equal to anything, so it is not ordered.
+            // A null string sorts before any other string, and two nulls are equal.
             if (s1 == null || s2 == null)
             {
                 // There is no comparing null - the simple case!
-                return 0;
+                return s1 == null ? (s2 == null ? 0 : -1) : 1;
             }
 
             // If either string looks like a straight up number, the do a simple numeric compare.
@@ -311,12 +311,12 @@ namespace Galrilin.Phoenix.Core.Collections.Sorting
                 // values to creates the sensible result (i.e. 2 comes before 3, not 7 comes
                 // before 13 as in most sorts.)
                 int result = 0;
+                double d1, d2;
                 // Digit chunks compare by their numeric value. Chunks of any other kind, or a
                 // digit chunk against a text chunk, compare as culture-aware text.
-                if (Char.IsDigit(chunk1[0]) && Char.IsDigit(chunk2[0]))
+                if (Char.IsDigit(chunk1[0]) && Char.IsDigit(chunk2[0])
+                    && double.TryParse(chunk1.ToString(), out d1) && double.TryParse(chunk2.ToString(), out d2))
                 {
-                    double d1 = Convert.ToDouble(chunk1.ToString());
-                    double d2 = Convert.ToDouble(chunk2.ToString());
                     if (d1 < d2)
                     {
                         result = -1;
