@@ -346,13 +346,11 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
             switch (operand.OperandType)
             {
                 case OperandType.Integer:
-                    // This is an unboxing cast, so it assumes an int is boxed. A long or decimal,
-                    // which also reports Integer, does not satisfy that.
-                    result = (int)operand.Value;
+                    result = Convert.ToInt32(operand.Value);
                     break;
                 case OperandType.Double:
                     // Truncates toward zero: 2.9 gives 2, and -2.9 gives -2.
-                    result = (int)(double)operand.Value;
+                    result = (int)Convert.ToDouble(operand.Value);
                     break;
                 case OperandType.String:
                     try
@@ -558,13 +556,13 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
             }
             else if (operand.OperandType == OperandType.Integer)
             {
-                // This is an unboxing cast to int, so an Integer operand is expected to be boxed
-                // as int here.
-                result = (int)operand.Value;
+                // Converts any boxed integral type that reports Integer, such as int, long or
+                // decimal.
+                result = Convert.ToDouble(operand.Value);
             }
             else
             {
-                result = (double)operand.Value;
+                result = Convert.ToDouble(operand.Value);
                 if (result.IsNaN())
                 {
                     notANumber = true;
@@ -583,9 +581,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
             switch (operand.OperandType)
             {
                 case OperandType.Integer:
-                    return new Operand(-(int)operand.Value);
+                    return operand.Value is int i ? new Operand(-i) : new Operand(-Convert.ToDouble(operand.Value));
                 case OperandType.Double:
-                    var number = (double)operand.Value;
+                    var number = Convert.ToDouble(operand.Value);
                     return number.IsNaN() ? operand : new Operand(-number);
                 case OperandType.Boolean:
                     return new Operand(!(bool)operand.Value);
@@ -628,10 +626,10 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value > (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) > Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
                             // A NaN Double on either side makes every numeric comparison false.
-                            return new Operand((double)operandY.Value > (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) > Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -643,9 +641,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value > (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) > Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value > (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) > Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -707,9 +705,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value >= (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) >= Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value >= (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) >= Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -721,9 +719,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value >= (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) >= Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value >= (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) >= Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -784,9 +782,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value < (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) < Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value < (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) < Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -798,9 +796,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value < (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) < Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value < (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) < Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -861,9 +859,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value <= (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) <= Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value <= (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) <= Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -875,9 +873,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value <= (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) <= Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value <= (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) <= Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -940,9 +938,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value == (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) == Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value == (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) == Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -954,9 +952,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value == (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) == Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value == (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) == Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -1018,9 +1016,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value != (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) != Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value != (int)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) != Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
@@ -1032,9 +1030,9 @@ namespace Galrilin.Phoenix.Core.Data.Expressions
                     switch (operandY.OperandType)
                     {
                         case OperandType.Integer:
-                            return new Operand((int)operandY.Value != (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) != Convert.ToDouble(operandX.Value));
                         case OperandType.Double:
-                            return new Operand((double)operandY.Value != (double)operandX.Value);
+                            return new Operand(Convert.ToDouble(operandY.Value) != Convert.ToDouble(operandX.Value));
                         case OperandType.Boolean:
                         case OperandType.String:
                         case OperandType.DateTime:
