@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Galrilin.Phoenix.Core.Services;
 
 namespace Galrilin.Phoenix.Core.Data.Filter
@@ -117,7 +118,7 @@ namespace Galrilin.Phoenix.Core.Data.Filter
 
             // With NumericFormat the value goes into the expression unquoted. For example, 3.5
             // renders as 3.5, and in text format as '3.5'.
-            return string.Format(format, criteriaValue);
+            return string.Format(format == NumericFormat ? CultureInfo.InvariantCulture : CultureInfo.CurrentCulture, format, criteriaValue);
         }
 
         static private Dictionary<ComparisonType, string> ComparisonFormatStrings = new Dictionary<ComparisonType, string>();
