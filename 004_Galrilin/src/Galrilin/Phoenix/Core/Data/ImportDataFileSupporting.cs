@@ -76,16 +76,19 @@ namespace Galrilin.Phoenix.Core.Data
 		public bool ValidateColumnNames { get; set; } = true;
 
 		private int[] columnsToIgnore = new int[0];
+		[NonSerialized]
+		private int[] computedColumnsToIgnore;
 		public int[] ColumnsToIgnore
 		{
 			get
 			{
-				// An empty array counts as not yet computed, so while no columns are marked
-				// ignored the list is rebuilt on every read. A value assigned through the setter
+				// An empty or previously computed array is rebuilt from the column import
+				// information on every read. A value assigned through the setter
 				// is kept only while it is non-empty.
-				if (columnsToIgnore.Length == 0 && ColumnImportInfo.Count > 0)
+				if ((columnsToIgnore.Length == 0 || columnsToIgnore == computedColumnsToIgnore) && ColumnImportInfo.Count > 0)
 				{
 					columnsToIgnore = getIgnoredColumns();
+					computedColumnsToIgnore = columnsToIgnore;
 				}
 
 				return columnsToIgnore;
