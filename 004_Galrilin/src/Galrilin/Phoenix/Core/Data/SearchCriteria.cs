@@ -205,12 +205,24 @@ namespace Galrilin.Phoenix.Core.Data
 		}
 
 		/// <summary>
-		/// Uses the base hash, not the fields compared in Equals, so equal criteria may hash
-		/// differently in a dictionary or set.
+		/// Combines the fields compared in Equals, so equal criteria hash the same in a dictionary
+		/// or set.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				var hash = 17;
+				hash = hash * 23 + FindEntireRow.GetHashCode();
+				hash = hash * 23 + CaseSensitive.GetHashCode();
+				hash = hash * 23 + Tolerance.GetHashCode();
+				hash = hash * 23 + (CriteriaValue?.GetHashCode() ?? 0);
+				hash = hash * 23 + CriteriaOperator.GetHashCode();
+				hash = hash * 23 + ColumnId.GetHashCode();
+				hash = hash * 23 + SearchType.GetHashCode();
+				hash = hash * 23 + (Range?.GetHashCode() ?? 0);
+				return hash;
+			}
 		}
 		#endregion
 
