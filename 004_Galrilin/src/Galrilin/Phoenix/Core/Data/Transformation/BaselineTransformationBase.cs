@@ -358,6 +358,11 @@ namespace Galrilin.Phoenix.Core.Data.Transformation
 
                 }
 
+                // The loop above ran the baseline handlers with a placeholder value, so the
+                // baseline and the recorded group are cleared for the transformation that follows.
+                currentBaselineValue = double.PositiveInfinity;
+                lastGroupValues = null;
+
                 //finally, make the column numeric instead of aplpha by changing it's data type, if this is after calculations.
                 newColumn.ChangeDataType(typeof(double));
             }
@@ -483,8 +488,8 @@ namespace Galrilin.Phoenix.Core.Data.Transformation
         }
 
         /// <summary>
-        /// When there are no group columns, sortColumnIndexes keeps its previous value (null on
-        /// first use), which BuildGroupKey and BuildBaselineSeedMap treat as no grouping.
+        /// When there are no group columns, sortColumnIndexes is set to an empty array, which
+        /// BuildGroupKey and BuildBaselineSeedMap treat as no grouping.
         /// </summary>
         private void setSortColumnIndexes(IWorksheet worksheet)
         {
@@ -497,11 +502,15 @@ namespace Galrilin.Phoenix.Core.Data.Transformation
                     sortColumnIndexes[ct] = cl.ColumnNumber;
                 }
             }
+            else
+            {
+                sortColumnIndexes = new int[0];
+            }
         }
 
         /// <summary>
         /// Chooses the per-row baseline handler from time format, grouping and starting point. The
-        /// date/time case without groups reuses the numeric handlers, and date/time per-group
+        /// date/time case without groups reuses the numeric minimum handler, and date/time per-group
         /// minimum has no separate text-time variant.
         /// </summary>
         private void setTransformationEvent()
@@ -552,7 +561,7 @@ namespace Galrilin.Phoenix.Core.Data.Transformation
                 {
                     if (baselineStartingPoint == BaselineStartingPoint.FixedPoint)
                     {
-                        transformationEvent = fixedPointTransformationNoGroup;
+                        transformationEvent = fixedPointTransformationNoGroup_DateTime;
                     }
                     else
                     {
@@ -886,6 +895,24 @@ namespace Galrilin.Phoenix.Core.Data.Transformation
                     if (currentTimeValue == double.Parse(FixedStartingPointValue.ToString()))
                     {
                         var newrow = currentTransformedWorksheet.GetRow(rowct);
+                        currentBaselineValue = getObjectValue(newrow[sourceColumn.ColumnNumber], parseSourceData);
+                        return;
+                    }
+                }
+            }
+        }
+
+        private void fixedPointTransformationNoGroup_DateTime(IRow sourceRow, double sourceValue, int rowIndex)
+        {
+            if (double.IsPositiveInfinity(currentBaselineValue))
+            {
+                DateTime fixedTime = DateTime.Parse(FixedStartingPointValue.ToString());
+                for (int rowct = 0; rowct < currentTransformedWorksheet.Rows.Count; rowct++)
+                {
+                    var newrow = currentTransformedWorksheet.GetRow(rowct);
+                    DateTime currentTimeValue = GetColumnParameterValueForRow_DateTime(newrow);
+                    if (currentTimeValue != DateTime.MaxValue && currentTimeValue == fixedTime)
+                    {
                         currentBaselineValue = getObjectValue(newrow[sourceColumn.ColumnNumber], parseSourceData);
                         return;
                     }
