@@ -88,9 +88,8 @@ namespace Galrilin.Phoenix.Core.Data
 		#region Public Methods
 		public override bool Equals(object obj)
 		{
-			// Compares Value by reference on object, so boxed value types equal in value do not
-			// match, while GetHashCode uses value hashing.
-			return obj is ValidColumnValueEntry && (obj as ValidColumnValueEntry).Value == value;
+			// Compares Value by value equality, consistent with the value hashing in GetHashCode.
+			return obj is ValidColumnValueEntry && object.Equals((obj as ValidColumnValueEntry).Value, value);
 		}
 
 		public override int GetHashCode()
