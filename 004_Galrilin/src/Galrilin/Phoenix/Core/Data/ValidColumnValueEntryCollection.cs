@@ -91,8 +91,8 @@ namespace Galrilin.Phoenix.Core.Data
 			// Only the first inserted entry decides whether the list holds enum values and which
 			// enum type. Later entries are not checked.
 			useValidations = true;
-			// Throws if the first entry's Value is null.
-			isEnumerationValue = value.Value.GetType().IsEnum;
+			// A null Value in the first entry means the list does not hold enum values.
+			isEnumerationValue = value.Value != null && value.Value.GetType().IsEnum;
 			if (isEnumerationValue)
 			{
 				enumerationType = value.Value.GetType();
