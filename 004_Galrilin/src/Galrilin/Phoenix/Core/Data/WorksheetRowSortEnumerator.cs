@@ -38,8 +38,8 @@ namespace Galrilin.Phoenix.Core.Data
 		/// <param name="sortColumns">An enumeration of string containing the column names of the column to sort by.</param>
 		public WorksheetRowSortEnumerator(IWorksheet worksheet, IEnumerable<string> sortColumns)
 		{
-			// A sort string passed through the string overload is kept as one entry and not split
-			// on commas.
+			// A sort string passed through the string overload is split on commas into its column
+			// names.
 			initialize(worksheet, sortColumns);
 		}
 
@@ -60,7 +60,7 @@ namespace Galrilin.Phoenix.Core.Data
 		/// <param name="data">The worksheet to sort and use for its rows.</param>
 		/// <param name="sort">A sort strings, comma delimited, containing the fields to sort by.</param>
 		public WorksheetRowSortEnumerator(IWorksheet data, String sort)
-			: this(data, new string[] { sort }) { }
+			: this(data, Array.ConvertAll(sort.Split(','), s => s.Trim())) { }
 
 		private void initialize(IWorksheet worksheet, IEnumerable<string> sortColumns)
 		{
