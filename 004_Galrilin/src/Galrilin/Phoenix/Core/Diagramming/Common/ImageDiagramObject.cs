@@ -329,6 +329,10 @@ namespace Galrilin.Phoenix.Core.Diagramming.Common
         private RectangleF getImageRectangle(Point location)
         {
             Image diagramImage = getImage();
+            if (diagramImage == null)
+            {
+                return new RectangleF(location, SizeF.Empty);
+            }
             return getImageRectangle(diagramImage, location);
         }
 
