@@ -381,9 +381,12 @@ namespace Galrilin.Phoenix.Core.Diagramming
 						graphics.PixelOffsetMode = originalPixelOffsetMode;
 					}
 
-					// With no cap, CustomEndCap was never set, so this is reached without one
-					// being assigned.
-					pen.CustomEndCap.Dispose();
+					// With no cap, CustomEndCap was never set, so it is only disposed when one
+					// was assigned.
+					if (lineEndCap != null)
+					{
+						pen.CustomEndCap.Dispose();
+					}
 
 					if (selected)
 					{
