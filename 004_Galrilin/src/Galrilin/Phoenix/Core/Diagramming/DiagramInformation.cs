@@ -747,19 +747,26 @@ namespace Galrilin.Phoenix.Core.Diagramming
 		/// </param>
 		private void addProcessNodes(ProcessNodeCollection result, DiagramObject parentObject, int level)
 		{
+			addProcessNodes(result, parentObject, level, new List<DiagramObject>());
+		}
+
+		private void addProcessNodes(ProcessNodeCollection result, DiagramObject parentObject, int level, List<DiagramObject> path)
+		{
+			path.Add(parentObject);
 			for (int i=0; i<connectors.Count; ++i)
 			{
-				// Recursion follows connectors from start to end with no visited check, so a cycle
-				// of connectors recurses without end.
+				// Recursion follows connectors from start to end, skipping any box already on the
+				// current path so a cycle of connectors ends.
 				if (connectors[i].StartObject == parentObject)
 				{
-					if (connectors[i].EndObject != null)
+					if (connectors[i].EndObject != null && !path.Contains(connectors[i].EndObject))
 					{
 						int newNode = result.Add(new ProcessNode(connectors[i].EndObject, connectors[i].StartObject, level));
-						addProcessNodes(result[newNode].Children, connectors[i].EndObject, level + 1);
+						addProcessNodes(result[newNode].Children, connectors[i].EndObject, level + 1, path);
 					}
 				}
 			}
+			path.RemoveAt(path.Count - 1);
 		}
 		
         /// <summary>
