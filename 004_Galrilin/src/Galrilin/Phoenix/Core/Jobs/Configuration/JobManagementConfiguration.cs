@@ -322,7 +322,10 @@ namespace Galrilin.Phoenix.Core.Jobs.Configuration
 			// serversNodeElement is "servers", the same element that Load looks for.
 			writer.WriteStartElement(serversNodeElement);
 			writer.WriteStartElement("server");
-			writer.WriteAttributeString("machineName", this.PrimaryServer.MachineName);
+			if (!string.IsNullOrEmpty(this.PrimaryServer.MachineName))
+				writer.WriteAttributeString("machineName", this.PrimaryServer.MachineName);
+			if (this.PrimaryServer.MachineAddress != null && !this.PrimaryServer.MachineAddress.Equals(IPAddress.None))
+				writer.WriteAttributeString("machineAddress", this.PrimaryServer.MachineAddress.ToString());
 			writer.WriteAttributeString("primary", "true");
 			writer.WriteStartElement("serverChannel");
 			writer.WriteAttributeString("channelName", this.PrimaryServer.DefaultServerChannel.ChannelName);
