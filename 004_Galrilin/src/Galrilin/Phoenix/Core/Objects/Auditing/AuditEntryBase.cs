@@ -67,7 +67,7 @@ namespace Galrilin.Phoenix.Core.Objects.Auditing
             {
                 if (value != fileDescription)
                 {
-                    this.fileDescription += value;
+                    this.fileDescription = value ?? string.Empty;
                     this.setModified(true);
                 }
             }
