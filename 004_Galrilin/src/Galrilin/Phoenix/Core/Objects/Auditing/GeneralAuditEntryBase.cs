@@ -65,7 +65,7 @@ namespace Galrilin.Phoenix.Core.Objects.Auditing
             {
                 if (value != fileDescription)
                 {
-                    fileDescription += value;
+                    fileDescription = value ?? string.Empty;
                     setModified(true);
                 }
             }
