@@ -426,9 +426,9 @@ namespace Galrilin.Phoenix.Core.Objects
                     {
                         int result = orderComparer(value, scanner);
 
-                        // Any comparer result other than 1 counts as "not after", so a comparer
-                        // must return exactly 1 for greater.
-                        if (result != 1)
+                        // Any comparer result of zero or less counts as "not after"; any positive
+                        // result means greater.
+                        if (result <= 0)
                         {
                             insertIndex = i + offset;
                             break;
