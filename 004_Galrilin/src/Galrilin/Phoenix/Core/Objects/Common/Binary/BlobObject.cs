@@ -199,10 +199,15 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Binary
         /// <param name="stream"></param>
         protected override void DoLoad(Stream stream)
         {
-            // Sized to the whole stream, so the stream must support Length; a single Read call is
-            // relied on to fill the array.
+            // Sized to the whole stream, so the stream must support Length; reads repeat until the
+            // array is filled or the stream ends.
             bytes = new byte[stream.Length];
-            stream.Read(bytes, 0, bytes.Length);
+            int offset = 0;
+            int read;
+            while (offset < bytes.Length && (read = stream.Read(bytes, offset, bytes.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
