@@ -222,9 +222,8 @@ namespace Galrilin.Phoenix.Core.Objects.Common.FileShortcut
 		{
 			ShortcutObject directoryShortcut = new ShortcutObject();
 			directoryShortcut.FilePath = directoryName;
-			// GetDirectoryName gives the parent path, so the caption is the containing folder, not
-			// the folder's own name.
-			ObjectUtils.SetObjectDisplayCaptionAndName(directoryShortcut, Path.GetDirectoryName(directoryName), parent);
+			// The caption is the folder's own name, without its parent path.
+			ObjectUtils.SetObjectDisplayCaptionAndName(directoryShortcut, Path.GetFileName(directoryName), parent);
 
 			ExternalFileSource source = new ShortcutFileSource(directoryShortcut.Id);
 			source.SourceFilePath = directoryName;
