@@ -85,9 +85,12 @@ namespace Galrilin.Phoenix.Core.Objects.Common.FileShortcut
 			// mapping.
 			if (shortcut == null && this.mappedShortcutObjectResultId != null)
 			{
-				// Assumes the result id resolves to a shortcut result; a null from
-				// GetShortcutObjectResult would throw here.
-				shortcut = this.mappedShortcutObjectResultId.GetShortcutObjectResult().GetResultShortcutObject();
+				// A result id that does not resolve to a shortcut result leaves the shortcut null.
+				var shortcutResult = this.mappedShortcutObjectResultId.GetShortcutObjectResult();
+				if (shortcutResult != null)
+				{
+					shortcut = shortcutResult.GetResultShortcutObject();
+				}
 				mappedShortcutObject = shortcut;
 			}
 
