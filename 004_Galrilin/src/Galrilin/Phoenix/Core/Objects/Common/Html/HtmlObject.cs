@@ -341,10 +341,11 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Html
 
 				// Holds running totals of colgroup spans, which are the column indexes where each
 				// new group starts. Spans 2, 3, 1 give [2, 5, 6]. A colgroup with no span
-				// attribute makes int.Parse throw.
+				// attribute counts as 1.
 				foreach (XmlElement colgroup in colGroups)
 				{
-					sectionsCount += int.Parse(colgroup.GetAttribute("span"));
+					string spanText = colgroup.GetAttribute("span");
+					sectionsCount += string.IsNullOrEmpty(spanText) ? 1 : int.Parse(spanText);
 					tableColgroups.Add(sectionsCount);
 				}
 
@@ -432,11 +433,11 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Html
 				}
 
 				// A br goes before every table after the first so exported tables do not touch.
-				// InsertBefore needs the table to be a direct child of html, otherwise it throws.
+				// The br is inserted into the table's own parent element.
 				if (counter > 0)
 				{
 					XmlElement breakElement = xmlDoc.CreateElement("br");
-					htmlElement.InsertBefore(breakElement, tableElement);
+					tableElement.ParentNode.InsertBefore(breakElement, tableElement);
 				}
 
 				counter++;
