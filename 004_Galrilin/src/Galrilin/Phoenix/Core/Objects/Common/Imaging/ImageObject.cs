@@ -319,8 +319,17 @@ private static List<ImageFormat> validImportFormats = null;
 			// Unlike the Wmf class, setImageFromBlob here does nothing for empty data, so an empty
 			// file loads without an error.
 			DisposeImage();
-			setBlob(fileName);
-			setImageFromBlob();
+			byte[] previousData = imageData;
+			try
+			{
+				setBlob(fileName);
+				setImageFromBlob();
+			}
+			catch
+			{
+				imageData = previousData;
+				throw;
+			}
 			SetDependentsAsOutOfDate();
 			if (imageChanged != null)
 			{
@@ -336,8 +345,17 @@ private static List<ImageFormat> validImportFormats = null;
 		public void LoadImage(Stream stream)
 		{
 			DisposeImage();
-			setBlob(stream);
-			setImageFromBlob();
+			byte[] previousData = imageData;
+			try
+			{
+				setBlob(stream);
+				setImageFromBlob();
+			}
+			catch
+			{
+				imageData = previousData;
+				throw;
+			}
 			SetDependentsAsOutOfDate();
 			if (imageChanged != null)
 			{
