@@ -272,9 +272,18 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Imaging
         {
             // Order matters: the old image is released, the new bytes read and decoded before
             // dependents and listeners are told of the change.
+            byte[] previousData = imageData;
             DisposeImage();
-            setBlob(fileName);
-            setImageFromBlob();
+            try
+            {
+                setBlob(fileName);
+                setImageFromBlob();
+            }
+            catch
+            {
+                imageData = previousData;
+                throw;
+            }
             SetDependentsAsOutOfDate();
             if (imageChanged != null)
             {
@@ -289,9 +298,18 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Imaging
         /// <param name="stream"></param>
         public void LoadImage(Stream stream)
         {
+            byte[] previousData = imageData;
             DisposeImage();
-            setBlob(stream);
-            setImageFromBlob();
+            try
+            {
+                setBlob(stream);
+                setImageFromBlob();
+            }
+            catch
+            {
+                imageData = previousData;
+                throw;
+            }
             SetDependentsAsOutOfDate();
             if (imageChanged != null)
             {
