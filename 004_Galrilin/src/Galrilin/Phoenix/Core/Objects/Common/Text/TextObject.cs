@@ -740,6 +740,8 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Text
                 List<Stream> streams = new List<Stream> {Stream, newStream};
                 appendStreams(streams);
                 checkStream();
+                Modified = true;
+                SetDependentsAsOutOfDate();
                 FireTextChangeEvent();
             }
         }
