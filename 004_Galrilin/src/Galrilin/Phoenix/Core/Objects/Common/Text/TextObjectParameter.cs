@@ -352,10 +352,11 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Text
                 if (copyFrom != null)
                 {
                     // Flush first so the source's pending edits are included. The target is loaded
-                    // and rewound, and then overwritten from position 0 without truncation.
+                    // and rewound, emptied, and then written from position 0.
                     copyFrom.Flush();
                     internalTextObject.Load();
                     internalTextObject.ResetStream();
+                    internalTextObject.Stream.SetLength(0);
                     copyFrom.WriteToStream(internalTextObject.Stream);
                 }
 
