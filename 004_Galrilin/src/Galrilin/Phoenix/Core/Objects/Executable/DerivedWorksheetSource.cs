@@ -60,7 +60,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 				SourceStatusCheckResult result;
 				// Only ExecutableStatus.Current counts as up to date; every other status reports
 				// out of date.
-				if (getExecutable().Status == ExecutableStatus.Current)
+				if (getExecutable() != null && getExecutable().Status == ExecutableStatus.Current)
 				{
 					result = new SourceStatusCheckResult(SourceStatusCheckResultType.UpToDate);
 				}
@@ -94,7 +94,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 			get
 			{
 				// The source's refresh time is the step's last execution time.
-				return getExecutable().LastExecutionDateTime;
+				return getExecutable() != null ? getExecutable().LastExecutionDateTime : DateTime.MinValue;
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 			{
 				string displayText;
 				// Picks the current or out-of-date message to match the status rule in IsCurrent.
-				if (getExecutable().Status == ExecutableStatus.Current)
+				if (getExecutable() != null && getExecutable().Status == ExecutableStatus.Current)
 				{
 					displayText = (string)ResourceStringHelper.GetExecutableResourceString(
 						"derived.worksheet.to.string.current", getExecutable().Name);
@@ -170,7 +170,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 				else
 				{
 					displayText = (string)ResourceStringHelper.GetExecutableResourceString(
-						"derived.worksheet.to.string.out.of.date", getExecutable().Name);
+						"derived.worksheet.to.string.out.of.date", getExecutable() != null ? getExecutable().Name : String.Empty);
 				}
 
 				return displayText;
