@@ -45,7 +45,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
         if (e.Mapping.MappedDatasourceResultId != null)
         {
           var workflowState = e.Mapping.MappedDatasourceResultId.GetExecutable();
-          if (workflowState.IsPartOfWorkflow)
+          if (workflowState != null && workflowState.IsPartOfWorkflow)
           {
             if (workflowState.HideInternallyMappedParameters)
             {
@@ -402,8 +402,8 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
         addParameterEvents(e.NewItem);
       }
 
-      // e.NewItem may be null, though AddParameterToWorkflow reads it without a check.
-      if (IsPartOfWorkflow)
+      // e.NewItem may be null, so it is linked to the workflow only when present.
+      if (IsPartOfWorkflow && e.NewItem != null)
       {
         AddParameterToWorkflow(e.NewItem);
       }
@@ -411,7 +411,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 
     private void parameterGroup_Replacing(object sender, ItemReplacedEventArgs<IParameter> e)
     {
-      if (IsPartOfWorkflow)
+      if (IsPartOfWorkflow && e.OldItem != null)
       {
         RemoveParameterFromWorkflow(e.OldItem);
       }
