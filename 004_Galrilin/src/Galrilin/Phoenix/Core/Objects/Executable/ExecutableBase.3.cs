@@ -411,6 +411,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
                                     else
                                     {
                                         executionResult.Fail(ResourceStringHelper.GetExecutableResourceString("cannot.execute.on.jms"));
+                                        failExecution = true;
                                     }
                                 }
                                 catch (Exception ex)
@@ -481,6 +482,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
                                 lastExecutionResult = new ExecutionResult(this);
 
                             lastExecutionResult.Fail(validationResults[0].ErrorMessage);
+                            failExecution = true;
                         }
 
                         PostStateMessage(ResourceStringHelper.GetExecutableResourceString("execution.complete.status.message", Name));
