@@ -312,11 +312,11 @@ namespace Galrilin.Phoenix.Core.Objects.Executable {
                     }
                 }
                 else if (datasourceMapping.MappedDatasourceResultId != null) {
-                    // This assumes GetExecutable returns non-null; unlike the parameter group
-                    // pass, there is no null check here.
+                    // As in the parameter group pass, a result whose executable cannot be
+                    // resolved is skipped.
                     var executable = datasourceMapping.MappedDatasourceResultId.GetExecutable();
 
-                    if (!executable.IsDescendentOf(topLevelCopiedObject)) {
+                    if (executable != null && !executable.IsDescendentOf(topLevelCopiedObject)) {
                         keyCollection.Add(executable.Id);
                         keyCollection.Add(datasourceMapping.MappedDatasourceResultId.Id);
                         var result = executable.DatasourceResults[datasourceMapping.MappedDatasourceResultId.Id];
