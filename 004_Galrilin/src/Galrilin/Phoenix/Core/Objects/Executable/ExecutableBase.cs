@@ -694,6 +694,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 			// A replace is handled as a remove of the old item followed by an add of the new one.
 			// OnDatasourceParameterAdded and OnDatasourceParameterRemoved are not called here, so
 			// subclass hooks do not see replaces.
+			if (IsPartOfWorkflow) RemoveDatasourceParameterFromWorkflow(e.OldItem);
 			handleDatasourceParameterRemoved(e.OldItem);
 			handleDatasourceParameterAdded(e.NewItem);
 			Status = ObjectStatusType.OutOfDate;
