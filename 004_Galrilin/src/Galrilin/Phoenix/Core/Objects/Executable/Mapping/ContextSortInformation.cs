@@ -66,9 +66,8 @@ namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
                 if (value != direction)
                 {
                     SortDirection oldSortDirection = direction;
-                    // Equals compares only direction and index, so any instance that currently
-                    // matches NoSort also throws here.
-                    if (object.Equals(this, NoSort))
+                    // Only the shared NoSort instance itself throws here.
+                    if (object.ReferenceEquals(this, NoSort))
                     {
                         throw new LocalizableException(ResourceStringHelper.GetExecutableResourceString("cannot.change.no.sort"));
                     }
@@ -92,7 +91,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
                 if (value != sortIndex)
                 {
                     int oldSortIndex = sortIndex;
-                    if (object.Equals(this, NoSort))
+                    if (object.ReferenceEquals(this, NoSort))
                     {
                         throw new LocalizableException(ResourceStringHelper.GetExecutableResourceString("cannot.change.no.sort"));
                     }
