@@ -153,9 +153,11 @@ namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
                 for (int i = 0; i < Count; i++)
                 {
                     // clear the reference to the ExecutableId since we're being cleared....
-                    this[i].ParameterId.ExecutableId = Guid.Empty;
+                    if (reassignExecutableIds)
+                        this[i].ParameterId.ExecutableId = Guid.Empty;
                    
-                    this[i].ParameterCategory.ParentCategory = null;
+                    if (this[i].ParameterCategory != null)
+                        this[i].ParameterCategory.ParentCategory = null;
                     // Setup internal worksheet if it supports internal source. Check for IsDisposed or Disposing flags 
                     // because we don't want to trigger loading while the collection is being disposed.
                     if (this[i].SupportsInternalSource && !Disposing && !IsDisposed)
