@@ -25,6 +25,17 @@ namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
         protected DatasourceResultCollection(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            resultsById = new Dictionary<Guid, IDatasourceResult>();
+        }
+
+        [OnDeserialized]
+        private void rebuildResultsById(StreamingContext context)
+        {
+            resultsById.Clear();
+            for (int i = 0; i < Count; i++)
+            {
+                resultsById[this[i].ResultId.Id] = this[i];
+            }
         }
 
         /// <summary>
