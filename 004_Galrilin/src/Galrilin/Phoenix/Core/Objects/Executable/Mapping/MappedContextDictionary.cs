@@ -257,7 +257,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 			{
 				// The old value's listener is detached before the new one is attached. If the same
 				// instance is set again, it ends up with exactly one subscription.
-				removeModifiedEvent(oldValue as IMappedContextInformation);
+				if (oldValue != null) removeModifiedEvent(oldValue as IMappedContextInformation);
 				base.OnSetComplete(key, oldValue, newValue);
 				addModifiedEvent(newValue as IMappedContextInformation);
 			}
@@ -305,11 +305,15 @@ namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 
 			// Keys and values are paired by index. GetObjectData copies both arrays from the same
 			// dictionary in one call, so position i in each array belongs to the same entry.
+			SuspendEvents();
 			for (var i = 0; i < keys.Length; i++)
 				Dictionary.Add(keys[i] as IMappingContext, values[i] as IMappedContextInformation);
+			ResumeEvents();
 
 			foreach (IMappedContextInformation value in Dictionary.Values)
 				addModifiedEvent(value);
+
+			modified = false;
 		}
 
 		#endregion
