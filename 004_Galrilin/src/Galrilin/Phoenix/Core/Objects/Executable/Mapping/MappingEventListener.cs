@@ -828,10 +828,9 @@ namespace Galrilin.Phoenix.Core.Objects.Executable.Mapping
 		{
 			if (this.isNotUnloading() && this.dataSortContextDirectionChanged != null)
 			{
-				// The sender is cast to IColumnInformation although the event is hooked on
-				// OutputSortInformation; if the sender is not a column the relayed args carry a
-				// null column.
-				IColumnInformation column = sender as IColumnInformation;
+				// The event is hooked on OutputSortInformation, so the sender is the sort
+				// information object; the column is taken from the event args instead.
+				IColumnInformation column = e.ColumnInformation;
 				this.dataSortContextDirectionChanged(column, new ContextSortDirectionChangedEventArgs(e.OldDirection, e.NewDirection, column));
 			}
 		}
