@@ -177,7 +177,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 				ResultGroup group = null;
 				// The group is created once and found again by id afterwards, so repeated setup
 				// calls do not create a second plot group.
-				if (plotResultGroupId == Guid.Empty)
+				if (plotResultGroupId == Guid.Empty || GetPlotResultGroup() == null)
 				{
 					group = new ResultGroup(this.Id, ResourceStringHelper.GetExecutableResourceString("operational.plot.result.group.caption"));
 					plotResultGroupId = group.Id;
