@@ -431,7 +431,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
                         {
                             IResult newResultObject = (value is IResult) ? (value as IResult) : (value as IResultId).GetResult();
                             // The id check keeps a result from listing the same parameter twice.
-                            if (newResultObject.DependentParameters != null &&
+                            if (newResultObject?.DependentParameters != null &&
                                 !newResultObject.DependentParameters.Any(pid => Equals(pid.Id, ParameterId.Id)))
                             {
                                 newResultObject.DependentParameters.Add(ParameterId);
