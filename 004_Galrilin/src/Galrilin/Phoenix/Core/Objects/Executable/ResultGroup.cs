@@ -207,10 +207,10 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
             base.PerformOnClearComplete();
             if (!IsSuspended)
             {
-                // Walks backwards so each removal leaves earlier indexes valid.
-                for (int i = Count - 1; i >= 0; i--)
+                // The list is already empty here, so the results are taken from a copy of the lookup.
+                foreach (IResult result in new List<IResult>(resultsByGuid.Values))
                 {
-                    removeResult(this[i]);
+                    removeResult(result);
                 }
                 // Clears the lookups outright as well, in case they hold entries the list no
                 // longer has.
