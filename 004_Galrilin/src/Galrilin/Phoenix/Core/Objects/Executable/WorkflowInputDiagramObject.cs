@@ -568,6 +568,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
 						// Results produced by steps inside this workflow are internal and are not
 						// listed.
 						if (datasourceParameter.MappedResultId != null &&
+							datasourceParameter.MappedResultId.GetExecutable() != null &&
 							!datasourceParameter.MappedResultId.GetExecutable().IsDescendentOf(workflow))
 						{
 							addResultToDetailSection(datasourceResultSection, datasourceParameter.MappedResultId, ref verticalOffset);
