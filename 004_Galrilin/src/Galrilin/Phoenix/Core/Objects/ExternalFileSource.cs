@@ -81,16 +81,23 @@ namespace Galrilin.Phoenix.Core.Objects
             {
                 item.InputObject = null;
             }
-            // If PerformRefreshFromSource throws, the parameters cleared above are never
-            // reattached.
-            SourceRefreshResult result = PerformRefreshFromSource();
-            // Stores the file's own write time rather than the current time, so a write made
-            // during the refresh still compares as newer afterwards.
-            lastRefreshDateTime = new FileInfo(sourceFilePath).LastWriteTimeUtc;
-            SetModified(true);
-            foreach (var item in dependentParamtersInput)
+            // The parameters cleared above are reattached even if PerformRefreshFromSource
+            // throws.
+            SourceRefreshResult result;
+            try
             {
-                item.InputObject = owner;
+                result = PerformRefreshFromSource();
+                // Stores the file's own write time rather than the current time, so a write made
+                // during the refresh still compares as newer afterwards.
+                lastRefreshDateTime = new FileInfo(sourceFilePath).LastWriteTimeUtc;
+                SetModified(true);
+            }
+            finally
+            {
+                foreach (var item in dependentParamtersInput)
+                {
+                    item.InputObject = owner;
+                }
             }
             return result;
         }
