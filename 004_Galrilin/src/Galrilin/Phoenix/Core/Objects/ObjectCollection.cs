@@ -89,10 +89,12 @@ namespace Galrilin.Phoenix.Core.Objects
         public virtual void ReorderChildren(int oldIndex, int newIndex)
         {
             IObject obj = (IObject)List[oldIndex];
-            // Going through List.RemoveAt and List.Insert calls OnRemove and OnInsert. That means
-            // ObjectRemoved and ObjectAdded fire before ChildrenReordered, and the object browser
-            // is not notified of the removal.
-            List.RemoveAt(oldIndex);
+            // The removal goes through InnerList and raises ObjectRemoved for this object only, and
+            // List.Insert calls OnInsert. That means ObjectRemoved and ObjectAdded fire before
+            // ChildrenReordered, and the object browser is not notified of the removal.
+            InnerList.RemoveAt(oldIndex);
+            if (this.ObjectRemoved != null && obj != null)
+                this.ObjectRemoved(this, new ObjectEventArgs(obj));
             List.Insert(newIndex, obj);
             this.NotifyOfChildrenReordered(oldIndex, newIndex, obj);
         }
