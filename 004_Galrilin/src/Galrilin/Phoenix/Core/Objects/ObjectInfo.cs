@@ -69,9 +69,10 @@ namespace Galrilin.Phoenix.Core.Objects
 		{
 			get
 			{
-				// The Object property can be null if the lookup fails, in which case reading
-				// ReversePathName throws.
-				string[] args = { ObjectName, Object.ReversePathName };
+				// The Object property can be null if the lookup fails, in which case an empty
+				// path is used.
+				IObject sourceObj = this.Object;
+				string[] args = { ObjectName, sourceObj != null ? sourceObj.ReversePathName : string.Empty };
 				return (string) ResourceStringHelper.GetObjectsResourceString("object.id.display.name", args);
 			}
 		}
