@@ -104,11 +104,13 @@ namespace Galrilin.Phoenix.Core.Objects
             BindingEntry bindingEntry = null;
             BindingEntryKey key = new BindingEntryKey(assemblyName, typeName);
 
-            if (bindingEntries.ContainsKey(key))
+            bool found;
+            lock (lockObject)
             {
-                bindingEntry = bindingEntries[key];
+                found = bindingEntries.TryGetValue(key, out bindingEntry);
             }
-            else
+
+            if (!found)
             {
                 // If no remapping was done and we don't have an entry
                 // then let's see if we can load the type, setting it safely if we can
