@@ -196,11 +196,11 @@ namespace Galrilin.Phoenix.Core.Objects
             {
                 // We don't need to remove from the underlying object here as if the removeFrom object is not null, then we'll
                 // remove the delegate and that should be sufficient.
-                addTo.PropertyChanged += handler.Invoke;
+                addTo.PropertyChanged += handler;
             }
             if (removeFrom != null)
             {
-                removeFrom.PropertyChanged -= handler.Invoke;
+                removeFrom.PropertyChanged -= handler;
             }
         }
 
