@@ -253,6 +253,9 @@ namespace Galrilin.Phoenix.Core.Objects
                             ServiceManager.ObjectBrowserService.SaveObject(this, true, false);
                         }
 
+                        DoUnload();
+                        loaded = false;
+
                     }
                 }
             }
