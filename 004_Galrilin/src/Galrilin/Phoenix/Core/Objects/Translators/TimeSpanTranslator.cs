@@ -50,17 +50,17 @@ namespace Galrilin.Phoenix.Core.Objects.Translators
 			ResourceString translation;
 			// The span's ticks become a date so "t" shows the time of day; whole days are dropped
 			// here and added back below.
-			var dateTime = new DateTime(value.Ticks);
+			var dateTime = new DateTime(value.Duration().Ticks);
 			// One second or more, or exactly zero, shows as a plain short time; shorter non-zero
 			// spans use the milliseconds format instead.
-			if (value.TotalSeconds >= 1 || Math.Abs(value.TotalMilliseconds) < double.Epsilon)
+			if (value.Duration().TotalSeconds >= 1 || Math.Abs(value.TotalMilliseconds) < double.Epsilon)
 			{
 				translation = ResourceString.FromLiteral(dateTime.ToString("t"));
 			}
 			else
 			{
 				var format = ResourceStringHelper.GetTranslatorsResourceString("milliseconds.unit");
-				translation = ResourceString.FromLiteral(string.Format((string)format, dateTime.ToString("t"), format));
+				translation = ResourceString.FromLiteral(string.Format((string)format, dateTime.Millisecond, format));
 			}
 			// Prefixes a day count, for example 1.02:30 becomes the single-day caption followed by
 			// the time; negative spans get no prefix.
