@@ -65,11 +65,11 @@ namespace Galrilin.Phoenix.Core.Objects.Versioning
                 VersionHistoryItem item = this.versionHistoryItems[i];
                 VersionHistoryItem nextItem = this.versionHistoryItems.Count > i + 1 ? this.versionHistoryItems[i + 1] : null;
 
-                // Both comparisons are strict. With items at 10:00 and 11:00, a query for exactly
+                // The item must be strictly earlier; the next item may be at or after dateToFind. With items at 10:00 and 11:00, a query for exactly
                 // 11:00 returns the 10:00 item.
                 if (item.EffectiveDateTime < dateToFind)
                 {
-                    if (i == (this.versionHistoryItems.Count - 1) || nextItem.EffectiveDateTime > dateToFind)
+                    if (i == (this.versionHistoryItems.Count - 1) || nextItem.EffectiveDateTime >= dateToFind)
                     {
                         resultItem = item;
                         break;
