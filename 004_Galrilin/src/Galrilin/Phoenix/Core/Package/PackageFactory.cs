@@ -51,9 +51,10 @@ namespace Galrilin.Phoenix.Core.Package
             }
             catch (Exception ex)
             {
-                // Failures are only logged, and the temp file path is still returned, so callers
-                // may receive an incomplete or empty zip.
+                // Failures are logged and rethrown, so callers never receive an incomplete or
+                // empty zip.
                 LoggingServiceProxy.Fatal("Could not create zip file.", ex);
+                throw;
             }
 
             return tempFileName;
