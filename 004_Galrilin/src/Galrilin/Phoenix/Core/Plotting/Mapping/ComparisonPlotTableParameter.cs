@@ -163,7 +163,7 @@ namespace Galrilin.Phoenix.Core.Plotting.Mapping
                 {
                     if (plotObjectAcceptedTypes == null)
                     {
-                        plotObjectAcceptedTypes = new List<Type>(new Type[] { typeof(IPlotBase), typeof(PlotResult) });
+                        plotObjectAcceptedTypes = new List<Type>(new Type[] { typeof(IComparisonPlotTable), typeof(IComparisonPlotTableResult) });
                     }
                 }
             }
