@@ -472,7 +472,7 @@ namespace Galrilin.Phoenix.Core.Plotting
 				}
 			}
 
-			setAdditionalLatticeTitle(title, sortedNames, columnValues);
+			setAdditionalLatticeTitle(title, sortedNames, sortedNames.ConvertAll(name => columnValues[columnIndexer.FindIndex(column2 => column2.Equals(name, StringComparison.CurrentCultureIgnoreCase))]));
 
 			e.Title = title.ToString();
 		}
@@ -531,8 +531,8 @@ namespace Galrilin.Phoenix.Core.Plotting
 								if (index != -1)
 								{
 									// Strings are compared ignoring case and doubles by value. Any
-									// other type is compared by reference, so boxed values that
-									// are equal but separate count as different.
+									// other type is compared with object.Equals, so equal boxed
+									// values match.
 									if (columnValues[index] is string)
 									{
 										if ((columnValues[index] as string).Equals(uniqueValueCombination[j] as string, StringComparison.CurrentCultureIgnoreCase))
@@ -554,7 +554,7 @@ namespace Galrilin.Phoenix.Core.Plotting
                                             break;
                                         }
                                     }
-                                    else if (columnValues[index] != uniqueValueCombination[j])
+                                    else if (!object.Equals(columnValues[index], uniqueValueCombination[j]))
 									{
 										sliceMatches = false;
 										break;
