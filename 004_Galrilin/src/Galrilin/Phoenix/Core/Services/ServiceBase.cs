@@ -88,8 +88,10 @@ namespace Galrilin.Phoenix.Core.Services
                 DoStop();
                 isStarted = false;
 
-                // The Started and ConfigurationServiceStarted handlers are not removed here; if
-                // those events fire after Stop, their hooks still run once.
+                // All handlers are removed here, so no hook runs after Stop; removing a handler
+                // that already unsubscribed is harmless.
+                ServiceManager.GetServiceManager().Started -= serviceManagerStarted;
+                ServiceManager.GetServiceManager().ConfigurationServiceStarted -= configurationServiceStarted;
                 ServiceManager.GetServiceManager().Stopping -= serviceManagerStopping;
                 ServiceManager.GetServiceManager().ConfigurationServiceStopping -= configurationServiceStopping;
             }
