@@ -70,12 +70,12 @@ namespace Galrilin.Phoenix.Core.Types
             bool isSupported = string.Compare(name, identifier.Name, true) == 0;
             if (isSupported)
             {
-                string[] versionParts = version.Split('.');
-                string[] currentVersionParts = identifier.Version.Split('.');
+                string[] versionParts = StripVersionLabel(version).Split('.');
+                string[] currentVersionParts = StripVersionLabel(identifier.Version).Split('.');
                 for (int n = 0; n < versionParts.Length; n++)
                 {
                     int myVersion;
-                    // A "Version=1" prefix or an empty part fails to parse, so the result is
+                    // An empty or non-numeric part fails to parse, so the result is
                     // false.
                     if (!(int.TryParse(versionParts[n], out myVersion)))
                     {
@@ -124,6 +124,17 @@ namespace Galrilin.Phoenix.Core.Types
         public override int GetHashCode()
         {
             return this.name.GetHashCode() ^ this.version.GetHashCode();
+        }
+
+        private static string StripVersionLabel(string value)
+        {
+            const string label = "Version=";
+            string trimmed = (value ?? string.Empty).Trim();
+            if (trimmed.StartsWith(label, StringComparison.OrdinalIgnoreCase))
+            {
+                trimmed = trimmed.Substring(label.Length).Trim();
+            }
+            return trimmed;
         }
         #endregion // Public Methods
     }
