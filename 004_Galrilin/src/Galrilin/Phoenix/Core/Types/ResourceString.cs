@@ -31,8 +31,7 @@ namespace Galrilin.Phoenix.Core.Types
         [NonSerialized]
         private static readonly Dictionary<ResourceStringIdentifier, string> _loadedStrings;
         /// <summary>
-        /// Guards the fill of _loadedStrings; reads of the dictionary outside the lock happen
-        /// before the locked re-check.
+        /// Guards the fill of _loadedStrings and every read of the dictionary.
         /// </summary>
         [NonSerialized]
         private static readonly object _lockObject;
@@ -413,11 +412,17 @@ namespace Galrilin.Phoenix.Core.Types
             string message = String.Empty;
             if (null != resourceType.Type)
             {
-                // Read outside the lock; the lock below re-checks before a ResourceManager is
+                // Read under the lock; the lock below re-checks before a ResourceManager is
                 // created and the entry is added.
-                if (_loadedStrings.ContainsKey(resourceStringIdentifier))
+                string cachedMessage;
+                bool isCached;
+                lock (_lockObject)
                 {
-                    message = _loadedStrings[resourceStringIdentifier];
+                    isCached = _loadedStrings.TryGetValue(resourceStringIdentifier, out cachedMessage);
+                }
+                if (isCached)
+                {
+                    message = cachedMessage;
                 }
                 else
                 {
