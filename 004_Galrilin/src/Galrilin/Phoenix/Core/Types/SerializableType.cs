@@ -55,10 +55,10 @@ namespace Galrilin.Phoenix.Core.Types
                 {
                     try
                     {
-                        // Type.GetType without throwOnError returns null for a name it cannot find
-                        // instead of throwing, so the fallback below runs only for other
+                        // Type.GetType with throwOnError throws for a name it cannot find,
+                        // so the fallback below runs for that case as well as for other
                         // exceptions.
-                        type = Type.GetType(typeFullName);
+                        type = Type.GetType(typeFullName, true);
                     }
                     catch (Exception)
                     {
