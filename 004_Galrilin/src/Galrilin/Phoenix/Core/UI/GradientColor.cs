@@ -131,11 +131,11 @@ namespace Galrilin.Phoenix.Core.UI
         }
 
         /// <summary>
-        /// Uses the raw fields, including the hidden end colour, unlike Equals.
+        /// Uses the effective values through the public getters, like Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return (this.startColor.GetHashCode() ^ this.endColor.GetHashCode() ^ this.useGradient.GetHashCode());
+            return (this.StartColor.GetHashCode() ^ this.EndColor.GetHashCode() ^ this.UseGradient.GetHashCode());
         }
 
         /// <summary>
