@@ -9,7 +9,7 @@ namespace Galrilin.Phoenix.Core.UI
     /// </summary>
     class ListItemSupportSorter : IComparer
     {
-        private const string stepPattern = @"^Step (\d*)";
+        private const string stepPattern = @"^Step (\d+)";
 
         public int Compare(object x, object y)
         {
@@ -22,8 +22,8 @@ namespace Galrilin.Phoenix.Core.UI
 
             if (yMatches.Count > 0 && xMatches.Count > 0)
             {
-                // \d* can match zero digits, so a caption of exactly "Step " makes int.Parse throw
-                // FormatException. A very long digit run overflows.
+                // \d+ needs at least one digit, so a caption without a step number falls back to
+                // string comparison. A very long digit run overflows.
                 int xStep = int.Parse(xMatches[0].Groups[1].Value);
                 int yStep = int.Parse(yMatches[0].Groups[1].Value);
                 if (xStep == yStep)
