@@ -104,8 +104,7 @@ namespace Galrilin.Phoenix.Core.Utils
                 int current_argument_colon_index = current_argument.IndexOf(":");
                 // A "/name:value" argument is handled here and never reaches the branch below.
                 // Only the first colon splits it, so "/out:C:\x" gives name "out" and value
-                // "C:\x". Dictionary.Add throws ArgumentException if the same name, under the
-                // comparer in use, was already added.
+                // "C:\x". A repeated name, under the comparer in use, appends to its values.
                 if(current_argument.Length > 0 && current_argument.Contains(":") && current_argument[0] == '/') {
                     // This is for the case where there is a / preceding a single parameter and there is no space to split it between
                     // two tokens; as is the case when nothing follows the :.
@@ -114,7 +113,11 @@ namespace Galrilin.Phoenix.Core.Utils
                     // below.
                     string switchName = current_argument.Substring(1,colonIndex-1).Trim();
                     string switchValue = current_argument.Substring(colonIndex+1,current_argument.Length - colonIndex - 1).Trim();
-                    switches.Add(switchName, new List<string>{switchValue});
+                    if ( !switches.ContainsKey( switchName ) || switches[switchName] == null )
+                    {
+                        switches[switchName] = new List<string>();
+                    }
+                    switches[switchName].Add( switchValue );
                 }
                 else if( current_argument_colon_index != - 1 )
                 {
@@ -154,12 +157,13 @@ namespace Galrilin.Phoenix.Core.Utils
 
                         // A repeated "name:value" appends to the same list, so "a:1 a:2" reads
                         // back as ["1","2"].
-                        if ( !switches.ContainsKey( switch_name ) )
+                        if ( !switches.ContainsKey( switch_name ) || switches[switch_name] == null )
                         {
-                            switches.Add( switch_name, new List<string>() );
-                            if(alternate_switch_name != string.Empty) {
-                                switches.Add( alternate_switch_name, new List<string>() );
-                            }
+                            switches[switch_name] = new List<string>();
+                        }
+                        if ( alternate_switch_name != string.Empty && ( !switches.ContainsKey( alternate_switch_name ) || switches[alternate_switch_name] == null ) )
+                        {
+                            switches[alternate_switch_name] = new List<string>();
                         }
 
                         switches[switch_name].Add( switch_value );
@@ -173,12 +177,18 @@ namespace Galrilin.Phoenix.Core.Utils
                     // We have a switch, but it does not have a colon in it.
                     if ( ( current_argument.Length > 0 ) && current_argument[0] == '/' )
                     {
-                        // The name is stored both with and without the '/'. Both forms are added
-                        // with Add, so repeating a bare switch throws.
+                        // The name is stored both with and without the '/'. A form already present
+                        // is left as it is.
                         string switchArgument = current_argument.Remove( 0, 1 );
-                        switches.Add( switchArgument, null );
+                        if ( !switches.ContainsKey( switchArgument ) )
+                        {
+                            switches.Add( switchArgument, null );
+                        }
                         // Just add the switch as is as well to avoid problems.
-                        switches.Add( current_argument, null );
+                        if ( !switches.ContainsKey( current_argument ) )
+                        {
+                            switches.Add( current_argument, null );
+                        }
                     }
                 }
             }
