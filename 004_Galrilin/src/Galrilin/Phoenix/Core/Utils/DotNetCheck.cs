@@ -145,12 +145,44 @@ namespace Galrilin.Phoenix.Core.Utils
                 if (Version.TryParse(value.ToString(), out var installed) &&
                     Version.TryParse(_requiredDotNetVersion, out var required))
                 {
-                    // Version comparison goes field by field, so "4.8.03761" counts as at least
-                    // "4.7.2".
-                    isInstalled = installed >= required;
+                    // The registry Version holds a padded build number, so a known required
+                    // version is checked against the Release value instead.
+                    var requiredRelease = GetMinimumRelease(required);
+                    if (requiredRelease > 0 && subKey.GetValue("Release") is int installedRelease)
+                    {
+                        isInstalled = installedRelease >= requiredRelease;
+                    }
+                    else
+                    {
+                        // Version comparison goes field by field, so "4.8.03761" counts as at least
+                        // "4.7.2".
+                        isInstalled = installed >= required;
+                    }
                 }
             }
             return isInstalled;
+        }
+
+        /// <summary>
+        /// Returns the documented minimum Release value for a framework version, or 0 if unknown.
+        /// </summary>
+        private static int GetMinimumRelease(Version required)
+        {
+            switch (Invariant($"{required.Major}.{required.Minor}.{Math.Max(required.Build, 0)}"))
+            {
+                case "4.5.0": return 378389;
+                case "4.5.1": return 378675;
+                case "4.5.2": return 379893;
+                case "4.6.0": return 393295;
+                case "4.6.1": return 394254;
+                case "4.6.2": return 394802;
+                case "4.7.0": return 460798;
+                case "4.7.1": return 461308;
+                case "4.7.2": return 461808;
+                case "4.8.0": return 528040;
+                case "4.8.1": return 533320;
+                default: return 0;
+            }
         }
 
         /// <summary>
