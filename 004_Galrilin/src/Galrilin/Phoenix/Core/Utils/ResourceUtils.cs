@@ -54,11 +54,11 @@ namespace Galrilin.Phoenix.Core.Utils
         public static int GetImageFromResource( Type type, string imageName)
         {
             int index = -1;
-            // The first check happens outside the lock. Two threads can both miss and both
-            // register, and then the second Add throws on the duplicate key.
-            if (!images.ContainsKey(imageName))
+            // The check, the registration and the cached read all happen under the lock, so
+            // each image is registered only once.
+            lock (images)
             {
-                lock (images)
+                if (!images.ContainsKey(imageName))
                 {
                     Stream rs = Assembly.GetAssembly(type).GetManifestResourceStream(imageName);
                     int imageIndex = -1;
@@ -82,10 +82,10 @@ namespace Galrilin.Phoenix.Core.Utils
                             ResourceStringHelper.GetUtilsResourceString(
                                 "image.does.not.exist", new object[] {imageName}));
                 }
-            }
-            else
-            {
-                index = images[imageName];
+                else
+                {
+                    index = images[imageName];
+                }
             }
 
             return index;
