@@ -27,8 +27,8 @@ namespace Galrilin.Phoenix.Core.Utils
                       RegexOptions.Compiled);
 
         /// <summary>
-        /// Shared and unsynchronised, so concurrent first lookups can write the same key at the
-        /// same time; Dictionary does not support concurrent writes.
+        /// Shared across threads; every access is made while holding a lock on this dictionary,
+        /// since Dictionary does not support concurrent writes.
         /// </summary>
         private static readonly Dictionary<Type, string> FriendlyNameCache = new Dictionary<Type, string>();
 
@@ -181,9 +181,12 @@ namespace Galrilin.Phoenix.Core.Utils
             }
 
             // Cached per type, including the plain type name when no attribute is present.
-            if (FriendlyNameCache.ContainsKey(type))
+            lock (FriendlyNameCache)
             {
-                return FriendlyNameCache[type];
+                if (FriendlyNameCache.ContainsKey(type))
+                {
+                    return FriendlyNameCache[type];
+                }
             }
 
             var friendlyName = type.Name;
@@ -195,7 +198,10 @@ namespace Galrilin.Phoenix.Core.Utils
                 friendlyName = (attribute[0] as FriendlyNameAttribute)?.DisplayText.ToString() ?? type.Name;
             }
 
-            FriendlyNameCache[type] = friendlyName;
+            lock (FriendlyNameCache)
+            {
+                FriendlyNameCache[type] = friendlyName;
+            }
             return friendlyName;
         }
         #endregion
