@@ -383,8 +383,8 @@ namespace Galrilin.Phoenix.Core.Utils
 		{
 			return Win32Imports.SendMessageTabStops(listBox.Handle.ToInt32(),
 				(int)ListBoxMessages.LB_SETTABSTOPS,
-				tabStops.Length,
-				tabStops) == 0;
+				tabStops == null ? 0 : tabStops.Length,
+				tabStops) != 0;
 		}
 
 		/// <summary>
