@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Galrilin.Phoenix.Core.Win32
 {
-  [StructLayout(LayoutKind.Sequential, Pack = 4)]
+  [StructLayout(LayoutKind.Sequential)]
   public struct FLASHWINFO
   {
     /// <summary>
