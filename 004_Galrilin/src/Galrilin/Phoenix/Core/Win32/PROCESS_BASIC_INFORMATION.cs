@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace Galrilin.Phoenix.Core.Win32
@@ -9,10 +10,10 @@ namespace Galrilin.Phoenix.Core.Win32
   public struct PROCESS_BASIC_INFORMATION
   {
     public int ExitStatus;
-    public int PebBaseAddress;
-    public int AffinityMask;
+    public IntPtr PebBaseAddress;
+    public IntPtr AffinityMask;
     public int BasePriority;
-    public uint UniqueProcessId;
-    public uint InheritedFromUniqueProcessId;
+    public IntPtr UniqueProcessId;
+    public IntPtr InheritedFromUniqueProcessId;
   }
 }
