@@ -22,8 +22,7 @@ namespace Galrilin.Phoenix.Core.Workflow
         }
 
         /// <summary>
-        /// Orders two datasource parameters by their index in the first parameter's executable. A
-        /// parameter from a different executable gets IndexOf -1 and sorts first. Subtracting two
+        /// Orders two datasource parameters by each one's index in its own executable. Subtracting two
         /// list indexes cannot overflow.
         /// </summary>
         public int Compare(object step1, object step2)
@@ -37,7 +36,7 @@ namespace Galrilin.Phoenix.Core.Workflow
 
             var executable = dsOne.Executable;
             int indexOne = ((GenericCollection<IDatasourceParameter>)executable.DatasourceParameters).IndexOf(dsOne);
-            int indexTwo = ((GenericCollection<IDatasourceParameter>)executable.DatasourceParameters).IndexOf(dsTwo);
+            int indexTwo = ((GenericCollection<IDatasourceParameter>)dsTwo.Executable.DatasourceParameters).IndexOf(dsTwo);
 
             int result = indexOne - indexTwo;
             return result;
