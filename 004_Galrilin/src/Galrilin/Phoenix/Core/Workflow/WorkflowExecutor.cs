@@ -289,8 +289,8 @@ namespace Galrilin.Phoenix.Core.Workflow
 		public IList<WorkflowThread> DetermineExecutionPath(IWorkflow workflow, IExecutable[] steps, bool processToEnd)
 		{
 			var generator = new WorkflowPathGenerator(workflow);
-			GetActualStepsFromExecutables(steps);
-			var threads = generator.GeneratePath(steps, processToEnd);
+			var actualSteps = GetActualStepsFromExecutables(steps);
+			var threads = generator.GeneratePath(actualSteps.ToArray(), processToEnd);
 			return threads.AsReadOnly();
 		}
 
