@@ -1461,9 +1461,9 @@ namespace Galrilin.Phoenix.Core.Workflow
 
         public bool MoveExecutable(IExecutable executable, IWorkflow newWorkflow)
         {
-            // Contains is called here with the versioned identifier, while stepIds stores
-            // versionless ones. A step is treated as valid only when the two forms compare equal.
-            if (!stepIds.Contains(executable.GetObjectIdentifier()))
+            // Contains is called here with the versionless identifier, the same form stepIds
+            // stores.
+            if (!stepIds.Contains(executable.GetObjectIdentifierWithoutVersion()))
             {
                 throw new ArgumentException("Executable " + executable + " is not a valid step");
             }
