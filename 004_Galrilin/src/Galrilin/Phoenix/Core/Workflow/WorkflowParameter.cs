@@ -564,8 +564,8 @@ namespace Galrilin.Phoenix.Core.Workflow
             }
             else
             {
-                IExecutable executableParameterOwner = childParameterId.GetOwner();
-                IParameter parameter = childParameterId.GetParameter();
+                IExecutable executableParameterOwner = childParameterId?.GetOwner();
+                IParameter parameter = childParameterId?.GetParameter();
                 retVal = getDisplayText(executableParameterOwner, parameter);
             }
             return retVal;
