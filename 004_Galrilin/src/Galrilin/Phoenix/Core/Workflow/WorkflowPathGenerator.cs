@@ -728,8 +728,8 @@ namespace Galrilin.Phoenix.Core.Workflow
                     foreach (IParameterId dependentParameterId in result.DependentParameters)
                     {
                         IExecutable dependent = dependentParameterId.GetExecutable();
-                        // Unlike the datasource check, a null dependent is not filtered here.
-                        if (!linkedSteps.ContainsKey(dependent))
+                        // A dependent that cannot be loaded is skipped, as in the datasource check.
+                        if (dependent != null && !linkedSteps.ContainsKey(dependent))
                         {
                             linkedSteps.Add(dependent, null);
                             if (linkedSteps.Count > 1)
@@ -912,7 +912,7 @@ namespace Galrilin.Phoenix.Core.Workflow
                         IExecutable foundStep =
                             getWorkflowGeneratorExecutableStep((dependentParameterId.GetExecutable()), step);
                         if (
-                            !foundSteps.ContainsKey(foundStep) &&
+                            foundStep != null && !foundSteps.ContainsKey(foundStep) &&
                             foundStep.IsPartOfWorkflow &&
                             foundStep != step &&
                             !foundStep.IsDescendentOf(step)
@@ -963,7 +963,7 @@ namespace Galrilin.Phoenix.Core.Workflow
         /// <returns></returns>
         private static IWorkflow findEncapsulatingWorkflow(IExecutable executable)
         {
-            IWorkflow executableWorkflow = executable.Workflow;
+            IWorkflow executableWorkflow = executable?.Workflow;
 
             if (executableWorkflow != null)
             {
