@@ -34,7 +34,7 @@ namespace Galrilin.Phoenix.Core.Workflow
         private IResultId actualExecutableResultId;
         /// <summary>
         /// The same result seen from the direct child of the workflow, and null when no child under
-        /// the owner exposes it. getDisplayText dereferences it without a null check.
+        /// the owner exposes it; getDisplayText then falls back to Name.
         /// </summary>
         private IResultId childResultId;
         [DoNotRekey]
@@ -463,8 +463,8 @@ namespace Galrilin.Phoenix.Core.Workflow
             {
                 // Used only when no override is stored; the name comes from the child-level owner
                 // and result.
-                IExecutable childExecutable = this.childResultId.GetOwner();
-                IResult childResult = this.childResultId.GetResult();
+                IExecutable childExecutable = this.childResultId?.GetOwner();
+                IResult childResult = this.childResultId?.GetResult();
                 localDisplayText = this.getDisplayText(childExecutable, childResult);
             }
 
