@@ -112,12 +112,12 @@ namespace Galrilin.Phoenix.Core.Workflow
 
 		IList<IWorkflowThread> IWorkflowThread.RequiredThreads
 		{
-			get { return this.requiredThreads.AsReadOnly() as IList<IWorkflowThread>; }
+			get { return new List<WorkflowThread>(this.requiredThreads).ConvertAll<IWorkflowThread>(t => t).AsReadOnly(); }
 		}
 
 		IList<IWorkflowThread> IWorkflowThread.SubsequentThreads
 		{
-			get { return this.subsequentThreads.AsReadOnly() as IList<IWorkflowThread>; }
+			get { return this.subsequentThreads.ConvertAll<IWorkflowThread>(t => t).AsReadOnly(); }
 		}
 
 		int IWorkflowThread.Level
