@@ -32,10 +32,12 @@ namespace Phoenix.Core
                 catch (Exception ex1)
                 {
                     NumberOfRetriesPerformed++;
+                    if (NumberOfRetriesPerformed > MaxNumberOfRetries)
+                        throw;
                     continue;
                 }
-                // A success leaves at once; if every attempt throws, default(T) is returned and no
-                // exception is thrown.
+                // A success leaves at once; if every attempt throws, the last exception is
+                // rethrown.
                 break;
             }
 
