@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 
@@ -47,7 +48,16 @@ namespace Phoenix.Core
             {
                 Action action;
                 if ((action = mPendingWork.Take()) != null)
-                    action();
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception ex)
+                    {
+                        Trace.TraceError(ex.ToString());
+                    }
+                }
             }
         }
     }
