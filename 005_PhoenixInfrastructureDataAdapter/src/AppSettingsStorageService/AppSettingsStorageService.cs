@@ -133,9 +133,9 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.AppSettingsStorageServic
                 if (config.ConnectionStrings.ConnectionStrings.Count == 0)
                     throw new AppException("Nenhuma chave registrada na seção de armazenamento de conexões do aplicativo.");
 
-                // Only the first entry is compared with the key. This matches
-                // SaveInConnectionString, which clears the collection and keeps just one entry.
-                if (config.ConnectionStrings.ConnectionStrings[0].Name != key)
+                // Every entry is searched for the key, including inherited ones, matching
+                // IsKeyExists.
+                if (config.ConnectionStrings.ConnectionStrings[key] == null)
                     throw new AppException("Chave não encontrada na seção de armazenamento de conexões do aplicativo.");
 
                 return config.ConnectionStrings.ConnectionStrings[key].ConnectionString;
