@@ -265,6 +265,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.L
             }
             catch (Exception)
             {
+                throw;
             }
 
             await Task
