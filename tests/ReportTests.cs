@@ -80,6 +80,12 @@ namespace Phoenix.Tests
             // The fonts came from the FontsDirectory setting under the names the builders ask for.
             Assert.Contains("+SegoeUI-Semibold", Encoding.ASCII.GetString(File.ReadAllBytes(pdf)));
             reader.Close();
+
+            // A curve image that can't be read fails the report, so its page can tell the user.
+            File.WriteAllText(Path.Combine(images, "grafico_0001.png"), "not an image");
+            using (var parameters = new DEAPdfParameters(pdf, images, EImageExtensions.PNG, form, events, new Bitmap(120, 60)))
+            using (var builder = provider.GetRequiredService<IDEAReportGenerateTypeUseCase>().GetTypePrinterSettingsServiceBy(EnumSizePaper.A4, orientation))
+                await Assert.ThrowsAnyAsync<IOException>(() => builder.BuildPdfAsync(parameters));
             Directory.Delete(dir, true);
         }
 

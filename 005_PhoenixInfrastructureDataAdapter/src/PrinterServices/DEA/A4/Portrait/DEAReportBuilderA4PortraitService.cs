@@ -205,6 +205,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
             }
             catch (Exception)
             {
+                throw;
             }            
 
             await Task.Delay(100);
