@@ -112,7 +112,7 @@ namespace Phoenix.UI.Components.Curves.ECG
                     else
                     {
                         comboTreatment = new ComboBoxEcgCurvesTreatments(treatment.Id, treatment.TreatmentNumber,
-                            treatment.LogsEvents.First().Timestamp, treatment.LogsEvents.Last().Timestamp);
+                            treatment.LogsCurves.First().Timestamp, treatment.LogsCurves.Last().Timestamp);
                     }
 
                     comboTreatments.Add(comboTreatment);
