@@ -423,7 +423,7 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
 
             for (int indexComponent = 0; indexComponent < QUANTITY_CHARTS; indexComponent++)
             {
-                if (OffsetPoints + CountPoints < ObservableEcgPoints.Count) { continue; }
+                if (OffsetPoints >= ObservableEcgPoints.Count) { continue; }
 
                 IEcgChartControl<EcgSample, EcgEvent> ecgChartControl = await EcgCurvesModelView.CreateAndSetSeriesValues(indexComponent, false);
 
@@ -1190,6 +1190,13 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
 
         _disposedValue = true;
 
+        // From the finalizer, managed controls are left alone.
+        if (!disposing)
+        {
+            base.Dispose(disposing);
+            return;
+        }
+
         if (this.BodyPanel.Controls.Count > 0)
             this.BodyPanel.Controls.Clear();
 
@@ -1198,8 +1205,7 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
 
         if (this.SampleTimeComboBox.Items.Count > 0)
         {
-            // Dispose can run off the UI thread, as from the finalizer, so item removal is
-            // marshalled when needed.
+            // Dispose can run off the UI thread, so item removal is marshalled when needed.
             if (this.SampleTimeComboBox.InvokeRequired)
             {
                 this.SampleTimeComboBox.Invoke(new MethodInvoker(() => ClearComboBox(this.SampleTimeComboBox)));
