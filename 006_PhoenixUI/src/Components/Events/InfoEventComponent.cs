@@ -195,7 +195,12 @@ namespace Phoenix.UI.Components.Events
 
             // The flag makes a second call do nothing, so this cleanup and base.Dispose run at
             // most once.
-            if (!_disposedValue)
+            if (!_disposedValue && !disposing)
+            {
+                _disposedValue = true;
+                base.Dispose(disposing);
+            }
+            else if (!_disposedValue)
             {
                 _disposedValue = true;
 
