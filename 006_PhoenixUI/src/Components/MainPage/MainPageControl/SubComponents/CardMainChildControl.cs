@@ -29,7 +29,8 @@ namespace Phoenix.UI.Components.MainPage.MainPageControl.SubComponents
         #region Events
         protected override void WndProc(ref Message m)
         {
-            var msg = (int)m.WParam;
+            // WM_PARENTNOTIFY = 0x0210; its low word of WParam holds the child's mouse message.
+            var msg = m.Msg == 0x0210 ? (int)(m.WParam.ToInt64() & 0xFFFF) : 0;
 
             /**
              * Some components in this UserControl does not have the Click
