@@ -199,6 +199,10 @@ namespace Phoenix.Tests
                 Get<CheckBox>(adult, "CheckBoxNewBorn").Checked = true;
             });
             Assert.False(OnUi(() => save.Enabled));
+            OnUi(() => Get<CheckBox>(adult, "CheckBoxNewBorn").Checked = false);
+            Assert.True(OnUi(() => save.Enabled));
+            OnUi(() => Get<CheckBox>(adult, "CheckBoxNewBorn").Checked = true);
+            Assert.False(OnUi(() => save.Enabled));
             OnUi(() =>
             {
                 Get<Control>(adult, "TextFirstShock").Text = "150";

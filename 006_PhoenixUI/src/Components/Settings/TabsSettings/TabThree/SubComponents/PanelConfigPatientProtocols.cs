@@ -119,10 +119,11 @@ namespace Phoenix.UI.Components.Settings.TabsSettings.TabThree.SubComponents
 
         private void IsValidPatientFields()
         {
-            // When hidden or unchecked, this reports true on every call and leaves
-            // LastStateTypeFieldValid unchanged.
+            // When hidden or unchecked, this reports true on every call and records that state
+            // in LastStateTypeFieldValid.
             if (!Visible || !Checked)
             {
+                LastStateTypeFieldValid = true;
                 OnValidFields?.Invoke(this, true);
                 return;
             }
