@@ -265,6 +265,16 @@ namespace Phoenix.Tests
         }
 
         [Fact]
+        public void A_log_with_a_record_before_its_first_start_opens_that_record_as_a_treatment_of_its_own()
+        {
+            var path = WriteLog("231114CD", new[] { Record(E_LOG_ID_POWER_SUPPLY_FAILED, T0 + 100, 0, 1, 0, 0, 0) }, Treatment(T0 + 1000));
+            ClickHeader(EHeaderTabType.E_BASIC_TAB_HOME);
+            Open(path);
+            WaitUntil(() => DEAEventsProcessment.MVDataEvents?.MainControls?.Count == 2 && DEAEventsProcessment.MVDataEvents.MainControls[0].GetFileName() == "231114CD.log");
+            Assert.Equal(new[] { 1, 2 }, DEAEventsProcessment.MVDataEvents.MainControls.Select(a => a.GetTreatmentNumber()));
+        }
+
+        [Fact]
         public void The_home_page_offers_the_kept_files_once_there_are_some_and_opens_those_chosen()
         {
             var path = WriteLog("231114EF", Enumerable.Range(0, 3).Select(d => Treatment(T0 + d * DAY)).ToArray());

@@ -78,19 +78,19 @@ public static class ProcessFileRegistersService {
             double percentualToIncrement = 10.0f / fileRegisters.Count;
 
             foreach (var fileRegister in fileRegisters) {
-                await action?.UpdateProgressBar(percentualToIncrement);
+                if (action != null) await action.UpdateProgressBar(percentualToIncrement);
                 var fileName = fileRegister.Key;
                 var listLogs = fileRegister.Value;
-                await action?.UpdateProgressBar(percentualToIncrement);
+                if (action != null) await action.UpdateProgressBar(percentualToIncrement);
 
                 if (listLogs.Count > 0) {
                     // Sorting must come before de-duplication. Distinct keeps the first occurrence
                     // in input order, so the result stays sorted.
                     OrderLogsByDateTimeChangesCountAndTimestamp(ref listLogs);
-                    await action?.UpdateProgressBar(percentualToIncrement);
+                    if (action != null) await action.UpdateProgressBar(percentualToIncrement);
 
                     DistinctLogs(ref listLogs);
-                    await action?.UpdateProgressBar(percentualToIncrement);
+                    if (action != null) await action.UpdateProgressBar(percentualToIncrement);
 
                     var treatment = new DEAFile {
                         Name = fileName.Trim('\0')
@@ -132,7 +132,7 @@ public static class ProcessFileRegistersService {
                         bool hasCurrentTreatmentOrFileEnds = FindLogIdDesired(in listLogs, i, EnumLogId.E_LOG_ID_SYSTEM_OFF, out int endIndexFromCurrent);
 
                         if (hasCurrentTreatmentStart) {
-                            initialIndex = startIndexFromCurrent;
+                            initialIndex = i;
 
                             if (hasNextTreatmentStart && hasCurrentTreatmentOrFileEnds) {
                                 count = Math.Min(startIndexFromNext - 1, endIndexFromCurrent) - initialIndex + 1;
@@ -166,9 +166,11 @@ public static class ProcessFileRegistersService {
                         // ECG_SAMPLE logs must be DEAEcgSamples instances, or Cast throws.
                         List<DEAEcgSamples>  logsEcg = gatherEvents.Where(e => e.Type == EnumLogType.E_LOG_TYPE_ECG_SAMPLE).Cast<DEAEcgSamples>().ToList();
                         var newTreatment = new DEATreatment(groupIndex++, logsEvents, logsEcg);
-                        // This is reassigned for every session, so the file keeps the timestamp of
-                        // the last session's first event.
-                        treatment.CreatedAt = logsEvents.FirstOrDefault()!.Timestamp;
+                        // This is reassigned for every session with events, so the file keeps the
+                        // timestamp of the first event of the last such session.
+                        if (logsEvents.Count > 0) {
+                            treatment.CreatedAt = logsEvents[0].Timestamp;
+                        }
                         treatment.Treatments.Add(newTreatment);
                         
                         i += count; //Skips the current treatment events.
@@ -182,13 +184,13 @@ public static class ProcessFileRegistersService {
                     if (treatment.Treatments.Count == 0) {
                         treatment?.Dispose();
                         treatment = null;
-                        await action?.UpdateProgressBar(percentualToIncrement);
+                        if (action != null) await action.UpdateProgressBar(percentualToIncrement);
                         continue;
                     }
 
                     FilesWithLogsRegisters ??= new List<DEAFile>();
                     FilesWithLogsRegisters.Add(treatment);
-                    await action?.UpdateProgressBar(percentualToIncrement);
+                    if (action != null) await action.UpdateProgressBar(percentualToIncrement);
                 }
             }
 
@@ -201,8 +203,8 @@ public static class ProcessFileRegistersService {
             // Files are ordered by the same key as the logs: first the DateTimeChangesCount, then
             // the Timestamp of the first event of the first session.
             FilesWithLogsRegisters.Sort((curentTreatment, nextTreatment) => {
-                DEALog ev   = curentTreatment!.Treatments.First().LogsEvents.First();
-                DEALog next = nextTreatment!.Treatments.First().LogsEvents.First();
+                DEALog ev   = curentTreatment!.Treatments.First().LogsEvents.FirstOrDefault() ?? curentTreatment.Treatments.First().LogsCurves.First();
+                DEALog next = nextTreatment!.Treatments.First().LogsEvents.FirstOrDefault() ?? nextTreatment.Treatments.First().LogsCurves.First();
                 var    data = ev.DateTimeChangesCount.CompareTo(next.DateTimeChangesCount);
 
                 if (data != 0) {
@@ -211,11 +213,11 @@ public static class ProcessFileRegistersService {
 
                 return ev.Timestamp.CompareTo(next.Timestamp);
             });
-            await action?.UpdateProgressBar(10.0f);
-            await action?.UpdateProgressBar(10.0f);
+            if (action != null) await action.UpdateProgressBar(10.0f);
+            if (action != null) await action.UpdateProgressBar(10.0f);
             // Both generators start only after the list is complete and sorted.
             await Task.WhenAll(DEACurvesProcessment.GenerateComponentsAsync(), DEAEventsProcessment.GenerateDataEventsAsync());
-            await action?.UpdateProgressBar(10.0f);
+            if (action != null) await action.UpdateProgressBar(10.0f);
             
             await Task.Delay(300);
             return true;
