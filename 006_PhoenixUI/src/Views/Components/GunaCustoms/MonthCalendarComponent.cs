@@ -167,6 +167,8 @@ namespace Phoenix.UI.Views.Components.GunaCustoms
         /// <param name="e">Evento.</param>
         private void ScrollToNextDate(object sender, MouseEventArgs e)
         {
+            this.DateFounded = false;
+
             if (this.DateTimesInBold == null)
             {
                 return;
