@@ -132,7 +132,7 @@ namespace Phoenix.UI.Views.Components.GunaCustoms.TextBox
                         return;
                     }
                     // A full match is required, e.g. "(11) 91234-5678".
-                    _isInputTypeValid = Regex.IsMatch(Text, @"^(\()([0]?[1-9]{0,2})(\))([ ])([9]?[1-9]{0,4})([-])(\d{0,4})$");
+                    _isInputTypeValid = Regex.IsMatch(Text, @"^(\()([0]?[1-9]{0,2})(\))([ ])([9]?\d{0,4})([-])(\d{0,4})$");
                     break;
             }
         }
@@ -372,7 +372,7 @@ namespace Phoenix.UI.Views.Components.GunaCustoms.TextBox
 
             try
             {
-                string regexPhone = @"^(\()(([0]?[1-9]{0,2})((\))(([ ])((([9]?[1-9]{0,4})(([-])(\d{0,4})?)?)?)?)?)?)?$";
+                string regexPhone = @"^(\()(([0]?[1-9]{0,2})((\))(([ ])((([9]?\d{0,4})(([-])(\d{0,4})?)?)?)?)?)?)?$";
 
                 if (!Regex.IsMatch(Text, regexPhone))
                 {
