@@ -79,6 +79,13 @@ namespace Phoenix.UI.Views.Components.UserControls
                 return;
 
             _disposedValue = true;
+
+            // From the finalizer, managed controls are left alone.
+            if (!disposing)
+            {
+                base.Dispose(disposing);
+                return;
+            }
             
             // Controls must be changed on their creating thread; Invoke blocks until the teardown
             // has run there.
