@@ -578,7 +578,7 @@ namespace Phoenix.UI.Views
                     // LogsExtesionsAvailable entries must use that form. Files with other
                     // extensions are skipped without an error.
                     if (!Core.Domain.Entities.AppConfig.ApplicationConfig.LogsExtesionsAvailable.Contains(fileType)) return;
-                    await action?.UpdateProgressBar(percentualToIncrement);
+                    if (action != null) await action.UpdateProgressBar(percentualToIncrement);
 
                     var deaDecoderService = Program.GetTypeService<Application.Interfaces.UseCases.Logs.DecodeRegistersUseCase.IDEADecoderLogsUseCase>();
                     var deaLogs = deaDecoderService.ExecuteAsync(filePath);
@@ -586,7 +586,7 @@ namespace Phoenix.UI.Views
                     // file is skipped does the check after WhenAll throw.
                     if (deaLogs == null || deaLogs.Count == 0) return;
 
-                    await action?.UpdateProgressBar(percentualToIncrement);
+                    if (action != null) await action.UpdateProgressBar(percentualToIncrement);
                     var fileName = System.IO.Path.GetFileName(filePath);
                     // The tasks run in parallel and Dictionary is not thread-safe, so the lazy
                     // creation and every Add happen under this lock.
@@ -615,7 +615,7 @@ namespace Phoenix.UI.Views
                     }
                 }));
             }
-            await action?.UpdateProgressBar(10);
+            if (action != null) await action.UpdateProgressBar(10);
             await Task.Delay(100);
             return response;
         }
@@ -629,11 +629,15 @@ namespace Phoenix.UI.Views
             await UsbDataTransferControl?.ForceCloseConnectionAsync();
         }
 
+        private bool _closeCleanupDone;
+
         /// <summary>
         /// Hidden first, so the window disappears while the USB connection is being closed.
         /// </summary>
         private async void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (_closeCleanupDone) return;
+            e.Cancel = true;
             Hide();
             SuspendLayout();
             await ForceCloseConnectionAsync();
@@ -656,6 +660,8 @@ namespace Phoenix.UI.Views
                 // disposal to a single run when the normal close disposes again.
                 Dispose(true);
             }));
+            _closeCleanupDone = true;
+            Close();
         }
 
         private void FormLogin_FormClosed(object sender, FormClosedEventArgs e)
