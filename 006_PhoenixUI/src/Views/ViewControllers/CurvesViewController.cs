@@ -298,7 +298,7 @@ namespace Phoenix.UI.Views.ViewControllers
                     }
 
                     indexFromControlsToShow?.Clear();
-                    HandlerControls.GroupMainControls.SuspendLayout();
+                    HandlerControls.GroupMainControls.ResumeLayout(true);
                     SyncSemaphore.Release();
                 }));
         }
@@ -404,7 +404,7 @@ namespace Phoenix.UI.Views.ViewControllers
                     indexFromControlsToShow?.Clear();
                     HandlerControls.GroupMainControls.Invalidate();
                     HandlerControls.GroupMainControls.Update();
-                    HandlerControls.GroupMainControls.SuspendLayout();
+                    HandlerControls.GroupMainControls.ResumeLayout(true);
                     // The header's left panel is enabled only after the last control is shown,
                     // through its own thread when required.
                     if (HandlerControls.HeaderLeftPanel.InvokeRequired)
