@@ -66,11 +66,8 @@ namespace Phoenix.UI.Components.Events
             set
             {
                 FLPEvents.Visible = value;
-                // The events table gets the new height through its own layout, which its
-                // controller leaves suspended between the days it shows: resumed once, then
-                // suspended again.
+                // The events table gets the new height through its own layout.
                 Parent?.ResumeLayout(true);
-                Parent?.SuspendLayout();
             }
         }
 

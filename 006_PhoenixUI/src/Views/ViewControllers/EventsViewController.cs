@@ -230,7 +230,7 @@ namespace Phoenix.UI.Views.ViewControllers
                     HandlerControls.GroupMainControls.ResumeLayout(true);
                     HandlerControls.GroupMainControls.Show();
                     HandlerControls.GroupMainControls.AutoScroll = true;
-                    HandlerControls.GroupMainControls.SuspendLayout();
+                    HandlerControls.GroupMainControls.ResumeLayout(true);
                     HandlerControls.HeaderLeftPanel.Enabled = true;
                     SyncSemaphore.Release();
                 }));
@@ -327,7 +327,7 @@ namespace Phoenix.UI.Views.ViewControllers
                     HandlerControls.GroupMainControls.ResumeLayout(true);
                     HandlerControls.GroupMainControls.Show();
                     HandlerControls.GroupMainControls.AutoScroll = true;
-                    HandlerControls.GroupMainControls.SuspendLayout();
+                    HandlerControls.GroupMainControls.ResumeLayout(true);
                     SyncSemaphore.Release();
                 }));
         }
