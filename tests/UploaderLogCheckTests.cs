@@ -21,6 +21,14 @@ namespace Phoenix.Tests
             badTail[badTail.Count - 1] = 0x00;
             Assert.False(validator.WasLogFound(ref badTail));
 
+            // A stray start byte before a frame, whose end would lie past the data or past the frame's start.
+            var strayAtEnd = new List<byte> { 0x5A, 0xFF };
+            strayAtEnd.AddRange(Frame);
+            Assert.True(validator.WasLogFound(ref strayAtEnd));
+            var strayBefore = new List<byte> { 0x5A, 0x00 };
+            strayBefore.AddRange(Frame);
+            Assert.True(validator.WasLogFound(ref strayBefore));
+
             var text = new List<byte>(System.Text.Encoding.ASCII.GetBytes("not a device log"));
             Assert.False(validator.WasLogFound(ref text));
         }

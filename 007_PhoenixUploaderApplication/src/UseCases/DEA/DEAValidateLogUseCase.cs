@@ -40,22 +40,24 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
 
                     if (nextElementOfList >= data.Count)
                     {
-                        return false;
+                        posStart = varposStart + 1;
+                        continue;
                     }
 
                     int varposEnd = data.IndexOf(0xA5, nextElementOfList);
                     if (varposEnd == NOT_FOUND_BYTE)
                     {
-                        return false;
+                        posStart = varposStart + 1;
+                        continue;
                     }
 
-                    // A 0xA5 found later than expected is skipped and the search resumes after it.
+                    // A 0xA5 found later than expected is no match and the search resumes after this start byte.
                     if (varposEnd == nextElementOfList)
                     {
                         return true;
                     }
 
-                    posStart = varposEnd + 1;
+                    posStart = varposStart + 1;
                 }
                 return false;
             }
