@@ -11,8 +11,8 @@ namespace Phoenix.Uploader.Application.UseCases.DEA.Utils
         {
             int checksum = 0;
 
-            // Sum's result is discarded; checksum accumulates via the lambda.
-            payload.Sum(b => checksum += b);
+            // checksum accumulates every byte of the payload.
+            foreach (var b in payload) checksum += b;
 
             // 16-bit two's complement: bytes 1,2,3 sum to 6, giving 0xFFFA.
             checksum = ((~checksum) + 1) & 0xFFFF;
@@ -32,7 +32,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA.Utils
         public static bool IsValid(byte[] payload, int checkSumReceived)
         {
             ushort checksum = 0;
-            payload.Sum(b => checksum += b);
+            foreach (var b in payload) checksum += b;
 
             // ushort wraps, so 6 + 0xFFFA becomes 0 when they match.
             return (ushort)(checksum + checkSumReceived) == 0;
