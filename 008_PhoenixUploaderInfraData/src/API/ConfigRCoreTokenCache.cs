@@ -32,9 +32,8 @@ namespace Phoenix.Uploader.Infra.Data.API
 
             try
             {
-                // Removes whichever entry sits first, whatever its name; on an empty collection
-                // this throws and the catch leaves the section unchanged.
-                config.ConnectionStrings.ConnectionStrings.RemoveAt(0);
+                // Removes only the token entry by name, if present, before it is added again.
+                config.ConnectionStrings.ConnectionStrings.Remove(KeyConnectionString);
             }
             catch (Exception) { }
 
@@ -51,6 +50,7 @@ namespace Phoenix.Uploader.Infra.Data.API
                 try
                 {
                     config.Save(ConfigurationSaveMode.Full, true);
+                    ConfigurationManager.RefreshSection("connectionStrings");
                 }
                 catch (Exception) { }
             }
@@ -67,9 +67,8 @@ namespace Phoenix.Uploader.Infra.Data.API
                 if(ConfigurationManager.ConnectionStrings.Count == 0)
                     return false;
 
-                // Only the first connection string is checked, because Save removes index 0 before
-                // adding the token entry, so the cache expects to own that slot.
-                if(ConfigurationManager.ConnectionStrings[0].Name != KeyConnectionString)
+                // The token entry is looked up by name, wherever Save left it.
+                if(ConfigurationManager.ConnectionStrings[KeyConnectionString] == null)
                     return false;
 
                 // The stored value is ciphertext from ApiConfig.Encrypt; a decrypt or JSON failure
