@@ -19,9 +19,8 @@ namespace Phoenix.Uploader.Infra.Data.Services
         public List<string> GetWorkDirectoriesPath(string rootWorkDirectoryPath)
         {
             List<string> workDirectories = new List<string>();
-            // Checks the parent of the root rather than the root itself, so a missing root with an
-            // existing parent still throws in GetDirectories.
-            if (Directory.Exists(Path.GetDirectoryName(rootWorkDirectoryPath)))
+            // Checks the root itself, so a missing root yields an empty list.
+            if (Directory.Exists(rootWorkDirectoryPath))
             {
                 string[] directories = Directory.GetDirectories(rootWorkDirectoryPath);
                 foreach (var dir in directories)
