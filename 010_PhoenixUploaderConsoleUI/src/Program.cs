@@ -16,6 +16,7 @@ namespace Phoenix.Uploader.ConsoleUI
         private static IPrintInfoMessagesUseCase printInfoMessages;
         private static IWorkDirectorySetupUseCase workDirectorySetup;
         private static IZipEntryValidationUseCase zipEntryValidation;
+        private static Boolean semaphoreWasCreated;
 
         /// <summary>
         /// Exit code is 0 when every step finishes and -1 when any step throws; only the exception
@@ -73,7 +74,7 @@ namespace Phoenix.Uploader.ConsoleUI
             // the connection or argument check fails. The catch in Main releases it through
             // SetEnvironmentToShutdown.
             var isConncted = InternetConnectionStatusTool.IsConnected();
-            var semaphoreWasCreated = SemaphoreTool.CreateSemaphore();
+            semaphoreWasCreated = SemaphoreTool.CreateSemaphore();
             var argumentsIsValid = ValidateArguments(args);
 
             if (!isConncted || semaphoreWasCreated == false || argumentsIsValid == false) 
@@ -146,7 +147,7 @@ namespace Phoenix.Uploader.ConsoleUI
             // workDirectorySetup.
             workDirectorySetup?.CompressAllEntries();
             // The semaphore is released only if it was created.
-            if (SemaphoreTool.Semaphore != null) SemaphoreTool.ReleaseSemaphore();
+            if (semaphoreWasCreated && SemaphoreTool.Semaphore != null) SemaphoreTool.ReleaseSemaphore();
         }
 
         private static Boolean ValidateArguments(String[] arguments)
