@@ -4,7 +4,7 @@ namespace Galrilin.Phoenix.Core.Win32
 {
   public struct COPYDATASTRUCT
   {
-    public Int32 dwData;
+    public IntPtr dwData;
     /// <summary>
     /// cbData is the byte count of the buffer that lpData points to.
     /// </summary>

@@ -1,3 +1,5 @@
+using System;
+
 namespace Galrilin.Phoenix.Core.Win32
 {
   /// <summary>
@@ -6,8 +8,8 @@ namespace Galrilin.Phoenix.Core.Win32
   public struct MouseHookStruct
   {
     public Win32Point pt;
-    public int hwnd;
+    public IntPtr hwnd;
     public int wHitTestCode;
-    public int dwExtraInfo;
+    public IntPtr dwExtraInfo;
   }
 }
