@@ -262,8 +262,17 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Imaging
 			// The old image is released first, so if the load fails the object is left with no
 			// decoded image.
 			DisposeImage();
-			setBlob(fileName);
-			setImageFromBlob();
+			byte[] previousData = imageData;
+			try
+			{
+				setBlob(fileName);
+				setImageFromBlob();
+			}
+			catch
+			{
+				imageData = previousData;
+				throw;
+			}
 			// Dependents are marked out of date and subscribers notified only after decoding
 			// succeeds. A failed load throws before either happens.
 			SetDependentsAsOutOfDate();
@@ -281,8 +290,17 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Imaging
 		public void LoadImage(Stream stream)
 		{
 			DisposeImage();
-			setBlob(stream);
-			setImageFromBlob();
+			byte[] previousData = imageData;
+			try
+			{
+				setBlob(stream);
+				setImageFromBlob();
+			}
+			catch
+			{
+				imageData = previousData;
+				throw;
+			}
 			SetDependentsAsOutOfDate();
 			if (imageChanged != null)
 			{
