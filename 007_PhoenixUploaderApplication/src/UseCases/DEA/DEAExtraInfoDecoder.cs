@@ -190,7 +190,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
             int sizeOfEventStatus = 0;
             sizeOfEventStatus = System.Runtime.InteropServices.Marshal.SizeOf(typeof(DEADecodeRegisters.SAutoTest));
 
-            if (sizeOfEventStatus == nLenth)
+            if (sizeOfEventStatus == nLenth && sToDecodeExtraInfo.dataFromLog.Count >= 2 + nLenth)
             {
                 byte[] byteArray = sToDecodeExtraInfo.dataFromLog.ToArray();
                 // The copy starts at offset 2, past the size and type bytes, and fills the struct

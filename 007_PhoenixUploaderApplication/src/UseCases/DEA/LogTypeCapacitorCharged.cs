@@ -23,7 +23,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
         {
             // Length byte at index 0 counts one more than the payload at index 2 onward.
             var sizeExtraData = (sToDecodeExtraInfo.dataFromLog[0] - 1);
-            if (sizeExtraData == SIZE_STRUCT_EXPECTED)
+            if (sizeExtraData == SIZE_STRUCT_EXPECTED && sToDecodeExtraInfo.dataFromLog.Count >= 2 + SIZE_STRUCT_EXPECTED)
             {
                 ushort capacitorCharged = 0;
                 fixed (byte* ptrData = &(sToDecodeExtraInfo.dataFromLog.ToArray()[2]))

@@ -22,7 +22,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
         {
             // Byte 0 holds payload length plus one; payload starts at index 2.
             var sizeExtraData = (sToDecodeExtraInfo.dataFromLog[0] - 1);
-            if (sizeExtraData == SIZE_STRUCT_EXPECTED)
+            if (sizeExtraData == SIZE_STRUCT_EXPECTED && sToDecodeExtraInfo.dataFromLog.Count >= 2 + SIZE_STRUCT_EXPECTED)
             {
                 ushort capacitorCharging = 0;
                 fixed (byte* ptrData = &(sToDecodeExtraInfo.dataFromLog.ToArray()[2]))

@@ -26,7 +26,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
         public unsafe int AppendExtraInfo(SToDecodeExtraInfo sToDecodeExtraInfo, ref JObject defaultHeaderLogObject)
         {
             var sizeExtraData = (sToDecodeExtraInfo.dataFromLog[0] - 1);
-            if (sizeExtraData == SIZE_STRUCT_EXPECTED)
+            if (sizeExtraData == SIZE_STRUCT_EXPECTED && sToDecodeExtraInfo.dataFromLog.Count >= 2 + SIZE_STRUCT_EXPECTED)
             {
                 ushort patientImpedance = 0;
                 fixed (byte* ptrData = &(sToDecodeExtraInfo.dataFromLog.ToArray()[2]))
