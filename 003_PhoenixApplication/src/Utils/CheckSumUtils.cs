@@ -46,8 +46,7 @@ namespace Phoenix.Application.Utils
         public static bool IsValid(byte[] payload, int checkSumReceived)
         {
             ushort checksum = 0;
-            // Only the side effect on checksum matters here; the Sum result is discarded.
-            _ = payload.Sum(b => checksum += b);
+            foreach (var b in payload) checksum += b;
 
             // Holds when the received value is the two's complement of the 16-bit sum; e.g. sum 3
             // plus 0xFFFD wraps to 0.
