@@ -376,12 +376,12 @@ namespace Galrilin.Phoenix.Core.Services
 			get
 			{
 				// Each accessor throws ServiceUnavailableException through
-				// notifyOfServiceUnavailable when the service is missing or unavailable, so it
+				// throwServiceUnavailable when the service is missing or unavailable, so it
 				// never returns null. Use the Is...Available properties to probe without an
 				// exception.
 				IConfigurationService result = GetServiceManager().configurationService;
 				if (result == null || !result.IsAvailable)
-					notifyOfServiceUnavailable("configuration.service.unavailable");
+					throwServiceUnavailable("configuration.service.unavailable");
 
 				return result;
 			}
@@ -395,7 +395,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IDataGridService result = GetServiceManager().dataGridService;
 				if (result == null || !result.IsAvailable)
-					notifyOfServiceUnavailable("data.grid.service.unavailable");
+					throwServiceUnavailable("data.grid.service.unavailable");
 
 				return result; 
 			}
@@ -408,7 +408,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IChartingService result = GetServiceManager().chartingService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("charting.service.unavailable");
+                    throwServiceUnavailable("charting.service.unavailable");
 
 				return result; 
 			}
@@ -422,7 +422,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IPluginService result = GetServiceManager().pluginService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("plugin.service.unavailable");
+                    throwServiceUnavailable("plugin.service.unavailable");
 
 				return result; 
 			}
@@ -436,7 +436,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IDataService result = GetServiceManager().dataService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("data.service.unavailable");
+                    throwServiceUnavailable("data.service.unavailable");
 
 				return result;
 			}
@@ -450,7 +450,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IObjectBrowserService result = GetServiceManager().objectBrowserService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("object.browser.service.unavailable");
+                    throwServiceUnavailable("object.browser.service.unavailable");
 
 				return result;
 			}
@@ -464,7 +464,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				ILicensingService result = GetServiceManager().licensingService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("licensing.service.unavailable");
+                    throwServiceUnavailable("licensing.service.unavailable");
 
 				return result;
 			}
@@ -478,7 +478,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IHelpService result = GetServiceManager().helpService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("help.service.unavailable");
+                    throwServiceUnavailable("help.service.unavailable");
 
 				return result;
 			}
@@ -492,7 +492,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IEventingService result = GetServiceManager().eventingService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("eventing.service.unavailable");
+                    throwServiceUnavailable("eventing.service.unavailable");
 
 				return result;
 			}
@@ -506,7 +506,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				ILibraryService result = GetServiceManager().libraryService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("library.service.unavailable");
+                    throwServiceUnavailable("library.service.unavailable");
 
 				return result;
 			}
@@ -520,7 +520,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IPlottingService result = GetServiceManager().plottingService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("plotting.service.unavailable");
+                    throwServiceUnavailable("plotting.service.unavailable");
 
 				return result;
 			}
@@ -534,7 +534,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IPrintingService result = GetServiceManager().printingService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("printing.service.unavailable");
+                    throwServiceUnavailable("printing.service.unavailable");
 
 				return result;
 			}
@@ -548,7 +548,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				ILoggingService result = GetServiceManager().loggingService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("logging.service.unavailable");
+                    throwServiceUnavailable("logging.service.unavailable");
 
 				return result;
 			}
@@ -562,7 +562,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IAuthenticationService result = GetServiceManager().authenticationService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("authentication.service.unavailable");
+                    throwServiceUnavailable("authentication.service.unavailable");
 
 				return result;
 			}
@@ -576,7 +576,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IDiagrammingService result = GetServiceManager().diagrammingService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("diagramming.service.unavailable");
+                    throwServiceUnavailable("diagramming.service.unavailable");
 
 				return result;
 			}
@@ -590,7 +590,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IJobManagementService result = GetServiceManager().jobManagementService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("job.management.service.unavailable");
+                    throwServiceUnavailable("job.management.service.unavailable");
 
 				return result;
 			}
@@ -604,7 +604,7 @@ namespace Galrilin.Phoenix.Core.Services
 			{
 				IPresentationService result = GetServiceManager().presentationService;
                 if (result == null || !result.IsAvailable)
-                    notifyOfServiceUnavailable("presentation.service.unavailable");
+                    throwServiceUnavailable("presentation.service.unavailable");
 
 				return result; 
 
@@ -1317,9 +1317,9 @@ namespace Galrilin.Phoenix.Core.Services
 		}
 
 		/// <summary>
-		/// Despite the name, this always throws and never returns.
+		/// Always throws and never returns.
 		/// </summary>
-		private static void notifyOfServiceUnavailable(string resourceMessage)
+		private static void throwServiceUnavailable(string resourceMessage)
 		{
 			throw new ServiceUnavailableException(ResourceStringHelper.GetServicesResourceString(resourceMessage));
 		}

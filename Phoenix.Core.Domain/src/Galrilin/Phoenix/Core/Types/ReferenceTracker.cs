@@ -29,14 +29,13 @@ namespace Galrilin.Phoenix.Core.Types
         /// <param name="obj">The object to add a reference for</param>
         public void AddReference(object obj)
         {
-            // The name is inverted: this is true when the type's list already existed and so may
-            // already hold obj.
-            bool listHasntBeenAdded = true;
+            // True when the type's list already existed and so may already hold obj.
+            bool listAlreadyExisted = true;
 
             if (!references.ContainsKey(obj.GetType()))
             {
                 references.Add(obj.GetType(), new List<object>());
-                listHasntBeenAdded = false;
+                listAlreadyExisted = false;
             }
 
             List<object> objectList = references[obj.GetType()];
@@ -44,7 +43,7 @@ namespace Galrilin.Phoenix.Core.Types
             // Verify that the object isnt already in the list
             bool objectIsntInList = true;
             // A list created just now is empty, so the search is skipped.
-            if (listHasntBeenAdded)
+            if (listAlreadyExisted)
             {
                 objectIsntInList = !isObjectInList(obj, objectList);
             }

@@ -34,45 +34,45 @@ namespace Galrilin.Phoenix.Core.Charting.Utils
                     max = max + buffer;
                 }
 
-                double charLow = max - min;
-                double charTwo = charLow;
-                int iThree = 0;
+                double range = max - min;
+                double normalizedRange = range;
+                int exponent = 0;
 
                 // This floor stops the scaling loop below from running forever on a range that is
                 // too small or is zero.
-                if (charTwo < 1.0E-31d)
-                    charTwo = 1.0E-31d;
+                if (normalizedRange < 1.0E-31d)
+                    normalizedRange = 1.0E-31d;
 
                 // Normalises the range into [1, 10] and counts the decimal exponent. A range of
-                // 0.037 becomes 3.7 with iThree = -2.
-                if (charTwo < 1d)
+                // 0.037 becomes 3.7 with exponent = -2.
+                if (normalizedRange < 1d)
                 {
-                    while (charTwo < 1d)
+                    while (normalizedRange < 1d)
                     {
-                        charTwo = charTwo * 10d;
-                        iThree--;
+                        normalizedRange = normalizedRange * 10d;
+                        exponent--;
                     }
                 }
-                else if (charTwo > 10d)
+                else if (normalizedRange > 10d)
                 {
-                    while (charTwo > 10d)
+                    while (normalizedRange > 10d)
                     {
-                        charTwo = charTwo / 10d;
-                        iThree++;
+                        normalizedRange = normalizedRange / 10d;
+                        exponent++;
                     }
                 }
 
                 bool bSmallLow = false;
-                interval = Math.Pow(10, iThree);
+                interval = Math.Pow(10, exponent);
                 // A range at or below one power of ten uses the next finer interval. A range up to
                 // 2.5 times it is marked to use half that interval, done here by doubling the
                 // values now and halving them later.
-                if ((charLow / interval) <= 1d)
+                if ((range / interval) <= 1d)
                 {
-                    iThree--;
-                    interval = Math.Pow(10, iThree);
+                    exponent--;
+                    interval = Math.Pow(10, exponent);
                 }
-                else if ((charLow / interval) <= 2.5d)
+                else if ((range / interval) <= 2.5d)
                     bSmallLow = true;
 
                 if (bSmallLow)
@@ -81,12 +81,12 @@ namespace Galrilin.Phoenix.Core.Charting.Utils
                     max = max * 2;
                 }
                 
-                if (iThree == 0)
+                if (exponent == 0)
                 {
                     lowValue = Math.Floor(min);
                     highValue = Math.Ceiling(max);
                 }
-                else if (iThree > 0)
+                else if (exponent > 0)
                 {
                     lowValue = Math.Floor(min / interval);
                     lowValue = lowValue * interval;
@@ -99,7 +99,7 @@ namespace Galrilin.Phoenix.Core.Charting.Utils
                     // interval, stops errors like 0.1*3 from creeping into the rounded limits.
                     lowValue = Math.Floor(min / interval);
                     highValue = Math.Ceiling(max / interval);
-                    for (int i = -iThree; i > 0; i--)
+                    for (int i = -exponent; i > 0; i--)
                     {
                         lowValue = lowValue / 10;
                         highValue = highValue / 10;

@@ -151,17 +151,17 @@ namespace Galrilin.Phoenix.Core.Data.Transformation
 
         protected override void PrepareForTransformation(IWorksheet worksheet, IColumn sourceColumn, IColumn destinationColumn)
         {
-            var timejcolumn = worksheet.GetColumn(ColumnParameter.ColumnName);
+            var timeColumn = worksheet.GetColumn(ColumnParameter.ColumnName);
 
             if (this.TreatTimeValuesAs == TreatTimeValuesAs.DateTimeFormat)
             {
                 // Dates are copied into a typed temporary column so sorting and comparisons work
                 // on DateTime values whatever the source type; the column is removed in
                 // TransformationComplete.
-                newTimeColumnTemp = worksheet.AddColumn(timejcolumn.ColumnName + "_TransformedTemp", typeof(DateTime), timejcolumn.Unit);
+                newTimeColumnTemp = worksheet.AddColumn(timeColumn.ColumnName + "_TransformedTemp", typeof(DateTime), timeColumn.Unit);
                 foreach (var row in worksheet.Rows)
                 {
-                    object cellValue = row[timejcolumn];
+                    object cellValue = row[timeColumn];
 
                     // A null time aborts the whole transformation in date/time mode, unlike
                     // numeric mode, which tolerates null times.
@@ -232,7 +232,7 @@ namespace Galrilin.Phoenix.Core.Data.Transformation
             //create the the new dateTime difference column. This column grabs past values to compute its new transformed values from a densed dataset.
             if (this.TreatTimeValuesAs == TreatTimeValuesAs.DateTimeFormat && this.CreateTransformedTimeColumn)
             {
-                IColumn newColumn = worksheet.AddColumn(timejcolumn.ColumnName + "_Transformed", typeof(string), TransformedTimeColumnUnit);
+                IColumn newColumn = worksheet.AddColumn(timeColumn.ColumnName + "_Transformed", typeof(string), TransformedTimeColumnUnit);
                 bool srcIsAlpha = sourceColumn.DataType == typeof(string);
                 
                 // The return value is discarded, so this call has no effect on the transformed

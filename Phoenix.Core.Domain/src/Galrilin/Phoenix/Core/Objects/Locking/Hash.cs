@@ -27,9 +27,9 @@ namespace Galrilin.Phoenix.Core.Objects.Locking
 		/// <summary>
 		/// Hashes the password with the Base64 salt over the given number of iterations.
 		/// </summary>
-		public static string CreateHash(string password, string salt, int shakes)
+		public static string CreateHash(string password, string salt, int iterations)
 		{
-			using (var pbkdf2 = new Rfc2898DeriveBytes(password ?? string.Empty, Convert.FromBase64String(salt), shakes))
+			using (var pbkdf2 = new Rfc2898DeriveBytes(password ?? string.Empty, Convert.FromBase64String(salt), iterations))
 			{
 				return Convert.ToBase64String(pbkdf2.GetBytes(HashSize));
 			}
@@ -38,9 +38,9 @@ namespace Galrilin.Phoenix.Core.Objects.Locking
 		/// <summary>
 		/// Tells whether the password gives the stored hash.
 		/// </summary>
-		public static bool AreEqual(string password, string hash, string salt, int shakes)
+		public static bool AreEqual(string password, string hash, string salt, int iterations)
 		{
-			return string.Equals(CreateHash(password, salt, shakes), hash, StringComparison.Ordinal);
+			return string.Equals(CreateHash(password, salt, iterations), hash, StringComparison.Ordinal);
 		}
 
 		/// <summary>

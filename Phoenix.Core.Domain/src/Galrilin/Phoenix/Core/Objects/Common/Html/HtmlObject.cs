@@ -519,31 +519,31 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Html
 
 
 		/// <summary>
-		/// Despite the names, this walks td cells, not rows. The first cell has no bottom border,
+		/// Walks the td cells. The first cell has no bottom border,
 		/// middle cells have neither, and the last has no top border, so the footer reads as one
 		/// block. A single cell is left alone.
 		/// </summary>
 		private void addFooterBorders(XmlElement footerSectionElement)
 		{
-			XmlNodeList footerSectionRows = footerSectionElement.GetElementsByTagName("td");
+			XmlNodeList footerSectionCells = footerSectionElement.GetElementsByTagName("td");
 
-			if (footerSectionRows.Count > 1)
+			if (footerSectionCells.Count > 1)
 			{
-				for (int i = 0; i < footerSectionRows.Count - 1; i++)
+				for (int i = 0; i < footerSectionCells.Count - 1; i++)
 				{
-					XmlElement footerSectionRow = (XmlElement)footerSectionRows[i];
+					XmlElement footerSectionCell = (XmlElement)footerSectionCells[i];
 					if (i == 0)
 					{
-						footerSectionRow.SetAttribute("style", "border-bottom:none");
+						footerSectionCell.SetAttribute("style", "border-bottom:none");
 					}
 					else
 					{
-						footerSectionRow.SetAttribute("style", "border-bottom:none;border-top:none");
+						footerSectionCell.SetAttribute("style", "border-bottom:none;border-top:none");
 					}
 				}
 
-				XmlElement lastRow = (XmlElement)footerSectionRows[footerSectionRows.Count - 1];
-				lastRow.SetAttribute("style", "border-top:none");
+				XmlElement lastCell = (XmlElement)footerSectionCells[footerSectionCells.Count - 1];
+				lastCell.SetAttribute("style", "border-top:none");
 			}
 		}
 
