@@ -29,7 +29,7 @@ namespace Phoenix.Core
                 {
                     result = await action();
                 }
-                catch (Exception ex1)
+                catch (Exception)
                 {
                     NumberOfRetriesPerformed++;
                     if (NumberOfRetriesPerformed > MaxNumberOfRetries)

@@ -123,13 +123,12 @@ namespace Galrilin.Phoenix.Core.Utils
             CheckEnumTypeParameter<T>();
             // A null function falls back to the Description-based text here. The ComboBox
             // overloads pass GetDisplayName first, so they prefer Display over Description.
-            var getDescriptionFunc0 = getDescriptionFunc ?? GetDescription;
+            var descriptionFunc = getDescriptionFunc ?? GetDescription;
             // Values are taken in the caller's order. Duplicates are kept, and an empty sequence
             // gives an empty list.
-            var options = enumValues.Cast<Enum>()
-                .Select(value => new KeyValuePair<Enum, string>(value, getDescriptionFunc0(value)))
+            return enumValues.Cast<Enum>()
+                .Select(value => new KeyValuePair<Enum, string>(value, descriptionFunc(value)))
                 .ToList();
-            return options;
         }
 
         private static void CheckEnumTypeParameter<T>()

@@ -26,8 +26,7 @@ namespace Phoenix.Core.Services.Filesystem
 		{
 			// A missing file is created empty even for read access. The caller owns and must
 			// dispose the stream.
-			var retLambda = File.Open(FilePath, FileMode.OpenOrCreate, access);
-			return retLambda;
+			return File.Open(FilePath, FileMode.OpenOrCreate, access);
 		}
 
 		/// <summary>

@@ -28,7 +28,7 @@ namespace Galrilin.Phoenix.Core.Objects.Locking
 
 		private byte[] _pepper;
 		private byte[] _salt;
-		private const int _shakes = 1024;
+		private const int _iterations = 1024;
 		private IObject _iobject;
 		private string _owner = string.Empty;
 
@@ -65,7 +65,7 @@ namespace Galrilin.Phoenix.Core.Objects.Locking
 		private string HashedPassword
 		{
 			get { return _pepper is null ? string.Empty : Convert.ToBase64String(_pepper); }
-			set { _pepper = value is null ? null : Convert.FromBase64String((string) value); }
+			set { _pepper = value is null ? null : Convert.FromBase64String(value); }
 		}
 
 		public string LockOwner
@@ -106,7 +106,7 @@ namespace Galrilin.Phoenix.Core.Objects.Locking
 			LockOwner = owner;
 			// Reading Salt creates and keeps a new salt if none is stored, so the hash and the
 			// later check use the same salt.
-			HashedPassword = Hash.CreateHash(password, Salt, _shakes);
+			HashedPassword = Hash.CreateHash(password, Salt, _iterations);
 			NotifyLockEventListeners(EventType.ChangeNotice, LockAction.Locked, string.Empty);
 			
 			return true;
@@ -157,7 +157,7 @@ namespace Galrilin.Phoenix.Core.Objects.Locking
 			// With a stored salt, the password is checked against the salted hash using the same
 			// iteration count as Lock.
 			if (_salt is object && _salt.Length > 0)
-				return Hash.AreEqual(password, HashedPassword, Salt, _shakes);
+				return Hash.AreEqual(password, HashedPassword, Salt, _iterations);
 
 			// Without a salt, the stored bytes are read as UTF-8 text and compared unsalted; a
 			// FormatException from that comparison counts as a mismatch.

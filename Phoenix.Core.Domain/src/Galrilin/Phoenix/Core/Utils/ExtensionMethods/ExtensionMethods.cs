@@ -71,7 +71,7 @@ namespace Galrilin.Phoenix.Core.Utils.ExtensionMethods
             {
                 double result;
                 // Null becomes a null string, which TryParse rejects, giving NaN.
-                return ((double.TryParse(value?.ToString(), styles, CultureInfo.CurrentCulture, out result)) ? (double)result : double.NaN);
+                return ((double.TryParse(value?.ToString(), styles, CultureInfo.CurrentCulture, out result)) ? result : double.NaN);
             }
             
             /// <summary>
@@ -183,8 +183,7 @@ namespace Galrilin.Phoenix.Core.Utils.ExtensionMethods
             // Decimal math avoids binary rounding noise; values, NaN or infinities outside decimal
             // range throw OverflowException on the casts.
             decimal scale = (decimal)System.Math.Pow(10.0, System.Math.Floor(System.Math.Log10(System.Math.Abs(value))) + 1);
-            var res = (Double)(scale * System.Math.Round((decimal)value / scale, digits));
-            return res;
+            return (Double)(scale * System.Math.Round((decimal)value / scale, digits));
         }
     }
 

@@ -39,7 +39,7 @@ namespace Phoenix.Core.Domain.Entities.API
       // return null and the next read throw. Key lookup is case-sensitive.
       JObject @object = (JObject)JsonConvert.DeserializeObject(json);
 
-      ValidAt = (long)@object.GetValue("ValidAt").Value<long>();
+      ValidAt = @object.GetValue("ValidAt").Value<long>();
       CoreToken = @object.GetValue("CoreToken").Value<string>();
       ConfigRToken = @object.GetValue("ConfigRToken").Value<string>();
     }

@@ -11,7 +11,7 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Text
 	/// </summary>
 	internal class TextPrintDocument : PrintDocument
 	{
-		private static readonly Font DefaultFont = new Font("Courier New", (float) 8);
+		private static readonly Font DefaultFont = new Font("Courier New", 8);
 		private Font _font;
 		private int _offset;
 		private int _pageNumber;
