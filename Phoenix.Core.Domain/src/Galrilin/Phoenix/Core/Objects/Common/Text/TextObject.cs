@@ -640,7 +640,7 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Text
         }
 
         /// <summary>
-        /// Silently replacing accessor with a stream to fix issue 3745.
+        /// Reads the text through the stream that replaced the accessor.
         /// </summary>
         public string GetText()
         {
