@@ -92,7 +92,7 @@ public static class ProcessFileRegistersService {
                     DistinctLogs(ref listLogs);
                     if (action != null) await action.UpdateProgressBar(percentualToIncrement);
 
-                    var treatment = new DEAFile {
+                    var deaFile = new DEAFile {
                         Name = fileName.Trim('\0')
                     };
 
@@ -109,8 +109,8 @@ public static class ProcessFileRegistersService {
 
                     if (indexEquipment != -1) {
                         DEAEquipmentExtraInfo? equipmentInfo = listLogs[indexEquipment].ExtraInformation as DEAEquipmentExtraInfo;
-                        treatment.EquipmentSerialNumber = equipmentInfo!.EquipmentSerial;
-                        treatment.EnumEquipmentType     = equipmentInfo.EquipmentType;
+                        deaFile.EquipmentSerialNumber = equipmentInfo!.EquipmentSerial;
+                        deaFile.EnumEquipmentType     = equipmentInfo.EquipmentType;
                         listLogs.RemoveAt(indexEquipment); //Remove the logs to not interfere on the file/events separation
                     }
                     //***************** END **************
@@ -169,9 +169,9 @@ public static class ProcessFileRegistersService {
                         // This is reassigned for every session with events, so the file keeps the
                         // timestamp of the first event of the last such session.
                         if (logsEvents.Count > 0) {
-                            treatment.CreatedAt = logsEvents[0].Timestamp;
+                            deaFile.CreatedAt = logsEvents[0].Timestamp;
                         }
-                        treatment.Treatments.Add(newTreatment);
+                        deaFile.Treatments.Add(newTreatment);
                         
                         i += count; //Skips the current treatment events.
                     }
@@ -181,15 +181,15 @@ public static class ProcessFileRegistersService {
 
                     // This only happens when no logs remained after the removals above. Each loop
                     // pass adds one session.
-                    if (treatment.Treatments.Count == 0) {
-                        treatment?.Dispose();
-                        treatment = null;
+                    if (deaFile.Treatments.Count == 0) {
+                        deaFile?.Dispose();
+                        deaFile = null;
                         if (action != null) await action.UpdateProgressBar(percentualToIncrement);
                         continue;
                     }
 
                     FilesWithLogsRegisters ??= new List<DEAFile>();
-                    FilesWithLogsRegisters.Add(treatment);
+                    FilesWithLogsRegisters.Add(deaFile);
                     if (action != null) await action.UpdateProgressBar(percentualToIncrement);
                 }
             }

@@ -232,7 +232,7 @@ namespace Phoenix.UI.Views
         {
             if (!unregister)
             {
-                ControlDefaultToolbar.OnOpenFilesClick       += FormMain_OpenPaste_Click;
+                ControlDefaultToolbar.OnOpenFilesClick       += FormMain_OpenFiles_Click;
                 ControlDefaultToolbar.OnSettingsClick        += FormMain_OnClickSettingsPage;
                 ControlDefaultToolbar.OnUsbDataTransferClick += FormMain_OnClickUsbDataTransferPage;
                 ControlDefaultToolbar.OnPrintClick           += FormMain_PrintEvent_Click;
@@ -240,7 +240,7 @@ namespace Phoenix.UI.Views
             }
             else
             {
-                ControlDefaultToolbar.OnOpenFilesClick       -= FormMain_OpenPaste_Click;
+                ControlDefaultToolbar.OnOpenFilesClick       -= FormMain_OpenFiles_Click;
                 ControlDefaultToolbar.OnSettingsClick        -= FormMain_OnClickSettingsPage;
                 ControlDefaultToolbar.OnUsbDataTransferClick -= FormMain_OnClickUsbDataTransferPage;
                 ControlDefaultToolbar.OnPrintClick           -= FormMain_PrintEvent_Click;
@@ -252,14 +252,14 @@ namespace Phoenix.UI.Views
         {
             if (!unregister)
             {
-                ControlMainPage.OnOpenFilesClick            += FormMain_OpenPaste_Click;
+                ControlMainPage.OnOpenFilesClick            += FormMain_OpenFiles_Click;
                 ControlMainPage.OnSettingsClick             += FormMain_OnClickSettingsPage;
                 ControlMainPage.OnUsbDataTransferClick      += FormMain_OnClickUsbDataTransferPage;
                 ControlMainPage.OnRequiredProcessFiles      += ControlMainPage_OnOpenFiles;
             }
             else
             {
-                ControlMainPage.OnOpenFilesClick            -= FormMain_OpenPaste_Click;
+                ControlMainPage.OnOpenFilesClick            -= FormMain_OpenFiles_Click;
                 ControlMainPage.OnSettingsClick             -= FormMain_OnClickSettingsPage;
                 ControlMainPage.OnUsbDataTransferClick      -= FormMain_OnClickUsbDataTransferPage;
                 ControlMainPage.OnRequiredProcessFiles      -= ControlMainPage_OnOpenFiles;
@@ -428,29 +428,29 @@ namespace Phoenix.UI.Views
             }));
         }
 
-        private async void FormMain_OpenPaste_Click(object sender, EventArgs e)
+        private async void FormMain_OpenFiles_Click(object sender, EventArgs e)
         {
             // Both open handlers share this flag, so only one file dialog is open at a time. The
             // finally clears it even when loading throws.
-            if (OpenPasteEventFired) return;
-            OpenPasteEventFired = true;
+            if (OpenFilesEventFired) return;
+            OpenFilesEventFired = true;
             try
             {
                 await SelectFilesAsync(initialDirectory: "");
             }
-            finally { OpenPasteEventFired = false; }
+            finally { OpenFilesEventFired = false; }
         }
 
         private async void FormMain_OpenHistoryFiles_Click(object sender, EventArgs e)
         {
-            if (OpenPasteEventFired) return;
-            OpenPasteEventFired = true;
+            if (OpenFilesEventFired) return;
+            OpenFilesEventFired = true;
             try
             {
                 // Opens the dialog in the folder stored for extracted files.
                 await SelectFilesAsync(initialDirectory: DirectoryExtractedFiles);
             }
-            finally { OpenPasteEventFired = false; }
+            finally { OpenFilesEventFired = false; }
         }
 
         private async Task SelectFilesAsync(string initialDirectory = "")
@@ -664,7 +664,7 @@ namespace Phoenix.UI.Views
             Close();
         }
 
-        private void FormLogin_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Closing this form ends the application.
             System.Windows.Forms.Application.Exit();

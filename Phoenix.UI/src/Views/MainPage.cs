@@ -33,7 +33,7 @@ namespace Phoenix.UI.Views
         /// Set while a file dialog is open, so a second open request is ignored until the first one
         /// finishes.
         /// </summary>
-        private bool OpenPasteEventFired;
+        private bool OpenFilesEventFired;
         private System.ComponentModel.IContainer components;
         private bool _disposedValue;
         private HeaderControl ControlHeader;
@@ -715,7 +715,7 @@ namespace Phoenix.UI.Views
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Página principal";
             FormClosing += new FormClosingEventHandler(FormMain_FormClosing);
-            FormClosed  += new FormClosedEventHandler(FormLogin_FormClosed);
+            FormClosed  += new FormClosedEventHandler(FormMain_FormClosed);
             Load        += new EventHandler(FormMain_Load);
             ((System.Windows.Forms.Control)BodyFormMain).ResumeLayout(false);
             ((System.Windows.Forms.Control)FormMainBodyTabsControls).ResumeLayout(false);

@@ -53,7 +53,7 @@ namespace Phoenix.UI.Views.Components.GunaCustoms
       // 
       this.Margin = new System.Windows.Forms.Padding(0);
       this.VisibleChanged += new System.EventHandler(this.UsbListSerialPortChildControl_VisibleChanged);
-      this.Resize += new System.EventHandler(this.UsbListSerialPortChildControlTest_Resize);
+      this.Resize += new System.EventHandler(this.UsbListSerialPortChildControl_Resize);
       this.ResumeLayout(false);
     }
     #endregion

@@ -102,7 +102,7 @@ namespace Phoenix.UI.Views.Components.GunaCustoms
     #endregion
 
     #region Events
-    private void UsbListSerialPortChildControlTest_Resize(object sender, EventArgs e) => this.SizeComboBox = this.Size;
+    private void UsbListSerialPortChildControl_Resize(object sender, EventArgs e) => this.SizeComboBox = this.Size;
 
     private void UsbListSerialPortChildControl_VisibleChanged(object sender, EventArgs e)
     {

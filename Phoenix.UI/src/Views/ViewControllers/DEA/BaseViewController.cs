@@ -299,9 +299,9 @@ namespace Phoenix.UI.Views.ViewControllers.DEA {
                 this.CalendarMonth.MaxSelectionCount = 1;
                 this.CalendarMonth.SetDateTimesBold(this.ModelViewComponents.DateTimes);
                 if (this.ModelViewComponents.DateTimes.Count > 0) {
-                    var maxDate = this.ModelViewComponents.DateTimes.First();
-                    this.CalendarMonth.SetDate(maxDate);
-                    this.CalendarMonth.TodayDate = maxDate;
+                    var firstDate = this.ModelViewComponents.DateTimes.First();
+                    this.CalendarMonth.SetDate(firstDate);
+                    this.CalendarMonth.TodayDate = firstDate;
                 }
                 else {
                     // With an empty list the calendar falls back to its MinDate, which
@@ -320,10 +320,10 @@ namespace Phoenix.UI.Views.ViewControllers.DEA {
         protected internal virtual void RenderDateTimeButtons() {
             // First throws on an empty list, so this must only be called when there is at least
             // one button.
-            var date = this.ModelViewComponents.ButtonControls.First();
+            var firstButton = this.ModelViewComponents.ButtonControls.First();
             // Centers the buttons vertically. Example: a panel 60 high and a button 40 high give
             // 10 above and 10 below.
-            int yMargin = (this.HandlerControls.HeaderCenterPanelWithNavigationButtons.Height - date.Height) / 2;
+            int yMargin = (this.HandlerControls.HeaderCenterPanelWithNavigationButtons.Height - firstButton.Height) / 2;
 
             for (int i = 0; i < this.ModelViewComponents.ButtonControls.Count; i++) {
                 // The Tag is the button's position in ButtonControls. ButtonDateTime_Click stores

@@ -607,30 +607,30 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 		{
 			// VerticalAlignment always ends as End. HorizontalAlignment becomes Start for events
 			// in the first 30% of the window, Middle in the last 30%, and End otherwise.
-			Align horizontalAlign = Align.End;
 			Align verticalAlign = Align.End;
+			Align horizontalAlign = Align.End;
 			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
 			double? diffLeft = e.X - MinLimitXAxe;
-			double limitToContainsRight = 0.3 * (double)countSeconds * (double)FrequencyRate;
-			if (diffLeft <= limitToContainsRight)
+			double limitToContainsLeft = 0.3 * (double)countSeconds * (double)FrequencyRate;
+			if (diffLeft <= limitToContainsLeft)
 			{
-				verticalAlign = Align.Start;
+				horizontalAlign = Align.Start;
 			}
 			else
 			{
 				double? diffRight = MaxLimitXAxe - e.X;
-				double limitToContainsLeft = 0.3 * (double)countSeconds * (double)FrequencyRate;
-				if (diffRight <= limitToContainsLeft)
+				double limitToContainsRight = 0.3 * (double)countSeconds * (double)FrequencyRate;
+				if (diffRight <= limitToContainsRight)
 				{
-					verticalAlign = Align.Middle;
+					horizontalAlign = Align.Middle;
 				}
 				else
 				{
-					horizontalAlign = Align.End;
+					verticalAlign = Align.End;
 				}
 			}
-			sControlVisual.VerticalAlignment = horizontalAlign;
-			sControlVisual.HorizontalAlignment = verticalAlign;
+			sControlVisual.VerticalAlignment = verticalAlign;
+			sControlVisual.HorizontalAlignment = horizontalAlign;
 		}
 
 		private void SetFinalHeight(in EventClass e, ref SControlVisualElements sControlVisual)

@@ -166,8 +166,8 @@ namespace Phoenix.UI.Views.Components.UserControls.ECGCurve
                         do { } while (!ChartUpdateFinished && Watch.ElapsedMilliseconds < timeOut) ;
                     });
                 }
-            } catch (Exception timeOut) {
-                Trace.WriteLine(timeOut.Message);
+            } catch (Exception exception) {
+                Trace.WriteLine(exception.Message);
             } finally {
                 // Runs even after an exception, so the handler never stays attached between
                 // reloads.

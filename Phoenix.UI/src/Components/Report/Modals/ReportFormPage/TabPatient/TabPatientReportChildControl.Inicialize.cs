@@ -10,14 +10,14 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
         /// rows between. The Load handler finds each text box's label by its row.
         /// </summary>
         private System.Windows.Forms.TableLayoutPanel TLPBody;
-        private System.Windows.Forms.Label LblEquipmentId;
-        private System.Windows.Forms.Label LblCommit;
-        private System.Windows.Forms.Label LblOperatorName;
-        private System.Windows.Forms.Label LblStartHour;
-        private System.Windows.Forms.Label LblUseDate;
+        private System.Windows.Forms.Label LblPatientName;
+        private System.Windows.Forms.Label LblPatientHeight;
+        private System.Windows.Forms.Label LblPatientBirthday;
+        private System.Windows.Forms.Label LblPatientSex;
+        private System.Windows.Forms.Label LblPatientId;
         private System.Windows.Forms.Label LblCity;
         private System.Windows.Forms.Label LblPatientWeight;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label LblPatientAddress;
         private System.Windows.Forms.Label LblCountry;
         private System.Windows.Forms.Label LblPatientState;
         private System.Windows.Forms.Label LblPatientPhone;
@@ -42,13 +42,13 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             TLPBody = new System.Windows.Forms.TableLayoutPanel();
             LblPatientPhone = new System.Windows.Forms.Label();
             LblCity = new System.Windows.Forms.Label();
-            LblEquipmentId = new System.Windows.Forms.Label();
-            LblCommit = new System.Windows.Forms.Label();
-            LblOperatorName = new System.Windows.Forms.Label();
-            LblStartHour = new System.Windows.Forms.Label();
-            LblUseDate = new System.Windows.Forms.Label();
+            LblPatientName = new System.Windows.Forms.Label();
+            LblPatientHeight = new System.Windows.Forms.Label();
+            LblPatientBirthday = new System.Windows.Forms.Label();
+            LblPatientSex = new System.Windows.Forms.Label();
+            LblPatientId = new System.Windows.Forms.Label();
             LblPatientWeight = new System.Windows.Forms.Label();
-            label2 = new System.Windows.Forms.Label();
+            LblPatientAddress = new System.Windows.Forms.Label();
             LblCountry = new System.Windows.Forms.Label();
             LblPatientState = new System.Windows.Forms.Label();
             TextBoxPatientSex = new Guna.UI2.WinForms.Guna2ComboBox();
@@ -76,13 +76,13 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             TLPBody.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             TLPBody.Controls.Add(LblPatientPhone, 0, 20);
             TLPBody.Controls.Add(LblCity, 0, 18);
-            TLPBody.Controls.Add(LblEquipmentId, 0, 0);
-            TLPBody.Controls.Add(LblCommit, 0, 8);
-            TLPBody.Controls.Add(LblOperatorName, 0, 6);
-            TLPBody.Controls.Add(LblStartHour, 0, 4);
-            TLPBody.Controls.Add(LblUseDate, 0, 2);
+            TLPBody.Controls.Add(LblPatientName, 0, 0);
+            TLPBody.Controls.Add(LblPatientHeight, 0, 8);
+            TLPBody.Controls.Add(LblPatientBirthday, 0, 6);
+            TLPBody.Controls.Add(LblPatientSex, 0, 4);
+            TLPBody.Controls.Add(LblPatientId, 0, 2);
             TLPBody.Controls.Add(LblPatientWeight, 0, 10);
-            TLPBody.Controls.Add(label2, 0, 12);
+            TLPBody.Controls.Add(LblPatientAddress, 0, 12);
             TLPBody.Controls.Add(LblCountry, 0, 14);
             TLPBody.Controls.Add(LblPatientState, 0, 16);
             TLPBody.Controls.Add(TextBoxPatientSex, 2, 4);
@@ -153,75 +153,75 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             LblCity.Text = "Cidade:";
             LblCity.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // LblEquipmentId
+            // LblPatientName
             //
-            LblEquipmentId.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            LblEquipmentId.AutoSize = true;
-            LblEquipmentId.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
-            LblEquipmentId.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
-            LblEquipmentId.Location = new System.Drawing.Point(0, 9);
-            LblEquipmentId.Margin = new System.Windows.Forms.Padding(0);
-            LblEquipmentId.Name = "LblEquipmentId";
-            LblEquipmentId.Size = new System.Drawing.Size(134, 21);
-            LblEquipmentId.TabIndex = 1;
-            LblEquipmentId.Text = "Nome completo:";
-            LblEquipmentId.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            LblPatientName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            LblPatientName.AutoSize = true;
+            LblPatientName.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
+            LblPatientName.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
+            LblPatientName.Location = new System.Drawing.Point(0, 9);
+            LblPatientName.Margin = new System.Windows.Forms.Padding(0);
+            LblPatientName.Name = "LblPatientName";
+            LblPatientName.Size = new System.Drawing.Size(134, 21);
+            LblPatientName.TabIndex = 1;
+            LblPatientName.Text = "Nome completo:";
+            LblPatientName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // LblCommit
+            // LblPatientHeight
             //
-            LblCommit.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            LblCommit.AutoSize = true;
-            LblCommit.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
-            LblCommit.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
-            LblCommit.Location = new System.Drawing.Point(0, 233);
-            LblCommit.Margin = new System.Windows.Forms.Padding(0);
-            LblCommit.Name = "LblCommit";
-            LblCommit.Size = new System.Drawing.Size(58, 21);
-            LblCommit.TabIndex = 5;
-            LblCommit.Text = "Altura:";
-            LblCommit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            LblPatientHeight.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            LblPatientHeight.AutoSize = true;
+            LblPatientHeight.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
+            LblPatientHeight.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
+            LblPatientHeight.Location = new System.Drawing.Point(0, 233);
+            LblPatientHeight.Margin = new System.Windows.Forms.Padding(0);
+            LblPatientHeight.Name = "LblPatientHeight";
+            LblPatientHeight.Size = new System.Drawing.Size(58, 21);
+            LblPatientHeight.TabIndex = 5;
+            LblPatientHeight.Text = "Altura:";
+            LblPatientHeight.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // LblOperatorName
+            // LblPatientBirthday
             //
-            LblOperatorName.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            LblOperatorName.AutoSize = true;
-            LblOperatorName.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
-            LblOperatorName.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
-            LblOperatorName.Location = new System.Drawing.Point(0, 177);
-            LblOperatorName.Margin = new System.Windows.Forms.Padding(0);
-            LblOperatorName.Name = "LblOperatorName";
-            LblOperatorName.Size = new System.Drawing.Size(158, 21);
-            LblOperatorName.TabIndex = 4;
-            LblOperatorName.Text = "Data de nascimento:";
-            LblOperatorName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            LblPatientBirthday.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            LblPatientBirthday.AutoSize = true;
+            LblPatientBirthday.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
+            LblPatientBirthday.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
+            LblPatientBirthday.Location = new System.Drawing.Point(0, 177);
+            LblPatientBirthday.Margin = new System.Windows.Forms.Padding(0);
+            LblPatientBirthday.Name = "LblPatientBirthday";
+            LblPatientBirthday.Size = new System.Drawing.Size(158, 21);
+            LblPatientBirthday.TabIndex = 4;
+            LblPatientBirthday.Text = "Data de nascimento:";
+            LblPatientBirthday.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // LblStartHour
+            // LblPatientSex
             //
-            LblStartHour.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            LblStartHour.AutoSize = true;
-            LblStartHour.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
-            LblStartHour.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
-            LblStartHour.Location = new System.Drawing.Point(0, 121);
-            LblStartHour.Margin = new System.Windows.Forms.Padding(0);
-            LblStartHour.Name = "LblStartHour";
-            LblStartHour.Size = new System.Drawing.Size(50, 21);
-            LblStartHour.TabIndex = 3;
-            LblStartHour.Text = "Sexo:";
-            LblStartHour.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            LblPatientSex.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            LblPatientSex.AutoSize = true;
+            LblPatientSex.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
+            LblPatientSex.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
+            LblPatientSex.Location = new System.Drawing.Point(0, 121);
+            LblPatientSex.Margin = new System.Windows.Forms.Padding(0);
+            LblPatientSex.Name = "LblPatientSex";
+            LblPatientSex.Size = new System.Drawing.Size(50, 21);
+            LblPatientSex.TabIndex = 3;
+            LblPatientSex.Text = "Sexo:";
+            LblPatientSex.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // LblUseDate
+            // LblPatientId
             //
-            LblUseDate.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            LblUseDate.AutoSize = true;
-            LblUseDate.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
-            LblUseDate.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
-            LblUseDate.Location = new System.Drawing.Point(0, 65);
-            LblUseDate.Margin = new System.Windows.Forms.Padding(0);
-            LblUseDate.Name = "LblUseDate";
-            LblUseDate.Size = new System.Drawing.Size(121, 21);
-            LblUseDate.TabIndex = 2;
-            LblUseDate.Text = "ID do paciente:";
-            LblUseDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            LblPatientId.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            LblPatientId.AutoSize = true;
+            LblPatientId.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
+            LblPatientId.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
+            LblPatientId.Location = new System.Drawing.Point(0, 65);
+            LblPatientId.Margin = new System.Windows.Forms.Padding(0);
+            LblPatientId.Name = "LblPatientId";
+            LblPatientId.Size = new System.Drawing.Size(121, 21);
+            LblPatientId.TabIndex = 2;
+            LblPatientId.Text = "ID do paciente:";
+            LblPatientId.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
             // LblPatientWeight
             //
@@ -237,19 +237,19 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             LblPatientWeight.Text = "Peso:";
             LblPatientWeight.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // label2
+            // LblPatientAddress
             //
-            label2.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            label2.AutoSize = true;
-            label2.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
-            label2.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
-            label2.Location = new System.Drawing.Point(0, 345);
-            label2.Margin = new System.Windows.Forms.Padding(0);
-            label2.Name = "label2";
-            label2.Size = new System.Drawing.Size(83, 21);
-            label2.TabIndex = 7;
-            label2.Text = "Endereço:";
-            label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            LblPatientAddress.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            LblPatientAddress.AutoSize = true;
+            LblPatientAddress.Font = new System.Drawing.Font("Segoe UI Semibold", 12F);
+            LblPatientAddress.ForeColor = System.Drawing.Color.FromArgb(82, 82, 93);
+            LblPatientAddress.Location = new System.Drawing.Point(0, 345);
+            LblPatientAddress.Margin = new System.Windows.Forms.Padding(0);
+            LblPatientAddress.Name = "LblPatientAddress";
+            LblPatientAddress.Size = new System.Drawing.Size(83, 21);
+            LblPatientAddress.TabIndex = 7;
+            LblPatientAddress.Text = "Endereço:";
+            LblPatientAddress.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
             // LblCountry
             //
