@@ -151,10 +151,10 @@ namespace Phoenix.Uploader.Application.UseCases
             logFilesList.ForEach(logFile =>
             {
                 string zipEntryPath = Path.Combine(Path.GetDirectoryName(logFile.Path), _defineZipEntryName.Execute(logFile));
-                var hasZipEntryPath = response.Find(x => x.Path == zipEntryPath);
-                if (hasZipEntryPath != null)
+                var existingEntry = response.Find(x => x.Path == zipEntryPath);
+                if (existingEntry != null)
                 {                    
-                    hasZipEntryPath.LogFilesList.Add(logFile);
+                    existingEntry.LogFilesList.Add(logFile);
                 }
                 else
                 {                    

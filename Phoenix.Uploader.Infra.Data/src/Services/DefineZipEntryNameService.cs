@@ -51,24 +51,24 @@ namespace Phoenix.Uploader.Infra.Data.Services
             /* LogFileName Pattern */
             /* {FileNamePart[1]}-{FileNamePart[2]} */
 
-            string equipmentId = "logs";
+            string zipName = "logs";
 
             // Uses Name, not Path, unlike the serial number service.
             string[] nameParts = Path.GetFileNameWithoutExtension(logFile.Name).Split('-');
 
             // Split always returns at least one element, so this branch is never taken.
             if (nameParts.Length == 0)
-                return equipmentId + ".zip";
+                return zipName + ".zip";
 
             // Examples: X-ABC.log gives logs-ABC.zip, X-ABC-01.log gives logs-ABC-01.zip; one part
             // or four or more parts give logs.zip.
             if (nameParts.Length == 2)
-                equipmentId += "-" + nameParts[1];
+                zipName += "-" + nameParts[1];
 
             if (nameParts.Length == 3)
-                equipmentId += "-" + nameParts[1] + "-" + nameParts[2];
+                zipName += "-" + nameParts[1] + "-" + nameParts[2];
 
-            return equipmentId + ".zip";
+            return zipName + ".zip";
         }
     }
 }

@@ -211,11 +211,11 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
 
             // Without the per-serial folder nothing is compressed or moved, so the renamed file
             // stays in the upload directory.
-            if (!CreatePasteBySerialNumber(equipmentSerial, out string equipmentSerialPasteDirectory))
+            if (!CreateFolderBySerialNumber(equipmentSerial, out string equipmentSerialDirectory))
                 return;
 
             // The move still runs when compression fails, so that log then has no compressed copy.
-            if (!CompressFileBZip2To(filePathWithEquipmentSerial, equipmentSerialPasteDirectory))
+            if (!CompressFileBZip2To(filePathWithEquipmentSerial, equipmentSerialDirectory))
                 Trace.WriteLine("Não foi possível compactar o arquivo desejado utilizando o algoritmo de compactação estabelecido.");
 
             MoveFileTo(filePathWithEquipmentSerial, userDirectory);
@@ -249,21 +249,21 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
                 return string.Empty;
             }
         }
-        private bool CreatePasteBySerialNumber(
+        private bool CreateFolderBySerialNumber(
                         string equipmentSerial,
-                        out string equipmentSerialPasteDirectory
+                        out string equipmentSerialDirectory
         )
         {
-            equipmentSerialPasteDirectory = string.Empty;
+            equipmentSerialDirectory = string.Empty;
             try
             {
-                equipmentSerialPasteDirectory = Path.Combine(
+                equipmentSerialDirectory = Path.Combine(
                             StandardDirectoryPhoenix,
                             ApplicationConfig.PasteToStorageLogsToUpload,
                             equipmentSerial
                 );
-                if (!Directory.Exists(equipmentSerialPasteDirectory))
-                    Directory.CreateDirectory(equipmentSerialPasteDirectory);
+                if (!Directory.Exists(equipmentSerialDirectory))
+                    Directory.CreateDirectory(equipmentSerialDirectory);
 
                 return true;
             }
@@ -274,7 +274,7 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
         }
         private bool CompressFileBZip2To(
                         string originFilePathWithEquipmentSerial,
-                        string equipmentSerialPasteDirectory
+                        string equipmentSerialDirectory
         )
         {
             try
@@ -284,7 +284,7 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
                 // e.g. "log-A1.bin" with timestamp 42 becomes "log-A1-42" plus the configured
                 // compressed extension.
                 string destinyCompressedFilePath = Path.Combine(
-                            equipmentSerialPasteDirectory,
+                            equipmentSerialDirectory,
                             originFileNameWithoutExtension +
                             $"{CHAR_SEPARATOR}{TimestampFiles}" +
                             ApplicationConfig.CompactationFormatToUpload
