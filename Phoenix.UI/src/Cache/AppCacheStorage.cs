@@ -38,10 +38,10 @@ namespace Phoenix.UI.Cache
             }
         }
 
-        private static readonly Timer ConfiRTimer;
+        private static readonly Timer ConfigRTimer;
         private static readonly Timer CoreTimer;
         private static bool _CoreTokenOk;
-        private static bool _CofigRTokenOk;
+        private static bool _ConfigRTokenOk;
         private static bool _ExtractFilesStarted;
 
         internal static bool CoreTokenOk
@@ -60,11 +60,11 @@ namespace Phoenix.UI.Cache
 
         internal static bool ConfigRTokenOk
         {
-            get => _CofigRTokenOk;
+            get => _ConfigRTokenOk;
             set
             {
-                if (value != _CofigRTokenOk)
-                    _CofigRTokenOk = value;
+                if (value != _ConfigRTokenOk)
+                    _ConfigRTokenOk = value;
 
                 // True starts the ConfigR timer and false stops it, on every set.
                 ShouldEnableConfigRTimer(value);
@@ -92,7 +92,7 @@ namespace Phoenix.UI.Cache
             AppConfigStatus = EnumAppConfigStatus.E_APP_STATUS_OK;
 
             // Cria um 'timer' para renovar os tokens do ConfigR.
-            ConfiRTimer = new Timer
+            ConfigRTimer = new Timer
             {
                 Enabled = false,
                 AutoReset = true,
@@ -101,7 +101,7 @@ namespace Phoenix.UI.Cache
 
             // 50 minutes is 3,000,000 ms. Elapsed fires on a thread-pool thread, so status-change
             // handlers may run off the UI thread.
-            ConfiRTimer.Elapsed += async (s, e) => { await RefreshConfigRCoreTokens(); };
+            ConfigRTimer.Elapsed += async (s, e) => { await RefreshConfigRCoreTokens(); };
 
             // Cria um 'timer' para renovar o token do Core.
             CoreTimer = new Timer
@@ -149,11 +149,11 @@ namespace Phoenix.UI.Cache
         internal static void ShouldEnableConfigRTimer(bool enable)
         {
             // Null while the static constructor sets the initial token flags.
-            if (ConfiRTimer == null)
+            if (ConfigRTimer == null)
                 return;
 
-            if (enable != ConfiRTimer.Enabled)
-                ConfiRTimer.Enabled = enable;
+            if (enable != ConfigRTimer.Enabled)
+                ConfigRTimer.Enabled = enable;
         }
 
         internal static void ShouldEnableCoreTimer(bool enable)

@@ -205,10 +205,10 @@ public static class ProcessFileRegistersService {
             FilesWithLogsRegisters.Sort((curentTreatment, nextTreatment) => {
                 DEALog ev   = curentTreatment!.Treatments.First().LogsEvents.FirstOrDefault() ?? curentTreatment.Treatments.First().LogsCurves.First();
                 DEALog next = nextTreatment!.Treatments.First().LogsEvents.FirstOrDefault() ?? nextTreatment.Treatments.First().LogsCurves.First();
-                var    data = ev.DateTimeChangesCount.CompareTo(next.DateTimeChangesCount);
+                var    comparison = ev.DateTimeChangesCount.CompareTo(next.DateTimeChangesCount);
 
-                if (data != 0) {
-                    return data;
+                if (comparison != 0) {
+                    return comparison;
                 }
 
                 return ev.Timestamp.CompareTo(next.Timestamp);

@@ -247,7 +247,7 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
 
     #region TreatmentComboBox, TextBoxMLSSchating, TextBoxOffsetPoints, TextBoxCountPoints, SampleTimeComboBox
 
-    private async void TreatmentComboBox_SelectedIndexChanged(object sernder, EventArgs e)
+    private async void TreatmentComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
         try
         {
@@ -307,8 +307,8 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
                 // The first interval is taken before the treatment is chosen, so the first data
                 // load uses that window length.
                 this.SampleTimeComboBox.SelectedIndex = 0;
-                var sampleCbbmap = this.SampleTimeComboBox.SelectedItem as ComboBoxEcgCurvesSampleTime;
-                this.SamplingTimeSelected = TimeSpan.FromSeconds(sampleCbbmap.SampleTime);
+                var selectedSampleTime = this.SampleTimeComboBox.SelectedItem as ComboBoxEcgCurvesSampleTime;
+                this.SamplingTimeSelected = TimeSpan.FromSeconds(selectedSampleTime.SampleTime);
             }
             if (this.TreatmentComboBox.Items.Count > 0)
             {

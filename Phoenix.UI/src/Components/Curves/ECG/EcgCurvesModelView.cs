@@ -25,7 +25,7 @@ namespace Phoenix.UI.Components.Curves.ECG
     {
         private EnumLogId[] EventsAlertToExclude;
 
-        private IEcgCurvesControl<EcgClass, EventClass> EcgCuvesControl;
+        private IEcgCurvesControl<EcgClass, EventClass> EcgCurvesControl;
 
         #region Dispose
 
@@ -37,20 +37,20 @@ namespace Phoenix.UI.Components.Curves.ECG
         /// CountPoints is the current window size. GetCountPointsBySamplingTime gives the size
         /// implied by the selected sampling time.
         /// </summary>
-        private int GetCountPoints() => EcgCuvesControl.CountPoints;
+        private int GetCountPoints() => EcgCurvesControl.CountPoints;
 
-        private int GetOffsetPoints() => EcgCuvesControl.OffsetPoints;
+        private int GetOffsetPoints() => EcgCurvesControl.OffsetPoints;
 
-        private int GetCountPointsBySamplingTime() => EcgCuvesControl.GetCountPointsBySamplingTime();
+        private int GetCountPointsBySamplingTime() => EcgCurvesControl.GetCountPointsBySamplingTime();
 
         public EcgCurvesModelView(IEcgCurvesControl<EcgClass, EventClass> ecgCurvesControl)
         {
-            EcgCuvesControl = ecgCurvesControl;
+            EcgCurvesControl = ecgCurvesControl;
             EventsAlertToExclude = new EnumLogId[0];
         }
 
         private IEcgChartControl<EcgClass, EventClass> CreateEcgChartControl(int ecgChartNumber) 
-            => new EcgChartControl<EcgClass, EventClass>(EcgCuvesControl, ecgChartNumber);
+            => new EcgChartControl<EcgClass, EventClass>(EcgCurvesControl, ecgChartNumber);
 
         #region Methods
 
@@ -78,7 +78,7 @@ namespace Phoenix.UI.Components.Curves.ECG
                 Array.Clear(EventsAlertToExclude, 0, EventsAlertToExclude.Length);
                 EventsAlertToExclude = null;
 
-                EcgCuvesControl = null;
+                EcgCurvesControl = null;
             }
 		}
 
@@ -91,10 +91,10 @@ namespace Phoenix.UI.Components.Curves.ECG
         /// </summary>
         public void FillListTreatmentBox()
         {
-            var treatmentComboBox = this.EcgCuvesControl.GetTreatmentComboBox();
+            var treatmentComboBox = this.EcgCurvesControl.GetTreatmentComboBox();
             treatmentComboBox.Items.Clear();
 
-            var treatments = this.EcgCuvesControl.GetAllTreatments();
+            var treatments = this.EcgCurvesControl.GetAllTreatments();
 
             var comboTreatments = new List<ComboBoxEcgCurvesTreatments>();
             try
@@ -129,7 +129,7 @@ namespace Phoenix.UI.Components.Curves.ECG
 
         public void FillListSampleTimeBox()
         {
-            var sampleTimeComboBox = this.EcgCuvesControl.GetSampleTimeComboBox();
+            var sampleTimeComboBox = this.EcgCurvesControl.GetSampleTimeComboBox();
             sampleTimeComboBox.Items.Clear();
 
             var samplingTimesToShow = new List<ComboBoxEcgCurvesSampleTime>();
@@ -183,27 +183,27 @@ namespace Phoenix.UI.Components.Curves.ECG
 
         public async Task OnItemSelectedInTreatmentListBox()
         {
-            var treatmentNumberSelected = this.EcgCuvesControl.GetIdTreatmentSelected();
+            var treatmentNumberSelected = this.EcgCurvesControl.GetIdTreatmentSelected();
             // A negative id takes the no-curves path. Data reloads only when the id differs from
             // the current one, and the notice is shown every time.
             if (treatmentNumberSelected < 0)
             {
-                if (EcgCuvesControl.GetIdTreatment() != treatmentNumberSelected)
+                if (EcgCurvesControl.GetIdTreatment() != treatmentNumberSelected)
                 {
                     await this.SetDataPointsBy(treatmentNumberSelected);
 
-                    await this.EcgCuvesControl.StepForwardAsync(mustIncrement: false);
+                    await this.EcgCurvesControl.StepForwardAsync(mustIncrement: false);
 
-                    this.EcgCuvesControl.SetIdTreatment(treatmentNumberSelected);
+                    this.EcgCurvesControl.SetIdTreatment(treatmentNumberSelected);
                 }
 
-                ShowModalWhithoutTreatmentCurves();
+                ShowModalWithoutTreatmentCurves();
 
                 return;
             }
 
             // Picking the treatment already shown does nothing.
-            if (this.EcgCuvesControl.GetIdTreatment() == treatmentNumberSelected)
+            if (this.EcgCurvesControl.GetIdTreatment() == treatmentNumberSelected)
             {
                 return;
             }
@@ -212,18 +212,18 @@ namespace Phoenix.UI.Components.Curves.ECG
             {
                 // The loading overlay is hidden in finally, so it also goes away when loading
                 // throws.
-                await EcgCuvesControl.ToogleShowChartLoading(visible: true);
+                await EcgCurvesControl.ToogleShowChartLoading(visible: true);
 
-                this.EcgCuvesControl.SetIdTreatment(treatmentNumberSelected);
+                this.EcgCurvesControl.SetIdTreatment(treatmentNumberSelected);
 
                 // A new treatment restarts at the first point, with a window as long as the
                 // selected sampling time.
-                this.EcgCuvesControl.OffsetPoints = 0;
-                this.EcgCuvesControl.CountPoints =  GetCountPointsBySamplingTime();
+                this.EcgCurvesControl.OffsetPoints = 0;
+                this.EcgCurvesControl.CountPoints =  GetCountPointsBySamplingTime();
 
                 await this.SetDataPointsBy(treatmentNumberSelected);
 
-                await this.EcgCuvesControl.StepForwardAsync(mustIncrement: false);
+                await this.EcgCurvesControl.StepForwardAsync(mustIncrement: false);
             }
             catch (Exception)
             {
@@ -231,7 +231,7 @@ namespace Phoenix.UI.Components.Curves.ECG
             }
             finally
             {
-                await EcgCuvesControl.ToogleShowChartLoading(visible: false);
+                await EcgCurvesControl.ToogleShowChartLoading(visible: false);
             }
         }
 
@@ -239,12 +239,12 @@ namespace Phoenix.UI.Components.Curves.ECG
         /// This is async void, so callers cannot await it. The dialog itself blocks until it is
         /// closed.
         /// </summary>
-        private async void ShowModalWhithoutTreatmentCurves()
+        private async void ShowModalWithoutTreatmentCurves()
         {
             try
             {
                 using (ModalWithoutTreatmentCurves modal = new ModalWithoutTreatmentCurves())
-                using (FadeBackgroundComponent fade = new FadeBackgroundComponent(EcgCuvesControl.GetOwnerForm(), modal))
+                using (FadeBackgroundComponent fade = new FadeBackgroundComponent(EcgCurvesControl.GetOwnerForm(), modal))
                 {
                     try
                     {
@@ -270,7 +270,7 @@ namespace Phoenix.UI.Components.Curves.ECG
 
         public async Task OnItemSelectedInSamplingTimeListBox()
         {
-            var sampleTimeSeleted = this.EcgCuvesControl.GetSamplingTimeSelected();
+            var sampleTimeSeleted = this.EcgCurvesControl.GetSamplingTimeSelected();
             // Zero means no sampling time is selected. Choosing the current value again does
             // nothing.
             if (sampleTimeSeleted == 0)
@@ -278,7 +278,7 @@ namespace Phoenix.UI.Components.Curves.ECG
                 return;
             }
 
-            if (this.EcgCuvesControl.GetSamplingTimeNumber() == sampleTimeSeleted)
+            if (this.EcgCurvesControl.GetSamplingTimeNumber() == sampleTimeSeleted)
             {
                 return;
             }
@@ -287,28 +287,28 @@ namespace Phoenix.UI.Components.Curves.ECG
             {
                 // In sequential mode the offset stays as it is. In the other mode it is taken from
                 // the first child chart, so the new window starts where that chart is.
-                if (this.EcgCuvesControl.GraphicsMode == EGraphicsMode.LIST)
+                if (this.EcgCurvesControl.GraphicsMode == EGraphicsMode.LIST)
                 {
-                    this.EcgCuvesControl.SetSamplingTimeNumber(sampleTimeSeleted);
-                    this.EcgCuvesControl.CountPoints = GetCountPointsBySamplingTime();
+                    this.EcgCurvesControl.SetSamplingTimeNumber(sampleTimeSeleted);
+                    this.EcgCurvesControl.CountPoints = GetCountPointsBySamplingTime();
                 }
                 else
                 {
-                    this.EcgCuvesControl.GetEcgChartChildControls().Sum(v => v.IsVisible() ? 1 : 0);
+                    this.EcgCurvesControl.GetEcgChartChildControls().Sum(v => v.IsVisible() ? 1 : 0);
 
-                    int totalPoints = EcgCuvesControl.GetEcgChartChildControls().FirstOrDefault().OffsetPoints;
-                    this.EcgCuvesControl.OffsetPoints = totalPoints;
+                    int totalPoints = EcgCurvesControl.GetEcgChartChildControls().FirstOrDefault().OffsetPoints;
+                    this.EcgCurvesControl.OffsetPoints = totalPoints;
 
-                    this.EcgCuvesControl.SetSamplingTimeNumber(sampleTimeSeleted);
-                    this.EcgCuvesControl.CountPoints = GetCountPointsBySamplingTime();
+                    this.EcgCurvesControl.SetSamplingTimeNumber(sampleTimeSeleted);
+                    this.EcgCurvesControl.CountPoints = GetCountPointsBySamplingTime();
                 }
                 
                 // The overlay and redraw run only for a valid treatment. The same check in finally
                 // pairs the hide with the show.
-                if (this.EcgCuvesControl.IsValidTreatmentSelected())
+                if (this.EcgCurvesControl.IsValidTreatmentSelected())
                 {
-                    await this.EcgCuvesControl.ToogleShowChartLoading(visible: true);
-                    await this.EcgCuvesControl.StepForwardAsync(mustIncrement: false);
+                    await this.EcgCurvesControl.ToogleShowChartLoading(visible: true);
+                    await this.EcgCurvesControl.StepForwardAsync(mustIncrement: false);
                 }
             }
             catch (Exception)
@@ -317,9 +317,9 @@ namespace Phoenix.UI.Components.Curves.ECG
             }
             finally
             {
-                if (this.EcgCuvesControl.IsValidTreatmentSelected())
+                if (this.EcgCurvesControl.IsValidTreatmentSelected())
                 {
-                    await this.EcgCuvesControl.ToogleShowChartLoading(visible: false);
+                    await this.EcgCurvesControl.ToogleShowChartLoading(visible: false);
                 }
             }
         }
@@ -350,7 +350,7 @@ namespace Phoenix.UI.Components.Curves.ECG
         private void SetEcgSamplePointsBy(int idTreatment)
         {
             // Earlier samples are disposed before the collection is cleared and refilled.
-            var ecgSamplesPoints = EcgCuvesControl.GetSamples();
+            var ecgSamplesPoints = EcgCurvesControl.GetSamples();
             if (ecgSamplesPoints != null)
             {
                 foreach (var pointToDispose in ecgSamplesPoints)
@@ -361,7 +361,7 @@ namespace Phoenix.UI.Components.Curves.ECG
 
             ecgSamplesPoints?.Clear();
 
-            var dEATreatments = this.EcgCuvesControl.GetAllTreatments();
+            var dEATreatments = this.EcgCurvesControl.GetAllTreatments();
             int treatmentIndex = dEATreatments.FindIndex(t => t.Id == idTreatment);
             // An unknown id leaves the sample collection empty.
             if (treatmentIndex < 0)
@@ -403,8 +403,8 @@ namespace Phoenix.UI.Components.Curves.ECG
 
         private void SetEcgEventPointsBy(int idTreatment)
         {
-            var ecgSamplesPoints = EcgCuvesControl.GetSamples();
-            var ecgEventPoints = EcgCuvesControl.GetEvents();
+            var ecgSamplesPoints = EcgCurvesControl.GetSamples();
+            var ecgEventPoints = EcgCurvesControl.GetEvents();
 
             if (ecgEventPoints != null)
             {
@@ -419,7 +419,7 @@ namespace Phoenix.UI.Components.Curves.ECG
             long? MinSampleTimestamp = ecgSamplesPoints.FirstOrDefault()?.Timestamp;
             long? MaxSampleTimestamp = ecgSamplesPoints.LastOrDefault()?.Timestamp;
 
-            var dEATreatments = this.EcgCuvesControl.GetAllTreatments();
+            var dEATreatments = this.EcgCurvesControl.GetAllTreatments();
             int treatmentIndex = dEATreatments.FindIndex(t => t.Id == idTreatment);
             if (treatmentIndex < 0)
             {
@@ -471,7 +471,7 @@ namespace Phoenix.UI.Components.Curves.ECG
             // Events with the same timestamp and name are merged, keeping the first one.
             ObservableCollection<EventClass> events =
                 new ObservableCollection<EventClass>(ecgEventPoints.Distinct(new EcgEventComparer<EventClass>()));
-            this.EcgCuvesControl.SetEvents(events);
+            this.EcgCurvesControl.SetEvents(events);
         }
 
         #endregion // SeriesCharts

@@ -10,12 +10,12 @@ namespace Phoenix.UI.Components.Shared.Modals {
 
         private IContainer components;
         private Guna2Panel PanelHeader;
-        private Guna2BorderlessForm BodlessForm;
+        private Guna2BorderlessForm BorderlessForm;
         private TableLayoutPanel TLPHeaderContent;
         private Guna2PictureBox AlertIcon;
         private Label LblTitle;
         private Guna2ControlBox BtnCloseWindow;
-        private FlowLayoutPanel FLWBody;
+        private FlowLayoutPanel FLPBody;
         private Label LblDescription;
 
         [System.ComponentModel.Browsable(true)]
@@ -48,7 +48,7 @@ namespace Phoenix.UI.Components.Shared.Modals {
         private void SetPropertiesToInitialize() {
             // The title and header table cover the header, so both must be drag handles for the
             // borderless form to move.
-            BodlessForm.SetDrag(new(){LblTitle, TLPHeaderContent});
+            BorderlessForm.SetDrag(new(){LblTitle, TLPHeaderContent});
         }
 
         private void SetDescription(string value) {
@@ -85,13 +85,13 @@ namespace Phoenix.UI.Components.Shared.Modals {
             BtnCloseWindow = new Guna2ControlBox();
             AlertIcon = new Guna2PictureBox();
             LblTitle = new Label();
-            BodlessForm = new Guna2BorderlessForm(components);
-            FLWBody = new FlowLayoutPanel();
+            BorderlessForm = new Guna2BorderlessForm(components);
+            FLPBody = new FlowLayoutPanel();
             LblDescription = new Label();
             PanelHeader.SuspendLayout();
             TLPHeaderContent.SuspendLayout();
             ((ISupportInitialize)AlertIcon).BeginInit();
-            FLWBody.SuspendLayout();
+            FLPBody.SuspendLayout();
             SuspendLayout();
             // 
             // PanelHeader
@@ -170,36 +170,36 @@ namespace Phoenix.UI.Components.Shared.Modals {
             LblTitle.Text = "Mais informações";
             LblTitle.TextAlign = ContentAlignment.MiddleLeft;
             // 
-            // BodlessForm
+            // BorderlessForm
             // 
-            BodlessForm.AnimateWindow = true;
-            BodlessForm.AnimationInterval = 300;
-            BodlessForm.BorderRadius = 8;
-            BodlessForm.ContainerControl = this;
-            BodlessForm.DockIndicatorTransparencyValue = 0.6D;
-            BodlessForm.ResizeForm = false;
-            BodlessForm.TransparentWhileDrag = true;
+            BorderlessForm.AnimateWindow = true;
+            BorderlessForm.AnimationInterval = 300;
+            BorderlessForm.BorderRadius = 8;
+            BorderlessForm.ContainerControl = this;
+            BorderlessForm.DockIndicatorTransparencyValue = 0.6D;
+            BorderlessForm.ResizeForm = false;
+            BorderlessForm.TransparentWhileDrag = true;
             // 
-            // FLWBody
+            // FLPBody
             // 
-            FLWBody.AutoSize = true;
-            FLWBody.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            FLWBody.Controls.Add(LblDescription);
-            FLWBody.Dock = DockStyle.Fill;
-            FLWBody.FlowDirection = FlowDirection.TopDown;
-            FLWBody.Location = new Point(0, 48);
-            FLWBody.Margin = new Padding(0);
-            FLWBody.MaximumSize = new Size(500, 0);
-            FLWBody.Name = "FLWBody";
-            FLWBody.Padding = new Padding(24, 32, 24, 32);
-            FLWBody.Size = new Size(500, 97);
-            FLWBody.TabIndex = 1;
-            FLWBody.WrapContents = false;
+            FLPBody.AutoSize = true;
+            FLPBody.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            FLPBody.Controls.Add(LblDescription);
+            FLPBody.Dock = DockStyle.Fill;
+            FLPBody.FlowDirection = FlowDirection.TopDown;
+            FLPBody.Location = new Point(0, 48);
+            FLPBody.Margin = new Padding(0);
+            FLPBody.MaximumSize = new Size(500, 0);
+            FLPBody.Name = "FLPBody";
+            FLPBody.Padding = new Padding(24, 32, 24, 32);
+            FLPBody.Size = new Size(500, 97);
+            FLPBody.TabIndex = 1;
+            FLPBody.WrapContents = false;
             // 
             // LblDescription
             // 
             LblDescription.AutoSize = true;
-            FLWBody.SetFlowBreak(LblDescription, true);
+            FLPBody.SetFlowBreak(LblDescription, true);
             LblDescription.Font = new Font("Segoe UI Semibold", 13.5F, FontStyle.Bold, GraphicsUnit.Point, 0);
             LblDescription.ForeColor = Color.FromArgb(94, 144, 81);
             LblDescription.Location = new Point(24, 32);
@@ -218,7 +218,7 @@ namespace Phoenix.UI.Components.Shared.Modals {
             BackColor = Color.WhiteSmoke;
             ClientSize = new Size(500, 145);
             ControlBox = false;
-            Controls.Add(FLWBody);
+            Controls.Add(FLPBody);
             Controls.Add(PanelHeader);
             FormBorderStyle = FormBorderStyle.None;
             MaximizeBox = false;
@@ -232,8 +232,8 @@ namespace Phoenix.UI.Components.Shared.Modals {
             TLPHeaderContent.ResumeLayout(false);
             TLPHeaderContent.PerformLayout();
             ((ISupportInitialize)AlertIcon).EndInit();
-            FLWBody.ResumeLayout(false);
-            FLWBody.PerformLayout();
+            FLPBody.ResumeLayout(false);
+            FLPBody.PerformLayout();
             ResumeLayout(false);
             PerformLayout();
         }

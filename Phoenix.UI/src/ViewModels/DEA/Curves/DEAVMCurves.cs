@@ -33,7 +33,7 @@ namespace Phoenix.UI.ViewModels.DEA.Curves
         {
             Dispose(disposing: true);
             GC.SuppressFinalize(this);
-            CollectGarber();
+            CollectGarbage();
         }
 
         protected virtual void Dispose(bool disposing)
@@ -59,7 +59,7 @@ namespace Phoenix.UI.ViewModels.DEA.Curves
             }
         }
 
-        private void CollectGarber()
+        private void CollectGarbage()
         {
             // The second collection reclaims objects that only became unreachable once the
             // finalizers awaited here had run.

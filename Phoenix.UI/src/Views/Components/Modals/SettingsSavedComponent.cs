@@ -13,7 +13,7 @@ namespace Phoenix.UI.Views.Components.Modals
         private TableLayoutPanel TLPContent;
         private Guna2Button LblSavedSuccessfully;
         private Guna2Button BtnImage;
-        private Guna2BorderlessForm BordlessForm;
+        private Guna2BorderlessForm BorderlessForm;
 
         public SettingsSavedComponent()
         {
@@ -29,7 +29,7 @@ namespace Phoenix.UI.Views.Components.Modals
         }
 
         /// <summary>
-        /// components owns BordlessForm, so disposing it here also releases that wrapper.
+        /// components owns BorderlessForm, so disposing it here also releases that wrapper.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -47,7 +47,7 @@ namespace Phoenix.UI.Views.Components.Modals
             this.TLPContent = new TableLayoutPanel();
             this.LblSavedSuccessfully = new Guna2Button();
             this.BtnImage = new Guna2Button();
-            this.BordlessForm = new Guna2BorderlessForm(this.components);
+            this.BorderlessForm = new Guna2BorderlessForm(this.components);
             this.TLPContent.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -135,16 +135,16 @@ namespace Phoenix.UI.Views.Components.Modals
             this.BtnImage.TabIndex = 12;
             this.BtnImage.Text = "0";
             // 
-            // BordlessForm
+            // BorderlessForm
             // 
-            this.BordlessForm.AnimateWindow = true;
-            this.BordlessForm.AnimationInterval = 300;
-            this.BordlessForm.BorderRadius = 8;
-            this.BordlessForm.ContainerControl = this;
-            this.BordlessForm.DockIndicatorTransparencyValue = 0.6D;
-            this.BordlessForm.DragForm = false;
-            this.BordlessForm.ResizeForm = false;
-            this.BordlessForm.TransparentWhileDrag = true;
+            this.BorderlessForm.AnimateWindow = true;
+            this.BorderlessForm.AnimationInterval = 300;
+            this.BorderlessForm.BorderRadius = 8;
+            this.BorderlessForm.ContainerControl = this;
+            this.BorderlessForm.DockIndicatorTransparencyValue = 0.6D;
+            this.BorderlessForm.DragForm = false;
+            this.BorderlessForm.ResizeForm = false;
+            this.BorderlessForm.TransparentWhileDrag = true;
             // 
             // SettingsSavedComponent
             // 

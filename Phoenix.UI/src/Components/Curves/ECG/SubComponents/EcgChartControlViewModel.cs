@@ -436,14 +436,14 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 					Y = 0.0,
 					X = last.X + 1
 				};
-				EcgClass t2 = new()
+				EcgClass edgePoint = new()
 				{
 					Timestamp = p.Timestamp + t,
 					Y = 0.0,
 					X = (long)MaxLimitXAxe
 				};
 				filterEcgPoints.Add(p);
-				filterEcgPoints.Add(t2);
+				filterEcgPoints.Add(edgePoint);
 			}
 			((LineSeries<EcgClass>)System.Linq.Enumerable.First(ECGChartModel.Series)).Values = new ObservableCollection<EcgClass>(filterEcgPoints);
 		}
@@ -480,10 +480,10 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 					coordStartX = currIndex - sectionSizeDefaultFactor * sectionSizeXFactor;
 					coordEndX = currIndex + sectionSizeDefaultFactor * sectionSizeXFactor;
 				}
-				List<RectangularSection> kSections = ECGChartModel.Sections;
-				if (kSections != null)
+				List<RectangularSection> sections = ECGChartModel.Sections;
+				if (sections != null)
 				{
-					RectangularSection kSection = new RectangularSection
+					RectangularSection section = new RectangularSection
 					{
 						Xi = coordStartX,
 						Xj = coordEndX,
@@ -497,7 +497,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 						Fill = new SolidColorPaint(sectionColorPalette),
 						ZIndex = -1
 					};
-					kSections.Add(kSection);
+					sections.Add(section);
 				}
 			}
 		}
@@ -550,8 +550,8 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				for (int j = indexEcgStartedComparate; j < filterEcgPoints.Count; j++)
 				{
 					EcgClass ecgPoint = filterEcgPoints[j];
-					long diffCoordsXingms = Math.Abs(ecgPoint.Timestamp - eventClass.Timestamp);
-					if (diffCoordsXingms <= tolerenceCoords && diffCoordsXingms >= 0)
+					long diffTimestampMs = Math.Abs(ecgPoint.Timestamp - eventClass.Timestamp);
+					if (diffTimestampMs <= tolerenceCoords && diffTimestampMs >= 0)
 					{
 						// The event object itself is changed: its timestamp and coordinates snap
 						// to the matched sample.
@@ -635,7 +635,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 
 		private void SetFinalHeight(in EventClass e, ref SControlVisualElements sControlVisual)
 		{
-			double aux = 0.0;
+			double posY = 0.0;
 			double lastYAbsValue = Math.Abs(sControlVisual.LastPosY);
 			bool comuteElement = sControlVisual.ComuteElement;
 			// One percent of half the Y range. Example: range -2..2 gives 0.02, so level 50 is
@@ -650,50 +650,50 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			if (e.X - sControlVisual.LastPosX >= (countSeconds / MinTimeSeconds + 1.0) * (double)FrequencyRate || lastYAbsValue == 0.0)
 			{
 				// The sign follows ComuteElement, placing the label below or above.
-				aux = (comuteElement ? (-coordDis * 50.0) : (coordDis * 50.0));
+				posY = (comuteElement ? (-coordDis * 50.0) : (coordDis * 50.0));
 			}
 			else if (lastYAbsValue == coordDis * 50.0)
 			{
-				aux = (comuteElement ? (-coordDis * 60.0) : (coordDis * 60.0));
+				posY = (comuteElement ? (-coordDis * 60.0) : (coordDis * 60.0));
 			}
 			else if (lastYAbsValue == coordDis * 60.0)
 			{
-				aux = (comuteElement ? (-coordDis * 70.0) : (coordDis * 70.0));
+				posY = (comuteElement ? (-coordDis * 70.0) : (coordDis * 70.0));
 			}
 			else if (lastYAbsValue == coordDis * 70.0)
 			{
-				aux = (comuteElement ? (-coordDis * 80.0) : (coordDis * 80.0));
+				posY = (comuteElement ? (-coordDis * 80.0) : (coordDis * 80.0));
 			}
 			else if (lastYAbsValue == coordDis * 80.0)
 			{
-				aux = (comuteElement ? (-coordDis * 90.0) : (coordDis * 90.0));
+				posY = (comuteElement ? (-coordDis * 90.0) : (coordDis * 90.0));
 			}
 			else if (lastYAbsValue == coordDis * 90.0)
 			{
-				aux = (comuteElement ? (-coordDis * 40.0) : (coordDis * 40.0));
+				posY = (comuteElement ? (-coordDis * 40.0) : (coordDis * 40.0));
 			}
 			else if (lastYAbsValue == coordDis * 40.0)
 			{
-				aux = (comuteElement ? (-coordDis * 30.0) : (coordDis * 30.0));
+				posY = (comuteElement ? (-coordDis * 30.0) : (coordDis * 30.0));
 			}
 			else if (lastYAbsValue == coordDis * 30.0)
 			{
-				aux = (comuteElement ? (-coordDis * 20.0) : (coordDis * 20.0));
+				posY = (comuteElement ? (-coordDis * 20.0) : (coordDis * 20.0));
 			}
 			else if (lastYAbsValue == coordDis * 20.0)
 			{
-				aux = (comuteElement ? (-coordDis * 10.0) : (coordDis * 10.0));
+				posY = (comuteElement ? (-coordDis * 10.0) : (coordDis * 10.0));
 			}
 			else if (lastYAbsValue == coordDis * 10.0)
 			{
-				aux = (comuteElement ? (-coordDis * 50.0) : (coordDis * 50.0));
+				posY = (comuteElement ? (-coordDis * 50.0) : (coordDis * 50.0));
 			}
-			sControlVisual.PosY = aux;
+			sControlVisual.PosY = posY;
 			sControlVisual.LastPosX = e.X;
 		}
 		private void SetFinalWidth(in EventClass e, ref SControlVisualElements sControlVisual)
 		{
-			double aux = 0.0;
+			double posX = 0.0;
 			long finalPosX = e.X;
 			Align alignmentType = sControlVisual.HorizontalAlignment;
 			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
@@ -703,17 +703,17 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			double posXFactorInv = (double)countSeconds * ((double)FrequencyRate * 0.2) / MinTimeSeconds;
 			if (alignmentType == Align.Start)
 			{
-				aux = (double)finalPosX + posXFactor;
+				posX = (double)finalPosX + posXFactor;
 			}
 			else if (alignmentType == Align.End)
 			{
-				aux = (double)finalPosX - posXFactorInv;
+				posX = (double)finalPosX - posXFactorInv;
 			}
 			else if (alignmentType == Align.Middle)
 			{
-				aux = (double)finalPosX - posXFactor;
+				posX = (double)finalPosX - posXFactor;
 			}
-			sControlVisual.PosX = aux;
+			sControlVisual.PosX = posX;
 		}
 
 		private LabelVisual GetLabelVisualElement(in EventClass e, in SControlVisualElements sControlVisual)

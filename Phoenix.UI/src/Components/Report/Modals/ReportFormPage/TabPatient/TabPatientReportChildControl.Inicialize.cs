@@ -25,7 +25,7 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
         /// This is a combo box, so it gets no Tag and no validation. Sex stays null until an item
         /// is picked.
         /// </summary>
-        private Guna.UI2.WinForms.Guna2ComboBox TextBoxPatientSex;
+        private Guna.UI2.WinForms.Guna2ComboBox ComboBoxPatientSex;
         private Guna2TextBoxCustom TextBoxPatientName;
         private Guna2TextBoxCustom TextBoxPatientID;
         private Guna2TextBoxCustom TextBoxPatientAddress;
@@ -51,7 +51,7 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             LblPatientAddress = new System.Windows.Forms.Label();
             LblCountry = new System.Windows.Forms.Label();
             LblPatientState = new System.Windows.Forms.Label();
-            TextBoxPatientSex = new Guna.UI2.WinForms.Guna2ComboBox();
+            ComboBoxPatientSex = new Guna.UI2.WinForms.Guna2ComboBox();
             TextBoxPatientName = new Guna2TextBoxCustom();
             TextBoxPatientID = new Guna2TextBoxCustom();
             TextBoxPatientAddress = new Guna2TextBoxCustom();
@@ -85,7 +85,7 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             TLPBody.Controls.Add(LblPatientAddress, 0, 12);
             TLPBody.Controls.Add(LblCountry, 0, 14);
             TLPBody.Controls.Add(LblPatientState, 0, 16);
-            TLPBody.Controls.Add(TextBoxPatientSex, 2, 4);
+            TLPBody.Controls.Add(ComboBoxPatientSex, 2, 4);
             TLPBody.Controls.Add(TextBoxPatientName, 2, 0);
             TLPBody.Controls.Add(TextBoxPatientID, 2, 2);
             TLPBody.Controls.Add(TextBoxPatientAddress, 2, 12);
@@ -279,28 +279,28 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             LblPatientState.Text = "Estado:";
             LblPatientState.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // TextBoxPatientSex
+            // ComboBoxPatientSex
             //
-            TextBoxPatientSex.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            TextBoxPatientSex.BackColor = System.Drawing.Color.Transparent;
-            TextBoxPatientSex.BorderColor = System.Drawing.Color.FromArgb(199, 198, 204);
-            TextBoxPatientSex.BorderRadius = 2;
-            TextBoxPatientSex.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
-            TextBoxPatientSex.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            TextBoxPatientSex.FocusedColor = System.Drawing.Color.FromArgb(2, 114, 177);
-            TextBoxPatientSex.FocusedState.BorderColor = System.Drawing.Color.FromArgb(2, 114, 177);
-            TextBoxPatientSex.Font = new System.Drawing.Font("Segoe UI", 12F);
-            TextBoxPatientSex.ForeColor = System.Drawing.Color.FromArgb(120, 120, 133);
-            TextBoxPatientSex.HoverState.BorderColor = System.Drawing.Color.FromArgb(2, 114, 177);
-            TextBoxPatientSex.ItemHeight = 34;
-            TextBoxPatientSex.Items.AddRange(new object[] { "Feminino", "Masculino" });
-            TextBoxPatientSex.Location = new System.Drawing.Point(228, 112);
-            TextBoxPatientSex.Margin = new System.Windows.Forms.Padding(0);
-            TextBoxPatientSex.Name = "TextBoxPatientSex";
-            TextBoxPatientSex.Size = new System.Drawing.Size(394, 40);
-            TextBoxPatientSex.Sorted = true;
-            TextBoxPatientSex.TabIndex = 14;
-            TextBoxPatientSex.TextOffset = new System.Drawing.Point(8, 0);
+            ComboBoxPatientSex.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            ComboBoxPatientSex.BackColor = System.Drawing.Color.Transparent;
+            ComboBoxPatientSex.BorderColor = System.Drawing.Color.FromArgb(199, 198, 204);
+            ComboBoxPatientSex.BorderRadius = 2;
+            ComboBoxPatientSex.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            ComboBoxPatientSex.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            ComboBoxPatientSex.FocusedColor = System.Drawing.Color.FromArgb(2, 114, 177);
+            ComboBoxPatientSex.FocusedState.BorderColor = System.Drawing.Color.FromArgb(2, 114, 177);
+            ComboBoxPatientSex.Font = new System.Drawing.Font("Segoe UI", 12F);
+            ComboBoxPatientSex.ForeColor = System.Drawing.Color.FromArgb(120, 120, 133);
+            ComboBoxPatientSex.HoverState.BorderColor = System.Drawing.Color.FromArgb(2, 114, 177);
+            ComboBoxPatientSex.ItemHeight = 34;
+            ComboBoxPatientSex.Items.AddRange(new object[] { "Feminino", "Masculino" });
+            ComboBoxPatientSex.Location = new System.Drawing.Point(228, 112);
+            ComboBoxPatientSex.Margin = new System.Windows.Forms.Padding(0);
+            ComboBoxPatientSex.Name = "ComboBoxPatientSex";
+            ComboBoxPatientSex.Size = new System.Drawing.Size(394, 40);
+            ComboBoxPatientSex.Sorted = true;
+            ComboBoxPatientSex.TabIndex = 14;
+            ComboBoxPatientSex.TextOffset = new System.Drawing.Point(8, 0);
             //
             // TextBoxPatientName
             //

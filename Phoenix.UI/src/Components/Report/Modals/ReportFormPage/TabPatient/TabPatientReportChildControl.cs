@@ -77,7 +77,7 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabPatient
             {
                 FullName = TextBoxPatientName.Text,
                 ID = TextBoxPatientID.Text,
-                Sex = TextBoxPatientSex.SelectedItem as string,
+                Sex = ComboBoxPatientSex.SelectedItem as string,
 
                 Birthday = TextBoxPatientBirthday.Text,
                 Age = age,
