@@ -99,11 +99,11 @@ namespace Phoenix.Uploader.Application.UseCases
         /// </summary>
         public  ZippedLogEntry Compress(ZippedLogEntry entry)
         {
-            var logFlleList = entry.LogFilesList;
-            string zipFolderPath = Path.GetDirectoryName(logFlleList.First().Path);
+            var logFilesList = entry.LogFilesList;
+            string zipFolderPath = Path.GetDirectoryName(logFilesList.First().Path);
             zipFolderPath += @"\sendbox\";
             string tempDirectoryFolder = zipFolderPath + @"temp\";
-            logFlleList.ForEach(x =>
+            logFilesList.ForEach(x =>
                 {                
                     string destPath = tempDirectoryFolder + x.Name;
                     _pathService.CopyFile(x.Path, destPath);

@@ -65,8 +65,8 @@ namespace Phoenix.Uploader.Application.UseCases
                     {
                         // Unrecognised files go to a junkbox folder beside the original so they
                         // are not picked up again.
-                        var separeteJunkboxFolderPath = Path.Combine(Directory.GetParent(logFile.Path).FullName, "junkbox", Path.GetFileName(logFile.Path));
-                        _pathService.MoveFile(logFile.Path, separeteJunkboxFolderPath, true);
+                        var junkboxFilePath = Path.Combine(Directory.GetParent(logFile.Path).FullName, "junkbox", Path.GetFileName(logFile.Path));
+                        _pathService.MoveFile(logFile.Path, junkboxFilePath, true);
 
                         // The entry's list is replaced, not edited, which keeps the enumerator of
                         // the running foreach valid.

@@ -77,7 +77,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
         public int AppendExtraInfo(SToDecodeExtraInfo sToDecodeExtraInfo, ref JObject defaultHeaderLogObject)
         {
             JObject extraInfoStatus = new JObject();
-            bool unableToPraser = false;
+            bool unableToParse = false;
 
             #region //[0]-Size, [1]-TypeLog /*Ignored in Json file*/ , [2]-StatusResgister
             // Byte 2 indexes a name table. Out-of-range values are still written as their raw
@@ -93,7 +93,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
                 else
                 {
                     QuantityErrors++;
-                    unableToPraser = true;
+                    unableToParse = true;
                     extraInfoStatus.Add("pacient_type", data.ToString());
                 }
             }
@@ -108,7 +108,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
                 else
                 {
                     QuantityErrors++;
-                    unableToPraser = true;
+                    unableToParse = true;
                     extraInfoStatus.Add("fbr_feedback", data.ToString());
                 }
             }
@@ -118,7 +118,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
                 extraInfoStatus.Add("data_aux", data.ToString());
             }
 
-            extraInfoStatus.Add("unable_to_parse", unableToPraser);
+            extraInfoStatus.Add("unable_to_parse", unableToParse);
             defaultHeaderLogObject.Add(RootPropertyName, extraInfoStatus);
             #endregion
 
@@ -141,9 +141,9 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
 
             // Byte 0 counts the type byte too, so the text spans size-1 bytes from offset 2.
             // Example: a size of 9 gives 8 text bytes.
-            int nLenth = sToDecodeExtraInfo.dataFromLog[0] - 1;
+            int length = sToDecodeExtraInfo.dataFromLog[0] - 1;
 
-            byte[] bytesTextLog = sToDecodeExtraInfo.dataFromLog.Skip(2).Take(nLenth).ToArray();
+            byte[] bytesTextLog = sToDecodeExtraInfo.dataFromLog.Skip(2).Take(length).ToArray();
             // Trailing NULs are trimmed, so an all-zero name becomes empty and counts as a parse
             // error.
             string textLog = Encoding.ASCII.GetString(bytesTextLog).Trim('\0');
@@ -185,12 +185,12 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
                 reserved = new byte[3]
             };
 
-            int nLenth = sToDecodeExtraInfo.dataFromLog[0] - 1;
+            int length = sToDecodeExtraInfo.dataFromLog[0] - 1;
 
             int sizeOfEventStatus = 0;
             sizeOfEventStatus = System.Runtime.InteropServices.Marshal.SizeOf(typeof(DEADecodeRegisters.SAutoTest));
 
-            if (sizeOfEventStatus == nLenth && sToDecodeExtraInfo.dataFromLog.Count >= 2 + nLenth)
+            if (sizeOfEventStatus == length && sToDecodeExtraInfo.dataFromLog.Count >= 2 + length)
             {
                 byte[] byteArray = sToDecodeExtraInfo.dataFromLog.ToArray();
                 // The copy starts at offset 2, past the size and type bytes, and fills the struct

@@ -18,46 +18,46 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
                 int posStart = 0;
                 while (posStart < data.Count)
                 {
-                    int varposStart = data.IndexOf(0x5A, posStart);
-                    if (varposStart == NOT_FOUND_BYTE)
+                    int startIndex = data.IndexOf(0x5A, posStart);
+                    if (startIndex == NOT_FOUND_BYTE)
                     {
                         break;
                     }
 
-                    var n = data[varposStart + 1];
+                    var n = data[startIndex + 1];
 
                     int nextElementOfList = 0;
-                    int varPadding = 1;
+                    int padding = 1;
                     // Example: a start at 10 with n=4 gives 10+1+4+8+1+2+1 = 27 as the expected
                     // end-marker index.
-                    nextElementOfList += varposStart;
+                    nextElementOfList += startIndex;
                     nextElementOfList++; //LogId
                     nextElementOfList += n;
                     nextElementOfList += 8;//Timestamp
                     nextElementOfList++;//TZ O2
                     nextElementOfList += 2;//JARID            
-                    nextElementOfList += varPadding;//PADDING
+                    nextElementOfList += padding;//PADDING
 
                     if (nextElementOfList >= data.Count)
                     {
-                        posStart = varposStart + 1;
+                        posStart = startIndex + 1;
                         continue;
                     }
 
-                    int varposEnd = data.IndexOf(0xA5, nextElementOfList);
-                    if (varposEnd == NOT_FOUND_BYTE)
+                    int endIndex = data.IndexOf(0xA5, nextElementOfList);
+                    if (endIndex == NOT_FOUND_BYTE)
                     {
-                        posStart = varposStart + 1;
+                        posStart = startIndex + 1;
                         continue;
                     }
 
                     // A 0xA5 found later than expected is no match and the search resumes after this start byte.
-                    if (varposEnd == nextElementOfList)
+                    if (endIndex == nextElementOfList)
                     {
                         return true;
                     }
 
-                    posStart = varposStart + 1;
+                    posStart = startIndex + 1;
                 }
                 return false;
             }

@@ -87,10 +87,10 @@ namespace Phoenix.Application.UseCases.Logs.UploadLogUseCase
         public void CheckAndTurnHiddenDefaultDirectory()
         {
             if (!ExistsDefaultDirectory()) return;
-            DirectoryInfo clpsDirInfo = new DirectoryInfo(StandardDirectoryPhoenix);
+            DirectoryInfo phoenixDirInfo = new DirectoryInfo(StandardDirectoryPhoenix);
 
-            if ((clpsDirInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
-                clpsDirInfo.Attributes |= FileAttributes.Hidden;
+            if ((phoenixDirInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
+                phoenixDirInfo.Attributes |= FileAttributes.Hidden;
         }
         /// <summary>
         /// The uploader is started before the sweep. Afterwards every file in the upload directory
