@@ -18,7 +18,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
         {
             // The first byte holds the payload length plus one, so one is removed here; the
             // payload starts at index 2, after that length byte and the byte following it.
-            var size = Convert.ToInt32(dataLog[0] - 1);
+            var size = dataLog[0] - 1;
             var bytes = dataLog.Skip(2).Take(size).ToArray();
 
             // A valid entry splits into exactly two pieces: the serial, then the type as decimal

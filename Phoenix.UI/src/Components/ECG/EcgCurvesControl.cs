@@ -134,8 +134,8 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
     #endregion
 
     public LiveChartsCore.Measure.ZoomAndPanMode GetZoomMode() => ChartZoomMode;
-    public ComboBox GetTreatmentComboBox() => this.TreatmentComboBox as ComboBox;
-    public ComboBox GetSampleTimeComboBox() => this.SampleTimeComboBox as ComboBox;
+    public ComboBox GetTreatmentComboBox() => this.TreatmentComboBox;
+    public ComboBox GetSampleTimeComboBox() => this.SampleTimeComboBox;
     public int GetIdTreatment() => this.IdTreatmentSelected;
     public void SetIdTreatment(int i) => IdTreatmentSelected = i;
     /// <summary>

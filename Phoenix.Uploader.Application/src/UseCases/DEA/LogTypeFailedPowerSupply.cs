@@ -27,7 +27,7 @@ public class LogTypeFailedPowerSupply: ITypeExtraInfo
 
         // The first byte of the record holds a length that includes one extra byte, so a value of
         // 6 means a 5-byte struct.
-        var sizeOfStruct = (int)(sToDecodeExtraInfo.dataFromLog[0] - 1);
+        var sizeOfStruct = sToDecodeExtraInfo.dataFromLog[0] - 1;
         var intSizeOfPowerSupplyStruct = 0;
         
         //Tamanho do struct utilizado para extrair informacao do sensor deve ser igual ao tamanho do struct no firmware

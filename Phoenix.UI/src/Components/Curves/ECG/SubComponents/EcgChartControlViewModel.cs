@@ -230,12 +230,12 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			visualElements.ForEach(delegate (ChartElement e)
 			{
 				// Exact type match, so subclasses and the circle geometries keep their size.
-				if (((object)e).GetType() == typeof(LabelVisual))
+				if (e.GetType() == typeof(LabelVisual))
 				{
 					LabelVisual labelVisual = (LabelVisual)e;
 					ResizeLabelVisualElement(ref labelVisual, factorToApply);
 				}
-				else if (((object)e).GetType() == typeof(LineVisual<LineGeometry>))
+				else if (e.GetType() == typeof(LineVisual<LineGeometry>))
 				{
 					LineVisual<LineGeometry> lineVisual = (LineVisual<LineGeometry>)e;
 					ResizeLineVisualElement(ref lineVisual, factorToApply);
@@ -246,7 +246,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 		private void ResizeLabelVisualElement(ref LabelVisual labelVisual, float factorToApply)
 		{
 			labelVisual.TextSize *= factorToApply;
-			labelVisual.Padding = new Padding((double)(labelVisual.Padding.Left * factorToApply), (double)(labelVisual.Padding.Top * factorToApply), (double)(labelVisual.Padding.Right * factorToApply), (double)(labelVisual.Padding.Bottom * factorToApply));
+			labelVisual.Padding = new Padding(labelVisual.Padding.Left * factorToApply, labelVisual.Padding.Top * factorToApply, labelVisual.Padding.Right * factorToApply, labelVisual.Padding.Bottom * factorToApply);
 		}
 
 		private void ResizeLineVisualElement(ref LineVisual<LineGeometry> lineVisual, float factorToApply)
@@ -256,7 +256,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 
 		private void ResizeSections(float factorToApply)
 		{
-			foreach (CoreSection section in ((ICartesianChartView)ECGChartControl).Sections)
+			foreach (CoreSection section in ECGChartControl.Sections)
 			{
 				section.Stroke.StrokeThickness *= factorToApply;
 			}
@@ -284,23 +284,23 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 
 		private void ResizeDrawMarginFrame(float factorToApply)
 		{
-			((ICartesianChartView)ECGChartControl).DrawMarginFrame.Stroke.StrokeThickness *= factorToApply;
+			ECGChartControl.DrawMarginFrame.Stroke.StrokeThickness *= factorToApply;
 		}
 
 		private void SetEcgChartInitilizeProperties()
 		{
-			((ICartesianChartView)ECGChartControl).YAxes = null;
-			((ICartesianChartView)ECGChartControl).XAxes = null;
-			((ICartesianChartView)ECGChartControl).Series = null;
-			((ICartesianChartView)ECGChartControl).Sections = null;
-			((IChartView)ECGChartControl).VisualElements = null;
-			((ICartesianChartView)ECGChartControl).YAxes = ECGChartModel.YAxes;
-			((ICartesianChartView)ECGChartControl).XAxes = ECGChartModel.XAxes;
-			((ICartesianChartView)ECGChartControl).Series = ECGChartModel.Series;
-			((ICartesianChartView)ECGChartControl).Sections = ECGChartModel.Sections;
-			((IChartView)ECGChartControl).VisualElements = ECGChartModel.VisualElements;
-			((IChartView)ECGChartControl).TooltipTextPaint = (LiveChartsCore.Painting.Paint)ECGChartModel.TooltipTextPaint;
-			((IChartView)ECGChartControl).TooltipBackgroundPaint = (LiveChartsCore.Painting.Paint)ECGChartModel.TooltipBackgroundPaint;
+			ECGChartControl.YAxes = null;
+			ECGChartControl.XAxes = null;
+			ECGChartControl.Series = null;
+			ECGChartControl.Sections = null;
+			ECGChartControl.VisualElements = null;
+			ECGChartControl.YAxes = ECGChartModel.YAxes;
+			ECGChartControl.XAxes = ECGChartModel.XAxes;
+			ECGChartControl.Series = ECGChartModel.Series;
+			ECGChartControl.Sections = ECGChartModel.Sections;
+			ECGChartControl.VisualElements = ECGChartModel.VisualElements;
+			ECGChartControl.TooltipTextPaint = ECGChartModel.TooltipTextPaint;
+			ECGChartControl.TooltipBackgroundPaint = ECGChartModel.TooltipBackgroundPaint;
 		}
 
 		/* Set methods for chart's axes*/
@@ -319,11 +319,11 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			}
 			// Handlers are chosen by the current ZoomMode. Unregistering only matches if ZoomMode
 			// is the same as it was at registration.
-			if (((ICartesianChartView)ECGChartControl).ZoomMode == ZoomAndPanMode.None)
+			if (ECGChartControl.ZoomMode == ZoomAndPanMode.None)
 			{
 				return;
 			}
-			if (((ICartesianChartView)ECGChartControl).ZoomMode == ZoomAndPanMode.Both)
+			if (ECGChartControl.ZoomMode == ZoomAndPanMode.Both)
 			{
 				if (register)
 				{
@@ -349,7 +349,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				}
 				return;
 			}
-			if (((ICartesianChartView)ECGChartControl).ZoomMode == ZoomAndPanMode.X)
+			if (ECGChartControl.ZoomMode == ZoomAndPanMode.X)
 			{
 				if (iCartesianAxisX != null)
 				{
@@ -405,7 +405,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			double minStep = FrequencyRate / 10.0;
 			// Truncated. Example: 1250 points at 250 Hz gives 5 s. Windows other than 5, 10, 20 or
 			// above 20 seconds keep the previous MinStep.
-			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
+			int countSeconds = (int)((double)ECGChartControl.CountPoints / FrequencyRate);
 			ICartesianAxis iCartesianAxisX = System.Linq.Enumerable.First(ECGChartModel.XAxes.ToList());
 			// Tick spacing: 0.1 s for 5 s, 0.2 s for 10 s, 0.5 s for 20 s, 2 s above that.
 			if (countSeconds == 5)
@@ -573,10 +573,10 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 		private GeometryVisual<CircleGeometry> GetCircleVisualElement(in EventClass e, in SControlVisualElements sControlVisual)
 		{
 			double coordDiffFactor = 0.05;
-			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
+			int countSeconds = (int)((double)ECGChartControl.CountPoints / FrequencyRate);
 			// The diameter is 5% of the Y range, in chart units.
-			double final_heightY = coordDiffFactor * (double)(MaxLimitYAxe - MinLimitYAxe);
-			double final_stretchFactorX = (double)countSeconds * (double)FrequencyRate / (double)(MaxLimitYAxe - MinLimitYAxe);
+			double final_heightY = coordDiffFactor * (MaxLimitYAxe - MinLimitYAxe);
+			double final_stretchFactorX = (double)countSeconds * FrequencyRate / (MaxLimitYAxe - MinLimitYAxe);
 			double posX = e.X - coordDiffFactor * final_stretchFactorX / 2.0;
 			// Raised by half the diameter, centring the circle vertically on the sample.
 			double posY = e.Y + final_heightY / 2.0;
@@ -609,9 +609,9 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			// in the first 30% of the window, Middle in the last 30%, and End otherwise.
 			Align verticalAlign = Align.End;
 			Align horizontalAlign = Align.End;
-			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
+			int countSeconds = (int)((double)ECGChartControl.CountPoints / FrequencyRate);
 			double? diffLeft = e.X - MinLimitXAxe;
-			double limitToContainsLeft = 0.3 * (double)countSeconds * (double)FrequencyRate;
+			double limitToContainsLeft = 0.3 * countSeconds * FrequencyRate;
 			if (diffLeft <= limitToContainsLeft)
 			{
 				horizontalAlign = Align.Start;
@@ -619,7 +619,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			else
 			{
 				double? diffRight = MaxLimitXAxe - e.X;
-				double limitToContainsRight = 0.3 * (double)countSeconds * (double)FrequencyRate;
+				double limitToContainsRight = 0.3 * countSeconds * FrequencyRate;
 				if (diffRight <= limitToContainsRight)
 				{
 					horizontalAlign = Align.Middle;
@@ -641,13 +641,13 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			// One percent of half the Y range. Example: range -2..2 gives 0.02, so level 50 is
 			// 1.0.
 			double coordDis = (MaxLimitYAxe - MinLimitYAxe) / 2.0 / 100.0;
-			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
+			int countSeconds = (int)((double)ECGChartControl.CountPoints / FrequencyRate);
 			// Labels step through levels 50, 60, 70, 80, 90, 40, 30, 20, 10 and back to 50
 			// (percent of half the range). The cycle restarts at 50 when the previous event is far
 			// enough away or sat at zero. Example: 10 s window, MinTimeSeconds 5, 250 Hz gives a
 			// gap of (2+1)·250 = 750 samples. A previous height matching no level leaves 0 here,
 			// and the next event then restarts at 50.
-			if (e.X - sControlVisual.LastPosX >= (countSeconds / MinTimeSeconds + 1.0) * (double)FrequencyRate || lastYAbsValue == 0.0)
+			if (e.X - sControlVisual.LastPosX >= (countSeconds / MinTimeSeconds + 1.0) * FrequencyRate || lastYAbsValue == 0.0)
 			{
 				// The sign follows ComuteElement, placing the label below or above.
 				posY = (comuteElement ? (-coordDis * 50.0) : (coordDis * 50.0));
@@ -696,32 +696,32 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 			double posX = 0.0;
 			long finalPosX = e.X;
 			Align alignmentType = sControlVisual.HorizontalAlignment;
-			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
+			int countSeconds = (int)((double)ECGChartControl.CountPoints / FrequencyRate);
 			// Offsets in samples. Example: 10 s, 250 Hz, MinTimeSeconds 5 gives 125 for Start and
 			// Middle and 100 for End.
-			double posXFactor = (double)countSeconds * ((double)FrequencyRate * 0.25) / MinTimeSeconds;
-			double posXFactorInv = (double)countSeconds * ((double)FrequencyRate * 0.2) / MinTimeSeconds;
+			double posXFactor = countSeconds * (FrequencyRate * 0.25) / MinTimeSeconds;
+			double posXFactorInv = countSeconds * (FrequencyRate * 0.2) / MinTimeSeconds;
 			if (alignmentType == Align.Start)
 			{
-				posX = (double)finalPosX + posXFactor;
+				posX = finalPosX + posXFactor;
 			}
 			else if (alignmentType == Align.End)
 			{
-				posX = (double)finalPosX - posXFactorInv;
+				posX = finalPosX - posXFactorInv;
 			}
 			else if (alignmentType == Align.Middle)
 			{
-				posX = (double)finalPosX - posXFactor;
+				posX = finalPosX - posXFactor;
 			}
 			sControlVisual.PosX = posX;
 		}
 
 		private LabelVisual GetLabelVisualElement(in EventClass e, in SControlVisualElements sControlVisual)
 		{
-			int countSeconds = (int)((double)ECGChartControl.CountPoints / (double)FrequencyRate);
+			int countSeconds = (int)((double)ECGChartControl.CountPoints / FrequencyRate);
 			// Shrinks as the window grows and never goes below 4. Example: 20 s with
 			// MinTimeSeconds 5 gives 14 - 15/15 = 13 before scaling.
-			double fontSize = ComputeResolutionUtils.ComputeWidth(14.0 - ((double)countSeconds - MinTimeSeconds) / (3.0 * MinTimeSeconds));
+			double fontSize = ComputeResolutionUtils.ComputeWidth(14.0 - (countSeconds - MinTimeSeconds) / (3.0 * MinTimeSeconds));
 			SKColor skBackground = ECGChartModel.GetTextLabelSKColor();
 			IPalletColors palletColors = sControlVisual.PalletColors;
 			SKColor skForeground = new(palletColors.ForeColor.R, palletColors.ForeColor.G, palletColors.ForeColor.B, palletColors.ForeColor.A);
