@@ -161,8 +161,7 @@ public static class ProcessFileRegistersService {
                         }
 
                         var gatherEvents      = listLogs.Skip(initialIndex).Take(count).ToList();
-                        IEnumerable<DEALog> d = gatherEvents.Where(e => e.Type != EnumLogType.E_LOG_TYPE_ECG_SAMPLE);
-                        List<DEALog> logsEvents = d.ToList();
+                        List<DEALog> logsEvents = gatherEvents.Where(e => e.Type != EnumLogType.E_LOG_TYPE_ECG_SAMPLE).ToList();
                         // ECG_SAMPLE logs must be DEAEcgSamples instances, or Cast throws.
                         List<DEAEcgSamples>  logsEcg = gatherEvents.Where(e => e.Type == EnumLogType.E_LOG_TYPE_ECG_SAMPLE).Cast<DEAEcgSamples>().ToList();
                         var newTreatment = new DEATreatment(groupIndex++, logsEvents, logsEcg);

@@ -490,8 +490,7 @@ namespace Phoenix.UI.Views
                     {
                         try
                         {
-                            DialogResult result = DialogResult.None;
-                            result = dialog.ShowDialog();
+                            DialogResult result = dialog.ShowDialog();
                             if (result == DialogResult.Cancel) return;
                             if (result == DialogResult.Abort) return;
                             if (result == DialogResult.OK)

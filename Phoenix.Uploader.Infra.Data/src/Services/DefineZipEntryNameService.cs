@@ -40,9 +40,7 @@ namespace Phoenix.Uploader.Infra.Data.Services
 
         private string DefineZipEntryName(ZippedLogEntry logEntry)
         {
-            var _logFile = logEntry.LogFilesList.First();
-
-            return DefineZipEntryName(_logFile);
+            return DefineZipEntryName(logEntry.LogFilesList.First());
         }
 
         private string DefineZipEntryName(ILogFile logFile)

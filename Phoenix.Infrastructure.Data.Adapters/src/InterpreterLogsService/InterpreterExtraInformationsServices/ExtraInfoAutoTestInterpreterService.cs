@@ -29,9 +29,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
                 // The length byte counts one extra byte, so the payload size is one less than it.
                 var size = dataLog[0] - 1;
 
-                var sizeStructProtocol = 0;
-
-                sizeStructProtocol = Marshal.SizeOf(typeof(SAutoTest));
+                var sizeStructProtocol = Marshal.SizeOf(typeof(SAutoTest));
 
                 // The stated size must match the marshalled struct size exactly, and the list must
                 // hold the two leading bytes plus the payload; otherwise the record gets no extra

@@ -4,7 +4,6 @@ using System.Linq;
 using Phoenix.Application.Interfaces.Services.InterpreterRegistersService;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents.ExtraInformations;
-using Newtonsoft.Json.Linq;
 
 namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.InterpreterExtraInformationsServices
 {
@@ -38,8 +37,6 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
                 // little-endian hosts bytes 0x10, 0x00 give 16.
                 Buffer.MemoryCopy(pVar, ptr, size, size);
             }
-
-            new JObject().Add("button_pressed", button_pressed);
 
             log.ExtraInformation = new DEAButtonPressedExtraInfo
             {

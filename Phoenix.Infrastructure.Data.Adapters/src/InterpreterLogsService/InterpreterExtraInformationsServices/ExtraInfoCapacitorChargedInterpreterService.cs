@@ -4,7 +4,6 @@ using System.Linq;
 using Phoenix.Application.Interfaces.Services.InterpreterRegistersService;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents.ExtraInformations;
-using Newtonsoft.Json.Linq;
 
 namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.InterpreterExtraInformationsServices
 {
@@ -36,8 +35,6 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
                 var ptr = &capacitor_charged;
                 Buffer.MemoryCopy(pVar, ptr, size, size);
             }
-
-            new JObject().Add("capacitor_charged", capacitor_charged);
 
             log.ExtraInformation = 
                     new DEACapacitorChargedExtraInfo { CapacitorCharged = capacitor_charged };

@@ -4,7 +4,6 @@ using Phoenix.Application.Interfaces.Services.InterpreterRegistersService;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents.ExtraInformations;
 using Phoenix.Application.BusinessLogics.LogsBusinessLogics;
-using Newtonsoft.Json.Linq;
 
 namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.InterpreterExtraInformationsServices
 {
@@ -26,7 +25,6 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
                 return ++QuantityErrors;
             }
 
-            var samplesJsonArray = new JArray();
             // Each sample takes two bytes, so the byte count is halved; for example, 20 bytes give
             // 10 samples.
             var ecgSamples = new ushort[LogsBusinessLogics.ECG_SAMPLE_LOG_SIZE_IN_BYTES / 2];

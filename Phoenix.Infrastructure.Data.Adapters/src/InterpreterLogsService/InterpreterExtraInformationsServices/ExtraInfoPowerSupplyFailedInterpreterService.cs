@@ -22,8 +22,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
             var sPowerSupply = new SPowerSupply();
             var size = dataLog[0] - 1;
 
-            var sizeStructProtocol = 0;
-            sizeStructProtocol = Marshal.SizeOf(typeof(SPowerSupply));
+            var sizeStructProtocol = Marshal.SizeOf(typeof(SPowerSupply));
 
             // The payload size must equal the marshalled SPowerSupply size, so a change to the
             // struct layout changes which entries are accepted.

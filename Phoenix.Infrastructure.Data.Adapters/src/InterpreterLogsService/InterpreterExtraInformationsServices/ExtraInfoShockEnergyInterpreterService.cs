@@ -4,7 +4,6 @@ using System.Linq;
 using Phoenix.Application.Interfaces.Services.InterpreterRegistersService;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs;
 using Phoenix.Core.Domain.Entities.Equipments.DEA.Logs.NotSimpleEvents.ExtraInformations;
-using Newtonsoft.Json.Linq;
 
 namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.InterpreterExtraInformationsServices
 {
@@ -37,8 +36,6 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.InterpreterLogsService.I
                 // The value is stored unscaled and in the host's byte order.
                 Buffer.MemoryCopy(pVar, ptr, size, size);
             }
-
-            new JObject().Add("shock_energy", shock_energy);
 
             log.ExtraInformation = new DEAShockDeliveredExtraInfo { ShockEnergy = shock_energy };
             return QuantityErrors;

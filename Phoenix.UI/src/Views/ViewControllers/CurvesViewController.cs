@@ -67,7 +67,7 @@ namespace Phoenix.UI.Views.ViewControllers
             // 60 px header gives (16, 100).
             if (CalendarMonth == null)
             {
-                var monthCalendarComponent = new MonthCalendarComponent
+                CalendarMonth = new MonthCalendarComponent
                 {
                     Visible = false,
                     Enabled = false,
@@ -79,8 +79,6 @@ namespace Phoenix.UI.Views.ViewControllers
                     Location = new Point(HandlerControls.BodyMainInForm.Location.X + 16,
                         HandlerControls.BodyMainInForm.Location.Y + HandlerControls.HeaderPanel.Height)
                 };
-
-                CalendarMonth = monthCalendarComponent;
             }
         }
 

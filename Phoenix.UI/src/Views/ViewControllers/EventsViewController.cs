@@ -105,7 +105,7 @@ namespace Phoenix.UI.Views.ViewControllers
             ModelViewComponents = null;
             if (CalendarMonth == null)
             {
-                var monthCalendarComponent = new MonthCalendarComponent
+                CalendarMonth = new MonthCalendarComponent
                 {
                     Visible = false,
                     Enabled = false,
@@ -117,8 +117,6 @@ namespace Phoenix.UI.Views.ViewControllers
                     Location = new Point(HandlerControls.BodyMainInForm.Location.X + 16,
                         HandlerControls.BodyMainInForm.Location.Y + HandlerControls.HeaderPanel.Height)
                 };
-
-                CalendarMonth = monthCalendarComponent;
             }
         }
         

@@ -187,8 +187,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
 
             int length = sToDecodeExtraInfo.dataFromLog[0] - 1;
 
-            int sizeOfEventStatus = 0;
-            sizeOfEventStatus = System.Runtime.InteropServices.Marshal.SizeOf(typeof(DEADecodeRegisters.SAutoTest));
+            int sizeOfEventStatus = System.Runtime.InteropServices.Marshal.SizeOf(typeof(DEADecodeRegisters.SAutoTest));
 
             if (sizeOfEventStatus == length && sToDecodeExtraInfo.dataFromLog.Count >= 2 + length)
             {

@@ -28,10 +28,8 @@ public class LogTypeFailedPowerSupply: ITypeExtraInfo
         // The first byte of the record holds a length that includes one extra byte, so a value of
         // 6 means a 5-byte struct.
         var sizeOfStruct = sToDecodeExtraInfo.dataFromLog[0] - 1;
-        var intSizeOfPowerSupplyStruct = 0;
-        
         //Tamanho do struct utilizado para extrair informacao do sensor deve ser igual ao tamanho do struct no firmware
-        intSizeOfPowerSupplyStruct = Marshal.SizeOf(typeof(DEADecodeRegisters.SPowerSupply));
+        var intSizeOfPowerSupplyStruct = Marshal.SizeOf(typeof(DEADecodeRegisters.SPowerSupply));
 
         var informationToDecode = sToDecodeExtraInfo.dataFromLog.ToArray();
 

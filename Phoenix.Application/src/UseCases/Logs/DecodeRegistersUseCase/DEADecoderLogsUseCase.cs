@@ -45,13 +45,11 @@ namespace Phoenix.Application.UseCases.Logs.DecodeRegistersUseCase
                 if (!ReadFileContent(in filePath))
                     return null;
 
-                List<DEALog> logRegisters = interpreterLogsService
+                return interpreterLogsService
                         .Execute(
                             in ContentFileBytes,
                             out _
                 );
-
-                return logRegisters;
             }
             finally
             {

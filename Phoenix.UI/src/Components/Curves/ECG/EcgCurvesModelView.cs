@@ -294,10 +294,7 @@ namespace Phoenix.UI.Components.Curves.ECG
                 }
                 else
                 {
-                    this.EcgCurvesControl.GetEcgChartChildControls().Sum(v => v.IsVisible() ? 1 : 0);
-
-                    int totalPoints = EcgCurvesControl.GetEcgChartChildControls().FirstOrDefault().OffsetPoints;
-                    this.EcgCurvesControl.OffsetPoints = totalPoints;
+                    this.EcgCurvesControl.OffsetPoints = EcgCurvesControl.GetEcgChartChildControls().FirstOrDefault().OffsetPoints;
 
                     this.EcgCurvesControl.SetSamplingTimeNumber(sampleTimeSeleted);
                     this.EcgCurvesControl.CountPoints = GetCountPointsBySamplingTime();

@@ -179,8 +179,7 @@ namespace Phoenix.UI.Views.ViewControllers.DEA {
             // Uses the primary screen width, not the form width, and the cast truncates. Example:
             // width 1920, left panel 300, navigation panel 40 (80 after doubling), right panel
             // 200, button 120 gives (1920 - 8 - 300 - 80 - 200) / 120 = 11.1, so 11 buttons.
-            int newMaxButtonsToShow = (int)((Screen.PrimaryScreen.Bounds.Size.Width - 8 - headerLeftPanelMinWidth - headerLeftNavigationPanelMinWidth - headerRightPanelMinWidth) / (double)sizeDateTimeButton.Width);
-            this.MAX_BUTTONS_TO_SHOW = newMaxButtonsToShow;
+            this.MAX_BUTTONS_TO_SHOW = (int)((Screen.PrimaryScreen.Bounds.Size.Width - 8 - headerLeftPanelMinWidth - headerLeftNavigationPanelMinWidth - headerRightPanelMinWidth) / (double)sizeDateTimeButton.Width);
             // The step equals the window, so each page move shifts a whole window and the
             // (MAX_BUTTONS_TO_SHOW - COUNT_SLICE_BUTTONS) offsets used in paging become zero.
             this.COUNT_SLICE_BUTTONS = MAX_BUTTONS_TO_SHOW;

@@ -252,24 +252,22 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
             tableAtendimento.DefaultCell.Border = 0;
             tableAtendimento.WidthPercentage = 100;
 
-            // This is the same table object, so settings made through either name apply to both.
-            var tableContent = tableAtendimento;
             // AddLineToCell and AddCommit read this leading as the fixed leading of each cell, so
             // it must be set before rows are added.
-            tableContent.DefaultCell.SetLeading(16.94f, 0);
-            tableContent.SetWidths(new float[2]
+            tableAtendimento.DefaultCell.SetLeading(16.94f, 0);
+            tableAtendimento.SetWidths(new float[2]
             {
                 35f, 65f
             });
 
-            AddLineToCell("Nome do arquivo:", "",                   tableContent, false);
-            AddLineToCell("Intervalo de atendimento:", "",          tableContent, false);
-            AddLineToCell("Id do dispositivo:", form?.Equipment?.ID,          tableContent, false);
-            AddLineToCell("Data da ocorrência:", form?.Equipment?.DateEvent,  tableContent, false);
-            AddLineToCell("Hora de início:", form?.Equipment?.TimeEvent,      tableContent, false);
-            AddLineToCell("Nome do operador:", form?.Equipment?.OperatorName, tableContent, false);
+            AddLineToCell("Nome do arquivo:", "",                   tableAtendimento, false);
+            AddLineToCell("Intervalo de atendimento:", "",          tableAtendimento, false);
+            AddLineToCell("Id do dispositivo:", form?.Equipment?.ID,          tableAtendimento, false);
+            AddLineToCell("Data da ocorrência:", form?.Equipment?.DateEvent,  tableAtendimento, false);
+            AddLineToCell("Hora de início:", form?.Equipment?.TimeEvent,      tableAtendimento, false);
+            AddLineToCell("Nome do operador:", form?.Equipment?.OperatorName, tableAtendimento, false);
             // Only the last row of the block gets the bottom border line that closes the group.
-            AddLineToCell("Local do atendimento:", form?.TreatmentAddress,    tableContent, true);
+            AddLineToCell("Local do atendimento:", form?.TreatmentAddress,    tableAtendimento, true);
 
             document.Add(tableAtendimento);
             // Adding the table has already rendered its rows, so clearing them lets the same table
@@ -347,8 +345,7 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
             tableHeader.DefaultCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableHeader.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             tableHeader.SpacingAfter = 8 + LineSeparatorTitle.LineWidth * 2;
-            var tableContent = tableHeader;
-            tableContent.DefaultCell.SetLeading(21.78f, 0);
+            tableHeader.DefaultCell.SetLeading(21.78f, 0);
 
             Font fontTitle = FontFactory.GetFont(FONT_SEGOE_UI, BaseFont.IDENTITY_H, true, 14, Font.NORMAL, new BaseColor(120, 120, 133));
 
@@ -368,8 +365,8 @@ namespace Phoenix.Infrastructure.Data.Adapters.Services.PrinterServices.DEA.A4.P
                 HorizontalAlignment = Element.ALIGN_RIGHT,
             };
 
-            tableContent.AddCell(cellTitle);
-            tableContent.AddCell(cellValue);
+            tableHeader.AddCell(cellTitle);
+            tableHeader.AddCell(cellValue);
 
             document.Add(tableHeader);
         }

@@ -205,8 +205,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
             // DivideByZeroException here.
             if (v % FrequencyRate == 0)
             {
-                long a = v / FrequencyRate;
-                return $"{a}";
+                return $"{v / FrequencyRate}";
             }
             return "";
         }
@@ -264,7 +263,7 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 
         private ObservableCollection<LineSeries<EcgClass>> GetSeries()
         {
-            ObservableCollection<LineSeries<EcgClass>> Series =
+            return
             [
                 new LineSeries<EcgClass>
                 {
@@ -290,8 +289,6 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
                     YToolTipLabelFormatter = point => SetTooltipLabelValue(point)
                 }
             ];
-
-            return Series;
         }
 
         private string SetTooltipLabelValue(ChartPoint point)
@@ -302,9 +299,8 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
             double tv = point.Coordinate.TertiaryValue;
 
             // The value keeps three decimals, and the time is on a second line.
-            string s = $"Valor: {pv:0.000}\r\n" +
+            return $"Valor: {pv:0.000}\r\n" +
                 $"Tempo: {DateTimeOffset.FromUnixTimeMilliseconds((long)tv).UtcDateTime:HH:mm:ss}";
-            return s;
         }
 
         #endregion

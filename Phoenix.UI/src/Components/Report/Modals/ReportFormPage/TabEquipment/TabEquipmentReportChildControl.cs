@@ -110,7 +110,7 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabEquipment
 
         public DEAPdfEquipmentFormModel GetEquipmentData()
         {
-            var equipmentData = new DEAPdfEquipmentFormModel()
+            return new DEAPdfEquipmentFormModel()
             {
                 ID = TextBoxEquipmentID.Text,
                 DateEvent = TextBoxUseDate.Text,
@@ -118,7 +118,6 @@ namespace Phoenix.UI.Components.Report.Modals.ReportFormPage.TabEquipment
                 OperatorName = TextBoxOperatorName.Text,
                 Commit = TextBoxCommit.Text
             };
-            return equipmentData;
         }
 
         protected override void Dispose(bool disposing)
