@@ -76,7 +76,7 @@ namespace Phoenix.UI.Views.ViewControllers
                     Font = new Font("Comic Sans MS", 12F),
                     Margin = new Padding(0),
                     Parent = FormMainPage,
-                    Location = new Point(HandlerControls.BodyMainInForm.Location.X + 16,
+                    Location = new Point(HandlerControls.BodyMainInForm.Location.X + MARGIN_LEFT_CALENDAR_MONTH,
                         HandlerControls.BodyMainInForm.Location.Y + HandlerControls.HeaderPanel.Height)
                 };
             }

@@ -33,7 +33,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
                     nextElementOfList += startIndex;
                     nextElementOfList++; //LogId
                     nextElementOfList += n;
-                    nextElementOfList += 8;//Timestamp
+                    nextElementOfList += DEALogConstants.SIZE_TIMESTAMP_UNIX_TIME;
                     nextElementOfList++;//TZ O2
                     nextElementOfList += 2;//JARID            
                     nextElementOfList += padding;//PADDING

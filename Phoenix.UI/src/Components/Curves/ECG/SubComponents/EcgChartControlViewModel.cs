@@ -40,8 +40,8 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 		private IEcgChartControl<EcgClass, EventClass> ECGChartControl;
 		private IEcgChartControlModel<EcgClass> ECGChartModel;
 		/// <summary>
-		/// Scale applied to text, strokes and padding when exporting; GenerateImage multiplies the
-		/// control size by the same 2.5 as a literal.
+		/// Scale applied to text, strokes and padding when exporting; GenerateImage also multiplies
+		/// the control size by it.
 		/// </summary>
 		private const float FACTOR_RESIZE_IMAGE = 2.5f;
 		private readonly int FrequencyRate;
@@ -203,8 +203,8 @@ namespace Phoenix.UI.Components.Curves.ECG.SubComponents
 				ResizeSeries(FACTOR_RESIZE_IMAGE);
 				SKCartesianChart sK = new(ECGChartControl)
 				{
-					Width = (int)(((Control)ECGChartControl).MinimumSize.Width * 2.5f),
-					Height = (int)(((Control)ECGChartControl).MinimumSize.Height * 2.5f),
+					Width = (int)(((Control)ECGChartControl).MinimumSize.Width * FACTOR_RESIZE_IMAGE),
+					Height = (int)(((Control)ECGChartControl).MinimumSize.Height * FACTOR_RESIZE_IMAGE),
 					XAxes = ECGChartControl.XAxes,
 					YAxes = ECGChartControl.YAxes,
 					Series = ECGChartControl.Series,
