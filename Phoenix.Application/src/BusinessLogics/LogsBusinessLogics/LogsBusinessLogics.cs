@@ -243,7 +243,7 @@ namespace Phoenix.Application.BusinessLogics.LogsBusinessLogics
 			// This is the two's complement of the 16-bit sum, so the covered bytes plus the
 			// checksum add to 0 mod 0x10000. For example, a sum of 0x0134 gives 0xFECC, which is
 			// written as CC FE.
-			sumCheckSum  = (ushort)((~sumCheckSum + 1)& 0xFFFF);;
+			sumCheckSum  = (ushort)((~sumCheckSum + 1)& 0xFFFF);
 			
 			buildLog.Add(HandleBytesUtils.GetLowByte(sumCheckSum));
 			buildLog.Add(HandleBytesUtils.GetHighByte(sumCheckSum));

@@ -334,8 +334,7 @@ public partial class EcgCurvesControl : UserControl, IEcgCurvesControl<EcgSample
             this.BtnGridCurve.DisabledState.Image = this.BtnGridCurve.Checked ? this.BtnGridCurve.CheckedState.Image : this.BtnGridCurve.Image;
             this.BtnGridCurve.Text = _graphicsMode == EGraphicsMode.LIST ? "Lista" : "Grid";
 
-            if (EcgChildChartsControl is null)
-                EcgChildChartsControl ??= new();
+            EcgChildChartsControl ??= new();
 
             LoadEcgCurvesDelegate action = new(LoadEcgCurves);
             // The delegate's BeginInvoke runs LoadEcgCurves on a thread-pool thread, and

@@ -54,7 +54,6 @@ namespace Phoenix.UI.ViewModels.DEA.Curves
                 MainControls?.Clear();
                 ButtonControls = null;
                 MainControls = null;
-                ButtonControls = null;
                 _disposed = true;
             }
         }
