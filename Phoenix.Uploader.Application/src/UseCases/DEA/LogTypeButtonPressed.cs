@@ -22,7 +22,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
         {
             // Byte 0 is payload length plus one; payload begins at index 2.
             var sizeExtraData = (sToDecodeExtraInfo.dataFromLog[0] - 1);
-            if (sizeExtraData == SIZE_STRUCT_EXPECTED && sToDecodeExtraInfo.dataFromLog.ToArray().Length >= 2 + SIZE_STRUCT_EXPECTED)
+            if (sizeExtraData == SIZE_STRUCT_EXPECTED && sToDecodeExtraInfo.dataFromLog.Count >= 2 + SIZE_STRUCT_EXPECTED)
             {
                 ushort buttonPressed = 0;
                 fixed (byte* ptrData = &(sToDecodeExtraInfo.dataFromLog.ToArray()[2]))

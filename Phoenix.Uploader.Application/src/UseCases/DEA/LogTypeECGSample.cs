@@ -26,7 +26,7 @@ namespace Phoenix.Uploader.Application.UseCases.DEA
             // Byte 0 holds payload length plus one; payload starts at index 2. Any other length
             // yields null and raises the running error count.
             int size = (sToDecodeExtraInfo.dataFromLog[0] - 1);
-            if (size == DEADecodeRegisters.ECG_SAMPLE_LOG_SIZE_IN_BYTES && sToDecodeExtraInfo.dataFromLog.Count() >= size + 2)
+            if (size == DEADecodeRegisters.ECG_SAMPLE_LOG_SIZE_IN_BYTES && sToDecodeExtraInfo.dataFromLog.Count >= size + 2)
             {
                 JArray ecgArrayInfo = new JArray();
 
