@@ -49,8 +49,7 @@ namespace Galrilin.Phoenix.Core.Data.Filter
         /// <returns>Negated.</returns>
         public override IFilterCriteria Not()
         {
-            // forceNumeric is not passed on, so the negated comparison loses numeric formatting.
-            return new NotComparisonCriteria(Worksheet, Column, Value, Comparison);
+            return new NotComparisonCriteria(Worksheet, Column, Value, Comparison, ForceNumeric);
         }
 
         /// <summary>

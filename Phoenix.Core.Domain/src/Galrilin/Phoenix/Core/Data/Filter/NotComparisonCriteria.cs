@@ -47,9 +47,7 @@ namespace Galrilin.Phoenix.Core.Data.Filter
         /// <returns>Negated.</returns>
         public override IFilterCriteria Not()
         {
-            // The forceNumeric flag is dropped here, so the restored comparison always formats
-            // values by the column's data type.
-            return new ComparisonCriteria(Worksheet, Column, Value, Comparison);
+            return new ComparisonCriteria(Worksheet, Column, Value, Comparison, ForceNumeric);
         }
     }
 }
