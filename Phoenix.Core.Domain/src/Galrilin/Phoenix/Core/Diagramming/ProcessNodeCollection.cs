@@ -1,11 +1,12 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace Galrilin.Phoenix.Core.Diagramming
 {
 	/// <summary>
-	/// Typed list of nodes. Sort uses IComparable, so it throws unless the elements implement it,
-	/// and nothing shown makes ProcessNode implement it.
+	/// Typed list of nodes. Sort orders the nodes by their diagram objects, as DiagramObjectCollection
+	/// does.
 	/// </summary>
 	[Serializable]
 	public class ProcessNodeCollection : CollectionBase
@@ -66,7 +67,7 @@ namespace Galrilin.Phoenix.Core.Diagramming
 
 		internal void Sort()
 		{
-			base.InnerList.Sort();
+			base.InnerList.Sort(Comparer<ProcessNode>.Create((x, y) => x.DiagramObject.CompareTo(y.DiagramObject)));
 		}
 
 		protected override void OnInsert(int index, object value)
