@@ -17,16 +17,16 @@ namespace Galrilin.Phoenix.Core.UI
 
         /// <summary>
         /// When a menu equal to one already held is added, it is merged with the earlier one and
-        /// the merged menu is appended, so the list keeps both entries.
+        /// the merged menu takes that one's place.
         /// </summary>
         public void AddMenu(IMenu menu)
         {
-            IMenu menuToUse = menu;
             if (menus.Contains(menu))
             {
-                menuToUse = ServiceManager.PresentationService.MergeMenus(menus[menus.IndexOf(menu)],menu);
+                menus[menus.IndexOf(menu)] = ServiceManager.PresentationService.MergeMenus(menus[menus.IndexOf(menu)],menu);
+                return;
             }
-            menus.Add(menuToUse);
+            menus.Add(menu);
         }
 
         /// <summary>
