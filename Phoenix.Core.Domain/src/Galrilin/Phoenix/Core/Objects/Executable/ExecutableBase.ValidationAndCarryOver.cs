@@ -11,6 +11,7 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
     using Phoenix.Core.Data;
     using Phoenix.Core.Data.Mapping;
     using Phoenix.Core.Help;
+    using Phoenix.Core.Logging;
     using Phoenix.Core.Objects.Executable.Mapping;
     using Phoenix.Core.Services;
     using Phoenix.Core.Tasking;
@@ -119,10 +120,15 @@ namespace Galrilin.Phoenix.Core.Objects.Executable
                 isBusyLockReleased = true;
                 e.Result = Execute();
             }
-            catch (Exception)
+            catch (Exception ex)
             {                    
-                // A failed execution reports the last stored result instead of propagating the
-                // exception, so the worker always completes with a result object.
+                // A failed execution is recorded on the last result, as Execute records its own
+                // failures, instead of propagating the exception, so the worker always completes
+                // with a result object.
+                if (lastExecutionResult == null)
+                    lastExecutionResult = new ExecutionResult(this);
+                lastExecutionResult.Fail(ResourceStringHelper.GetExecutableResourceString("execution.failed.status.message", ex.Message), ex);
+                LoggingServiceProxy.Error("Exception executing " + FullName, ex);
                 e.Result = LastExecutionResult;
             }
             finally
