@@ -171,6 +171,13 @@ namespace Galrilin.Phoenix.Core.Objects.Common.Plot
                     mappedPlotObject = null;
                     sourceChanged = true;
                 }
+                else if (value is IPlot)
+                {
+                    mappedPlotObjectId = (value as IPlot).GetObjectIdentifier();
+                    mappedPlotObjectResultId = null;
+                    mappedPlotObject = value as IPlot;
+                    sourceChanged = true;
+                }
             }
 
             // Values of any other type are ignored and false is returned.
