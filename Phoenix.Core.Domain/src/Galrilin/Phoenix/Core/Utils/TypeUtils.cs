@@ -53,9 +53,9 @@ namespace Galrilin.Phoenix.Core.Utils
         /// <returns></returns>
         public static bool IsValueZero(object obj)
         {
-            // Only the exact text "0" counts as zero, so 0.0 as a double (which prints "0")
-            // qualifies, but the decimal 0.00 prints "0.00" and does not.
-            return IsNumeric(obj) && (obj.ToString().Equals("0"));
+            // The value is compared as a number, read in the culture IsNumeric parses text with, so
+            // the decimal 0.00 and the text "0.0" count as zero too.
+            return IsNumeric(obj) && (Convert.ToDouble(obj.ToString(), CultureInfo.CurrentCulture) == 0);
         }
 
         /// <summary>
