@@ -75,8 +75,8 @@ namespace Phoenix.UI.ViewModels.DEA.Curves
 
         /// <summary>
         /// Dates are collected for every file first, then one chart is built per file. On an
-        /// exception the previous model is kept, and the completion event still fires on a
-        /// thread-pool thread.
+        /// exception no new model is published, the completion event still fires on a thread-pool
+        /// thread, and the exception is passed on to the caller.
         /// </summary>
         public static async Task GenerateComponentsAsync()
         {
@@ -114,7 +114,7 @@ namespace Phoenix.UI.ViewModels.DEA.Curves
                     mvDataCurves = null;
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             finally
             {
                 OnGeneratedComponentHandler?.BeginInvoke(null, null, null, null);

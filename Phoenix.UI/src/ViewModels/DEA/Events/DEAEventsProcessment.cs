@@ -49,7 +49,8 @@ namespace Phoenix.UI.ViewModels.DEA.Events
 
         /// <summary>
         /// Builds a new model locally and publishes it in one assignment; with no files an empty
-        /// model is published. An exception abandons the build and keeps the previous model.
+        /// model is published. An exception abandons the build, publishes no new model and is
+        /// passed on to the caller.
         /// </summary>
         public static async Task GenerateDataEventsAsync()
         {
@@ -87,7 +88,7 @@ namespace Phoenix.UI.ViewModels.DEA.Events
                 }
 
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             finally
             {
                 // Raised even after a failure, with null sender and args. BeginInvoke runs the
