@@ -114,7 +114,6 @@ namespace Phoenix.UI.ViewModels.DEA.Curves
                     mvDataCurves = null;
                 }
             }
-            catch (Exception) { throw; }
             finally
             {
                 OnGeneratedComponentHandler?.BeginInvoke(null, null, null, null);

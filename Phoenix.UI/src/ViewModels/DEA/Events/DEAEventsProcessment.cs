@@ -88,7 +88,6 @@ namespace Phoenix.UI.ViewModels.DEA.Events
                 }
 
             }
-            catch (Exception) { throw; }
             finally
             {
                 // Raised even after a failure, with null sender and args. BeginInvoke runs the

@@ -21,9 +21,10 @@ namespace Galrilin.Phoenix.Core.UI
         /// </summary>
         public void AddMenu(IMenu menu)
         {
-            if (menus.Contains(menu))
+            int index = menus.IndexOf(menu);
+            if (index >= 0)
             {
-                menus[menus.IndexOf(menu)] = ServiceManager.PresentationService.MergeMenus(menus[menus.IndexOf(menu)],menu);
+                menus[index] = ServiceManager.PresentationService.MergeMenus(menus[index],menu);
                 return;
             }
             menus.Add(menu);

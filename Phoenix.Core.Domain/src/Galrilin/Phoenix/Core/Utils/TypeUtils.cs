@@ -55,7 +55,7 @@ namespace Galrilin.Phoenix.Core.Utils
         {
             // The value is compared as a number, read in the culture IsNumeric parses text with, so
             // the decimal 0.00 and the text "0.0" count as zero too.
-            return IsNumeric(obj) && (Convert.ToDouble(obj.ToString(), CultureInfo.CurrentCulture) == 0);
+            return IsNumeric(obj) && (obj.ToDouble() == 0);
         }
 
         /// <summary>
